@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Entitas;
+//人物移动键盘输入
+public class MoveSSystem : ReactiveSystem<InputEntity>
+{
+    /// <summary>
+    /// Reactive system for the S key, moving the local player's tank along screen-down (direction
+    /// 3) as seen by the camera.
+    /// </summary>
+    private readonly InputContext ctx;
+    IGroup<GameEntity> gameEntities;
+    public MoveSSystem (Contexts ctx) :base(ctx.input)
+    {
+        this.ctx = ctx.input;
+        gameEntities = ctx.game.GetGroup(GameMatcher.AllOf(GameMatcher.Tank,GameMatcher.ID));
+    }
+
+    protected override void Execute(List<InputEntity> entities)
+    {
+        foreach (var e in entities)
+        {
+			foreach (var tank in gameEntities.GetEntities())
+			{
+				if(tank.iD.ID==MyInfoData.ID){
+					if(e.putDownOn.isTrue){
+					// Speed is set before the target is computed, because the step below reads
+					// currentSpeed back.
+					tank.ReplaceCurrentSpeed(tank.moveSpeed.speed);
+                    tank.ReplaceRotation(Quaternion.LookRotation(WorldDirection.getWorldDirection(3)));
+                    // One frame's step is speed / FPS; with speed 6 and FPS 30 the tank advances
+                    // 0.2 units.
+                    Vector3 targetPositionV3= tank.gameObject.gameObject.transform.position+WorldDirection.getWorldDirection (3)*tank.currentSpeed.currentSpeed/FPSCtrl.FPS;
+                        // Both side rays, 0.5 off centre and 0.3 up, must miss scene and tank
+                        // layers over 1 plus the step for the move to apply.
+                        if (!Physics.Raycast(tank.gameObject.gameObject.transform.position+Vector3.up*0.3f+tank.gameObject.gameObject.transform.right*0.5f, WorldDirection.getWorldDirection (3), 1f+ Vector3.Distance(targetPositionV3, tank.gameObject.gameObject.transform.position), LayerCtrl.instance.SceneMask | LayerCtrl.instance.TankMask)&&!Physics.Raycast(tank.gameObject.gameObject.transform.position+Vector3.up*0.3f-tank.gameObject.gameObject.transform.right*0.5f, WorldDirection.getWorldDirection (3), 1f+ Vector3.Distance(targetPositionV3, tank.gameObject.gameObject.transform.position), LayerCtrl.instance.SceneMask | LayerCtrl.instance.TankMask))
+                        {
+                            tank.ReplacePosition(targetPositionV3);
+                        }
+
+                    }else{
+                    // On release, speed drops to zero and Position is pinned to the current
+                    // transform.
+                    tank.ReplaceCurrentSpeed(0f);
+                    tank.ReplacePosition(tank.gameObject.gameObject.transform.position);
+                    }
+
+
+				}
+			}
+
+        }
+    }
+
+    protected override bool Filter(InputEntity entity)
+    {
+        return true;
+    }
+
+    protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
+    {
+        // Fires on InputS together with PutDownOn; Filter accepts all, so both press and release
+        // run Execute.
+        return context.CreateCollector(InputMatcher.AllOf(InputMatcher.InputS,InputMatcher.PutDownOn));
+    }
+}
