@@ -4,9 +4,13 @@
 public class Config_Android
 {
     /// <summary>
-    /// The appid in this query exists nowhere else in this class.
+    /// Host of the ad-config server; a setting, pointing at this machine.
     /// </summary>
-    public static string SERVER_URL = "http://console.adserver.example/advertise/advlist?appid=52";
+    public static string SERVER_HOST = "127.0.0.1";
+    /// <summary>
+    /// The appid in this query is APP_ID.
+    /// </summary>
+    public static string SERVER_URL = "http://" + SERVER_HOST + "/advertise/advlist?appid=52";
     public static string BUGLY_ID = "YOUR_BUGLY_APP_ID";
   
     public static string SHARE_TEXT = "Enjoy Soccer Pop with your friend";
@@ -17,4 +21,6 @@ public class Config_Android
     public static string UPLTV_INTER_ID = "tankr_inter";
     public static string UPLTV_REWARD_ID = "tankr_reward";
     public static string FB_NATIVE_ID = "";
+    public static string APP_ID = "52";
+    public static string APP_KEY = "YOUR_HW_APP_KEY";
 }

@@ -1,9 +1,10 @@
 /// <summary>
-/// Same field names as Config_Android, plus APP_ID.
+/// Same field names as Config_Android.
 /// </summary>
 public class Config_IOS
 {
-	 public static string SERVER_URL = "http://cnf.adconfig.example/advertise/advlist?appid=77";
+	 public static string SERVER_HOST = "127.0.0.1";
+	 public static string SERVER_URL = "http://" + SERVER_HOST + "/advertise/advlist?appid=77";
     public static string BUGLY_ID = "YOUR_BUGLY_APP_ID";
     public static string SHARE_TEXT = "Enjoy Tankr.io with your friend";
 	public static string BANNER_ID_MOPUB = "YOUR_MOPUB_BANNER_AD_UNIT_ID";
@@ -16,4 +17,5 @@ public class Config_IOS
     /// Must match the appid query value in SERVER_URL; both read 77.
     /// </summary>
     public static string APP_ID = "77";
+    public static string APP_KEY = "YOUR_HW_APP_KEY";
 }

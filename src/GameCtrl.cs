@@ -77,8 +77,8 @@ public class GameCtrl : MonoBehaviour
             // run.
             instance.tanks = instance.ctx.game.GetGroup(GameMatcher.Tank);
         }
-        // Static listener added on every call, so after N matches Timming runs N times per Start
-        // and spawns N countdown objects.
+        // Static listener; removed first so it is registered once however many matches ran.
+        GameEvent.eventTimming.RemoveListener(Timming);
         GameEvent.eventTimming.AddListener(Timming);
         // With guidance on, the countdown waits for the guidance finish banner to fire it.
         if (!GlobalPersistanceData.isGuidance)
@@ -307,7 +307,7 @@ public class GameCtrl : MonoBehaviour
         tank.isInvincible = true;
         Vector3 randPos= RangomPosition.getRandomPosition(GlobalPersistanceData.xlength, GlobalPersistanceData.ylength,2.5f,15);
 
-        tank.characterMove.value.gameObject.transform.position = randPos;
+        tank.characterMove.value.gameObject.gameObject.transform.position = randPos;
         tank.ReplacePosition(randPos);
         if (tank.hasRevive)
         {

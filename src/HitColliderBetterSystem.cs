@@ -232,7 +232,7 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                     {
                                         entityHit.AddHitCollider(e, c.gameObject.GetEntity(), 1000);
                                         //辅助AI随机载具击杀玩家[事件分发]
-                                        GameEvent.evtGameGuidance(GuidanceState.OnKillAi);
+                                        GameEvent.evtGameGuidance.Invoke(GuidanceState.OnKillAi);
                                     }
                                     else
                                     {

@@ -53,7 +53,9 @@ public class NetWork : MonoBehaviour
         {
             // Native plugin call bound through __Internal, which means statically linked native
             // code.
+#if UNITY_IOS
             ToIosSetting();
+#endif
             Hide();
         });
 

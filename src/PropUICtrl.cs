@@ -223,7 +223,7 @@ public class PropUICtrl : MonoBehaviour
         MasterAudio.PlaySound3DAtVector3AndForget(PathManager.timmingAudio, Vector3.zero, GlobalPersistanceData.Instance.SFXVolume, null, 0f, null);
         yield return waitFor1;
 
-        GameEvent.evtGameOver(GameOverOperationType.revive);
+        GameEvent.evtGameOver.Invoke(GameOverOperationType.revive);
         hide1();
     }
 

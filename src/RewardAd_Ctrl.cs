@@ -19,8 +19,8 @@ public class RewardAd_Ctrl {
 
     //ADs
     private Admob_Reward1 admob_1Ad;
-    private Admob_Reward2 admob_2Ad;
-    private Admob_Reward3 admob_3Ad;
+    private Admob_Reward1 admob_2Ad;
+    private Admob_Reward1 admob_3Ad;
 
     private Vungle_Reward vungle_Ad;
 
@@ -131,7 +131,7 @@ public class RewardAd_Ctrl {
                     Debug.Log("RE_ADMOB2 初始化");
                     Admob_2Init = true;
 
-                    admob_2Ad = new Admob_Reward2();
+                    admob_2Ad = new Admob_Reward1();
 
                     admob_2Ad.OnRewardedAd += AdMgr.Instance.OnRewardedAd;
                     admob_2Ad.OnRewardAdStatusChange += AdMgr.Instance.OnRewardAdStatusChange;
@@ -151,7 +151,7 @@ public class RewardAd_Ctrl {
                     Debug.Log("RE_ADMOB3 初始化");
                     Admob_3Init = true;
 
-                    admob_3Ad = new Admob_Reward3();
+                    admob_3Ad = new Admob_Reward1();
 
                     admob_3Ad.OnRewardedAd += AdMgr.Instance.OnRewardedAd;
                     admob_3Ad.OnRewardAdStatusChange += AdMgr.Instance.OnRewardAdStatusChange;

@@ -72,10 +72,10 @@ public class Timing : MonoBehaviour
         TestCtrl.instance.ai攻击 = true;
         TestCtrl.instance.ai移动 = true;
         // 发送倒计时动画播放结束事件
-        GameEvent.eventTimming (TimingState.End);
+        GameEvent.eventTimming.Invoke(TimingState.End);
         if (GlobalPersistanceData.isGuidance) {
             // 引导控制器设定当前的引导状态为新手引导结束
-            GameEvent.evtGameGuidance(GuidanceState.OnGuidFinish);
+            GameEvent.evtGameGuidance.Invoke(GuidanceState.OnGuidFinish);
             GameObject.FindObjectOfType<ChartCtrl>().SetIsShowCrown(true);
             yield return new WaitForSeconds(3f);
             MyLog.DebugLog("设置为false", MyLog.LogColor.blue);

@@ -1,0 +1,5 @@
+/// <summary>Battle behaviour of an AI tank.</summary>
+public enum AIBattleType
+{
+    none
+}

@@ -1,0 +1,5 @@
+/// <summary>Status of an AI tank in battle.</summary>
+public enum AIStatusInBattle
+{
+    none
+}

@@ -1,0 +1,6 @@
+/// <summary>Ad mediation channel.</summary>
+public enum AdChannel
+{
+    admob,
+    upltv
+}

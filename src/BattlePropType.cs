@@ -1,0 +1,5 @@
+/// <summary>Battle prop a tank carries.</summary>
+public enum BattlePropType
+{
+    none
+}

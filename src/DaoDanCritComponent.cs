@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// Missile crit damage.
+/// </summary>
+[Game]
+public class DaoDanCritComponent : IComponent
+{
+    public int value;
+}

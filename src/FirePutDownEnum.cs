@@ -1,0 +1,7 @@
+/// <summary>Fire button state.</summary>
+public enum FirePutDownEnum
+{
+    none,
+    Down,
+    Up
+}

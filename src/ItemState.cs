@@ -1,0 +1,6 @@
+/// <summary>Level-reward item state.</summary>
+public enum ItemState
+{
+    Get,
+    unGet
+}

@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// The map entity.
+/// </summary>
+[Game]
+public class NextMapComponent : IComponent
+{
+}

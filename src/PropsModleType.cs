@@ -1,0 +1,10 @@
+/// <summary>Prop module kind.</summary>
+public enum PropsModleType
+{
+    none,
+    Brambles,
+    Grass,
+    Health,
+    Mine,
+    MoreAttack
+}

@@ -1,0 +1,7 @@
+/// <summary>How the player revives.</summary>
+public enum ReviveType
+{
+    none,
+    normal,
+    clickNotDone
+}

@@ -1,0 +1,7 @@
+/// <summary>Why a reward popup shows.</summary>
+public enum RewardType
+{
+    LevelUp,
+    UnLock,
+    WatchAd
+}

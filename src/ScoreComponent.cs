@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// Match score.
+/// </summary>
+[Game]
+public class ScoreComponent : IComponent
+{
+    public int score;
+}

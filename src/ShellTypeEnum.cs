@@ -1,0 +1,8 @@
+/// <summary>Shell kind: missile, cannon shell, grenade.</summary>
+public enum ShellTypeEnum
+{
+    none,
+    DaoDan,
+    PaoDan,
+    SanDan
+}

@@ -1,0 +1,7 @@
+/// <summary>Skill button state; Up is a one-shot signal.</summary>
+public enum SkillPutDownType
+{
+    None,
+    Down,
+    Up
+}

@@ -1,0 +1,6 @@
+/// <summary>Tank upgrade progress.</summary>
+public enum TankUpgradeState
+{
+    Upgrading,
+    UpgradeSuccess
+}

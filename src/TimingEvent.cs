@@ -1,0 +1,5 @@
+/// <summary>An entry of MonoCtl's timing events.</summary>
+[System.Serializable]
+public class TimingEvent
+{
+}
