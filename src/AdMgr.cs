@@ -55,7 +55,7 @@ public class AdMgr : MonoBehaviour
     {
         if (_instance && _instance != this)
         {
-            Destroy(this);
+            Destroy(gameObject);
             return;
         }
         _instance = this;

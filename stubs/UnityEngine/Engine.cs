@@ -168,6 +168,9 @@ namespace UnityEngine
             destroyQueue.Add((o, Time.time + t, t > 0 ? -1 : Time.frameCount));
         }
 
+        // A script destroyed (with its object) before its first frame gets no Start.
+        static bool Doomed(MonoBehaviour b) => destroyQueue.Exists(d => d.frame >= 0 && (d.obj == (Object)b || d.obj == (Object)b._go));
+
         internal static void DestroyNow(Object o)
         {
             if (!o) return;
@@ -322,7 +325,7 @@ namespace UnityEngine
                 var todo = behaviours.Where(b => !b.started && b.enabledState && !b.destroyed).ToArray();
                 if (todo.Length == 0) break;
                 foreach (var b in todo)
-                    if (!b.started && b.enabledState && !b.destroyed) { b.started = true; Call(b, "Start"); }
+                    if (!b.started && b.enabledState && !b.destroyed && !Doomed(b)) { b.started = true; Call(b, "Start"); }
             }
             if (Time.timeScale > 0)
             {

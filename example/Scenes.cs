@@ -1,0 +1,197 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using DarkTonic.MasterAudio;
+
+/// <summary>
+/// The scenes' contents, built in code as the editor would have placed them: the objects, and the
+/// field values the scenes set. Null object fields are left to the engine's placeholders.
+/// </summary>
+static class Scenes
+{
+    public static void Register()
+    {
+        // The project's layer settings, which the scripts look up by name (LayerCtrl).
+        EngineHost.SetLayerName(8, "Tank"); EngineHost.SetLayerName(9, "Scene");
+        EngineHost.SetLayerName(10, "Wood"); EngineHost.SetLayerName(11, "Magnet");
+        EngineHost.RegisterScene(0, First);
+        for (int i = 1; i <= 4; i++) EngineHost.RegisterScene(i, Battle);
+        EngineHost.RegisterScene(5, () => { });
+    }
+
+    static GameObject Go(string name, Transform parent = null, bool active = true)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent, false);
+        go.SetActive(active);
+        return go;
+    }
+
+    static T Add<T>(string name, Transform parent = null) where T : Component
+    {
+        return Go(name, parent).AddComponent<T>();
+    }
+
+    /// <summary>Makes each object of a slash path that is missing under root; returns the last.</summary>
+    static GameObject Path(Transform root, string path)
+    {
+        foreach (var part in path.Split('/'))
+        {
+            var child = root.Find(part);
+            root = child != null ? child : Go(part, root).transform;
+        }
+        return root.gameObject;
+    }
+
+    static Text TextAt(Transform root, string path)
+    {
+        return Path(root, path).AddComponent<Text>();
+    }
+
+    /// <summary>A slider that the settings panel hooks a PointerDown trigger to.</summary>
+    static Slider SliderWithTrigger(string name, Transform parent)
+    {
+        var s = Add<Slider>(name, parent);
+        s.gameObject.AddComponent<EventTrigger>();
+        return s;
+    }
+
+    static Transform Canvas()
+    {
+        var c = Go("Canvas");
+        c.AddComponent<Canvas>();
+        c.AddComponent<CanvasScaler>().screenMatchMode = CanvasScaler.ScreenMatchMode.MatchWidthOrHeight;
+        return c.transform;
+    }
+
+    /// <summary>Build index 0: the persistent services, the settings and language panels.</summary>
+    static void First()
+    {
+        Go("Init").AddComponent<Init>();
+        var music = Add<MusicCtrl>("MusicCtrl");
+        music.playListCtrl = Add<PlaylistController>("playListCtrl", music.transform).gameObject;
+        Go("AndroidBack").AddComponent<AndroidBack>();
+
+        var ui = Canvas();
+        Add<Image>("shadowBar", ui);
+        var net = Add<NetWork>("NetWork", ui);
+        net.canvasGroup = net.gameObject.AddComponent<CanvasGroup>();
+        var noFill = Go("NoFill", net.transform, false);
+        noFill.AddComponent<NoFill>();
+        net.noFillObj = noFill;
+        Add<LoadingUICtrl>("LoadingUICtrl", ui);
+
+        var settings = Add<SettingsCtrl>("Settings", ui);
+        var settingsGroup = settings.gameObject.AddComponent<CanvasGroup>();
+        settingsGroup.alpha = 0;
+        settingsGroup.interactable = settingsGroup.blocksRaycasts = false;
+        settings.SFXSlider = SliderWithTrigger("SFXSlider", settings.transform);
+        settings.VFXSlider = SliderWithTrigger("VFXSlider", settings.transform);
+        settings.shadowSlider = SliderWithTrigger("shadowSlider", settings.transform);
+
+        var language = Add<SelectLanguage>("SelectLanguage", ui);
+        language.canvasGroup = language.gameObject.AddComponent<CanvasGroup>();
+        language.canvasGroup.alpha = 0;
+        var toggles = language.gameObject.AddComponent<ToggleGroup>();
+        foreach (Language l in Enum.GetValues(typeof(Language)))
+        {
+            var item = Add<SelectLanguageItemCtrl>(l.ToString(), language.transform);
+            item.language = l;
+            item.toggle = item.gameObject.AddComponent<Toggle>();
+            item.toggle.group = toggles;
+        }
+
+        Go("LogicAccDayCtrl").AddComponent<LogicAccDayCtrl>();
+        Add<BufferBar>("BufferBar", ui);
+        Go("LocalMoney").AddComponent<LocalMoney>();
+        Go("Notification").AddComponent<Notification>();
+
+        // The ad and analytics bridges sit on AdMgr's object, which AdMgr keeps across scenes; AdMgr
+        // comes last, as it adds the bridges it finds missing.
+        var ads = Go("AdMgr");
+        ads.AddComponent<Applpvin_Ads>();
+        ads.AddComponent<Fb_Reward1>();
+        ads.AddComponent<Fb_Reward2>();
+        ads.AddComponent<Fb_Reward3>();
+        ads.AddComponent<IronSource_Inter>();
+        ads.AddComponent<IronSource_Reward>();
+        ads.AddComponent<GameExample>();
+        ads.AddComponent<TenJinsdk>();
+        ads.AddComponent<AdMgr>();
+    }
+
+    /// <summary>Build indices 1 to 4: a battle map and its HUD.</summary>
+    static void Battle()
+    {
+        var cam = Go("Main Camera", Go("CameraRig").transform);
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
+        cam.transform.position = new Vector3(0, 40, 0);
+        cam.transform.rotation = Quaternion.Euler(90, 0, 0);
+
+        var init = Add<TankInitCtrl>("TankInitCtrl");
+        init.num = 1;
+        init.gameModle = GlobalPersistanceData.CurrentGameMode;
+        init.initGames = new[] { Resources.Load<GameObject>("BattleHelpers") };
+
+        // The map's ground, on the Scene layer for the tap-to-aim ray; a trigger, so nothing rests on it.
+        var ground = Go("Ground");
+        ground.layer = LayerMask.NameToLayer("Scene");
+        ground.transform.position = new Vector3(0, -0.5f, 0);
+        var groundBox = ground.AddComponent<BoxCollider>();
+        groundBox.isTrigger = true;
+        groundBox.size = new Vector3(200, 1, 200);
+
+        var scenes1 = Go("scenes1");
+        scenes1.tag = "scenes1";
+        Go("P_stop", scenes1.transform, false);
+        Go("SpikeWeedTimeCtrl").AddComponent<SpikeWeedTimeCtrl>();
+        foreach (var pos in new[] { new Vector3(15, 0, 15), new Vector3(-15, 0, -15), new Vector3(15, 0, -15) })
+        {
+            var trap = Go("Spikeweed");
+            trap.transform.position = pos;
+            var box = trap.AddComponent<BoxCollider>();
+            box.isTrigger = true;
+            box.size = new Vector3(4, 2, 4);
+            trap.AddComponent<SpikeweedCtrl>();
+        }
+        var grass = Go("GrassPatch");
+        grass.transform.position = new Vector3(-15, 0, 15);
+        var grassCtrl = grass.AddComponent<GrassCtrl>();
+        grassCtrl.id = 1;
+        grassCtrl.boxCollider = grass.AddComponent<BoxCollider>();
+        grassCtrl.boxCollider.isTrigger = true;
+        grassCtrl.boxCollider.size = new Vector3(8, 2, 8);
+
+        var ui = Canvas();
+        var hud = Add<GameCanvasGroupCtrl>("GameUI", ui);
+        Go("JoystickIcon", hud.transform);
+        hud.easyTouchCanvas = Add<CanvasGroup>("EasyTouch", hud.transform);
+        Add<ETCJoystick>("Move", hud.easyTouchCanvas.transform);
+        hud.ipadUpSkill = SkillHint("ipadUpSkill", hud.transform);
+        hud.notIpadUpskill = SkillHint("notIpadUpskill", hud.transform);
+
+        var over = Add<GameOverUIController>("GameOverUI", ui);
+        over.gameOverTip = Add<GameOverTip>("gameOverTip", over.transform);
+        TextAt(over.transform, "revive/tip");
+        TextAt(over.transform, "revive/deadShow/Image/Text");
+        TextAt(over.transform, "Mid/gameover/Text");
+
+        var prop = Add<PropUICtrl>("PropUI", ui);
+        prop.sprite = new Sprite[5];
+        for (int i = 0; i < 5; i++) prop.sprite[i] = Resources.Load<Sprite>("UI/revive/" + (5 - i));
+        Go("PlayerDiedUI", ui, false).AddComponent<PlayerDiedUICtrl>();
+        Go("ManualLockCtrl").AddComponent<ManualLockCtrl>();
+    }
+
+    /// <summary>A tutorial skill hint: tip (with its Text) and glow.</summary>
+    static GameObject SkillHint(string name, Transform parent)
+    {
+        var hint = Go(name, parent);
+        TextAt(hint.transform, "tip/Text");
+        Go("glow", hint.transform);
+        hint.SetActive(false);
+        return hint;
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as a player does (the host, example/), types the commands and returns all it printed.
+/// Each run gets its own save folder, so a test may start the game again on the same saves.
+/// </summary>
+public class Host
+{
+    public readonly string DataPath = Path.Combine(Path.GetTempPath(), "tank-tests", Guid.NewGuid().ToString("N"));
+
+    public string Play(params string[] commands)
+    {
+        var dir = AppContext.BaseDirectory;
+        var info = new ProcessStartInfo("dotnet", "\"" + Path.Combine(dir, "Example.dll") + "\"")
+        {
+            RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
+            UseShellExecute = false, WorkingDirectory = dir,
+        };
+        info.Environment["GAME_DATA_PATH"] = DataPath;
+        using (var p = Process.Start(info))
+        {
+            var err = p.StandardError.ReadToEndAsync();
+            var output = p.StandardOutput.ReadToEndAsync();
+            foreach (var c in commands) p.StandardInput.WriteLine(c);
+            p.StandardInput.Close();
+            Assert.True(p.WaitForExit(120000), "the game did not end");
+            return output.Result + err.Result;
+        }
+    }
+
+    /// <summary>The lines of the output that start with the word.</summary>
+    public static string[] Lines(string output, string word) =>
+        output.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.StartsWith(word)).ToArray();
+}
