@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using HedgehogTeam.EasyTouch;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -18,10 +19,12 @@ static class Program
     {
         Scenes.Register();
         EngineHost.Start(0);
-        // The first frame runs the first scene's Start, as the player does at launch.
-        EngineHost.Frames(1);
+        // Leading net commands are the device's state at launch; then the first frame runs the
+        // first scene's Start, as the player does at launch.
         string line;
-        while ((line = Console.ReadLine()) != null && Run(line.Trim()))
+        while ((line = Console.ReadLine()) != null && line.StartsWith("net ")) Run(line.Trim());
+        EngineHost.Frames(1);
+        while (line != null && Run(line.Trim()) && (line = Console.ReadLine()) != null)
         {
         }
         EngineHost.Quit();
@@ -44,6 +47,8 @@ static class Program
             {
                 case "frames": EngineHost.Frames(int.Parse(a[1])); break;
                 case "seconds": EngineHost.Seconds(F(a[1])); break;
+                // Frames at the real pace, for what waits on real time (a network reply).
+                case "wait": for (var end = DateTime.Now.AddSeconds(F(a[1])); DateTime.Now < end; System.Threading.Thread.Sleep(33)) EngineHost.Frames(1); break;
                 case "key": EngineHost.Key(Enum.Parse<KeyCode>(a[1], true), On(a[2])); break;
                 case "joystick":
                     var stick = ETCInput.GetControlJoystick("Move");
@@ -74,7 +79,22 @@ static class Program
                 case "quit": return false;
                 case "show": Show(Find(path).transform, ""); break;
                 case "tanks": Tanks(); break;
+                case "hurt": Hurt(int.Parse(a[1]), F(a[2]), a.Length > 3 ? int.Parse(a[3]) : 0); break;
+                case "shells":
+                    foreach (var e in Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Shell, GameMatcher.Position)).GetEntities())
+                        Console.WriteLine("shell of " + e.iD.ID + " position " + e.position.position);
+                    break;
+                case "props":
+                    foreach (var e in Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.PoolManager, GameMatcher.GameObject, GameMatcher.Position)).GetEntities())
+                        if (!e.isShell) Console.WriteLine("prop " + e.gameObject.gameObject.name + " position " + e.position.position);
+                    break;
                 case "prefs": Prefs(); break;
+                // What a missing screen would read or call: a static path Type.member...(.method args).
+                case "get":
+                    var v = Member(a[1], null);
+                    Console.WriteLine(a[1] + " = " + (v is System.Collections.IEnumerable list && !(v is string) ? string.Join(", ", list.Cast<object>()) : v));
+                    break;
+                case "call": Console.WriteLine(a[1] + " -> " + Member(a[1], a.Skip(2).ToArray())); break;
                 default: Console.WriteLine("unknown command: " + line); break;
             }
         }
@@ -105,11 +125,13 @@ static class Program
         var text = go.GetComponent<Text>();
         if (text != null) s += " text=\"" + text.text + "\"";
         var image = go.GetComponent<Image>();
-        if (image != null) s += " fill=" + image.fillAmount;
+        if (image != null) s += " fill=" + image.fillAmount + (image.enabled && image.sprite != null ? " sprite=" + image.sprite.name : "");
         var slider = go.GetComponent<Slider>();
         if (slider != null) s += " value=" + slider.value;
         var toggle = go.GetComponent<Toggle>();
         if (toggle != null) s += " on=" + toggle.isOn;
+        var group = go.GetComponent<CanvasGroup>();
+        if (group != null) s += " alpha=" + group.alpha + (group.interactable ? " interactable" : "");
         Console.WriteLine(s);
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), indent + "  ");
     }
@@ -122,6 +144,54 @@ static class Program
                 + " level " + (e.hasLevel ? e.level.Level : 0) + " exp " + e.currentExp.value + " score " + e.score.score
                 + " position " + e.position.position);
         }
+    }
+
+    /// <summary>
+    /// Host-only shortcut to a death: queues a health loss of n on tank id, as MineCtrl does for a mine,
+    /// credited to tank by when given (0: no attacker, so a death counts as "Trap").
+    /// </summary>
+    static void Hurt(int id, float n, int by)
+    {
+        var tanks = Contexts.sharedInstance.game.GetGroup(GameMatcher.Tank).GetEntities();
+        var e = tanks.FirstOrDefault(t => t.iD.ID == id) ?? throw new HostException("no tank " + id);
+        var list = e.hasUpdateHealth && e.updateHealth.updateHealthList != null ? e.updateHealth.updateHealthList : new System.Collections.Generic.List<UpdateHealthObject>();
+        list.Add(new UpdateHealthObject { attackID = id, updateType = UpdateHealthType.mine, health = -n });
+        e.ReplaceUpdateHealth(list);
+        if (by != 0) e.ReplaceHurtByWho((tanks.FirstOrDefault(t => t.iD.ID == by) ?? throw new HostException("no tank " + by)).name.name, by);
+    }
+
+    /// <summary>
+    /// Reads a static path (Type.member.member), or with args calls the method it ends in; a Component
+    /// argument is an object path, "null" is null.
+    /// </summary>
+    static object Member(string path, string[] args)
+    {
+        const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance | BindingFlags.FlattenHierarchy;
+        var parts = path.Split('.');
+        var type = typeof(Init).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes()).FirstOrDefault(t => t.Name == parts[0]) ?? throw new HostException("no type " + parts[0]);
+        object obj = null;
+        try
+        {
+            for (int i = 1; i < parts.Length; i++)
+            {
+                if (args != null && i == parts.Length - 1)
+                {
+                    var m = type.GetMethods(all).FirstOrDefault(x => x.Name == parts[i] && x.GetParameters().Length == args.Length) ?? throw new HostException("no method " + parts[i]);
+                    var ps = m.GetParameters();
+                    return m.Invoke(obj, args.Select((s, k) => s == "null" ? null : typeof(Component).IsAssignableFrom(ps[k].ParameterType) ? Find(s).GetComponent(ps[k].ParameterType)
+                        : ps[k].ParameterType.IsEnum ? Enum.Parse(ps[k].ParameterType, s, true) : Convert.ChangeType(s, ps[k].ParameterType, CultureInfo.InvariantCulture)).ToArray());
+                }
+                var f = type.GetField(parts[i], all);
+                var p = f == null ? type.GetProperty(parts[i], all) ?? throw new HostException("no member " + parts[i]) : null;
+                // A scene object's own member is read off the object of that type in the scene.
+                if (i == 1 && !(f?.IsStatic ?? p.GetMethod.IsStatic)) obj = UnityEngine.Object.FindObjectOfType(type);
+                obj = f != null ? f.GetValue(obj) : p.GetValue(obj);
+                type = obj?.GetType() ?? f?.FieldType ?? p.PropertyType;
+            }
+        }
+        catch (TargetInvocationException e) { throw new HostException(e.InnerException.ToString()); }
+        catch (TargetException e) { throw new HostException(e.Message); }
+        return obj;
     }
 
     /// <summary>Prints the keys the PlayerPrefs and ES2 stand-ins keep in their files.</summary>

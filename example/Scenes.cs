@@ -102,6 +102,10 @@ static class Scenes
             item.toggle.group = toggles;
         }
 
+        // The countdown of the missing tank upgrade page (坦克升级系统) that MonoCtl fills.
+        var upgrade = Go("UpgradeTiming", ui);
+        Add<Image>("timing", upgrade.transform); Add<Image>("timingAd", upgrade.transform); Add<Text>("timingTxt", upgrade.transform);
+
         Go("LogicAccDayCtrl").AddComponent<LogicAccDayCtrl>();
         Add<BufferBar>("BufferBar", ui);
         Go("LocalMoney").AddComponent<LocalMoney>();
@@ -124,10 +128,12 @@ static class Scenes
     /// <summary>Build indices 1 to 4: a battle map and its HUD.</summary>
     static void Battle()
     {
-        var cam = Go("Main Camera", Go("CameraRig").transform);
+        // The rig places the camera, which sits at its local origin (the shake returns it there).
+        var rig = Go("CameraRig");
+        rig.transform.position = new Vector3(0, 40, 0);
+        var cam = Go("Main Camera", rig.transform);
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
-        cam.transform.position = new Vector3(0, 40, 0);
         cam.transform.rotation = Quaternion.Euler(90, 0, 0);
 
         var init = Add<TankInitCtrl>("TankInitCtrl");
@@ -142,6 +148,15 @@ static class Scenes
         var groundBox = ground.AddComponent<BoxCollider>();
         groundBox.isTrigger = true;
         groundBox.size = new Vector3(200, 1, 200);
+        // The map's walls around the 90 by 90 arena (GlobalPersistanceData.xlength, ylength).
+        for (int i = 0; i < 4; i++)
+        {
+            var wall = Go("Wall");
+            wall.layer = LayerMask.NameToLayer("Scene");
+            wall.transform.position = Quaternion.Euler(0, 90 * i, 0) * new Vector3(0, 1, 46);
+            wall.transform.rotation = Quaternion.Euler(0, 90 * i, 0);
+            wall.AddComponent<BoxCollider>().size = new Vector3(94, 2, 2);
+        }
 
         var scenes1 = Go("scenes1");
         scenes1.tag = "scenes1";
@@ -177,11 +192,14 @@ static class Scenes
         TextAt(over.transform, "revive/tip");
         TextAt(over.transform, "revive/deadShow/Image/Text");
         TextAt(over.transform, "Mid/gameover/Text");
+        over.coinTexView = Add<TextView>("coinTexView", over.transform);
+        over.coinTexView.text = over.coinTexView.gameObject.AddComponent<Text>();
 
         var prop = Add<PropUICtrl>("PropUI", ui);
         prop.sprite = new Sprite[5];
         for (int i = 0; i < 5; i++) prop.sprite[i] = Resources.Load<Sprite>("UI/revive/" + (5 - i));
         Go("PlayerDiedUI", ui, false).AddComponent<PlayerDiedUICtrl>();
+        Add<LoadingScenesCtrl>("LoadingScenesCtrl", ui);
         Go("ManualLockCtrl").AddComponent<ManualLockCtrl>();
     }
 

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -22,23 +24,27 @@ public class AchievementGameCtrl : MonoBehaviour
         instance = null;
     }
 
-    /// <summary>"击杀坦克总数" checks the total kills, "单局杀人数" the best kills in a round.</summary>
+    /// <summary>
+    /// "击杀坦克总数" checks the total kills, "游戏局数" the games, "使用不同的皮肤游戏" the skins
+    /// used, any other name the best kills in a round.
+    /// </summary>
     public void ShowTip(string achievementName)
     {
-        int level = achievementName == "击杀坦克总数" ? MyAchievementData.GetMyKillCountLevel() : MyAchievementData.GetMyKillBestValueLevel();
-        bool shown = achievementName == "击杀坦克总数" ? level == 0 || MyAchievementData.Instance.MyKillCountTip[level - 1] : level == 0 || MyAchievementData.Instance.MyKillBestCountTip[level - 1];
-        if (shown)
+        int level;
+        List<bool> tips;
+        Action<int, bool> setTip;
+        switch (achievementName)
+        {
+            case "击杀坦克总数": level = MyAchievementData.GetMyKillCountLevel(); tips = MyAchievementData.Instance.MyKillCountTip; setTip = MyAchievementData.SetMyKillCountTip; break;
+            case "游戏局数": level = MyAchievementData.GetMyGameCountLevel(); tips = MyAchievementData.Instance.MyGameCountTip; setTip = MyAchievementData.SetMyGameCountTip; break;
+            case "使用不同的皮肤游戏": level = MyAchievementData.GetMyUseSkinCountLevel(); tips = MyAchievementData.Instance.MyUsedSkinCountTip; setTip = MyAchievementData.SetMyUsedSkinCountTip; break;
+            default: level = MyAchievementData.GetMyKillBestValueLevel(); tips = MyAchievementData.Instance.MyKillBestCountTip; setTip = MyAchievementData.SetMyKillBestCountTip; break;
+        }
+        if (level == 0 || tips[level - 1])
         {
             return;
         }
-        if (achievementName == "击杀坦克总数")
-        {
-            MyAchievementData.SetMyKillCountTip(level - 1, true);
-        }
-        else
-        {
-            MyAchievementData.SetMyKillBestCountTip(level - 1, true);
-        }
+        setTip(level - 1, true);
         tipTxt.text = achievementName;
         tip.SetActive(true);
         CancelInvoke("Hide");

@@ -419,6 +419,11 @@ public class GameCtrl : MonoBehaviour
         {
             item.isDestroy = true;
         }
+        // The tanks' fire inputs go too: each new tank makes its own in TankCtrl.Start.
+        foreach (var item in ctx.input.GetGroup(InputMatcher.InputFire).GetEntities())
+        {
+            item.Destroy();
+        }
 
         GameEvent.evtGameHealthUI.Invoke(false);
         GameEvent.evtGameRebuildTank.Invoke(false);

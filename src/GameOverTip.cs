@@ -53,8 +53,8 @@ public class GameOverTip : MonoBehaviour {
 
         goBt.onClick.RemoveAllListeners();
         goBt.onClick.AddListener(() => {
-            // LoadScene completes on the next frame, so the lines below still run.
-            UnityEngine.SceneManagement.SceneManager.LoadScene(5);
+            // GameCtrl loads scene 5 for gotoOffline once the contexts are cleared; a LoadScene(5)
+            // here as well loaded it twice.
             gameObject.SetActive(false);
 
 

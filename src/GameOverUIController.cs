@@ -665,8 +665,9 @@ public class GameOverUIController : MonoBehaviour
                     MyLog.DebugLog("不显示复活", MyLog.LogColor.blue);
                     reviveHide();
                     HeartAnimPlay(false);
+                    // gameOverShow shows the Endless interstitial; a second call here, after it
+                    // cleared isFirstGameOver, showed one on the first game over too.
                     gameOverShow(killCount, level, task);
-                    IAP_Ad.ShowInterAd();
                 }
             }
             else
@@ -675,7 +676,6 @@ public class GameOverUIController : MonoBehaviour
                 reviveHide();
                 HeartAnimPlay(false);
                 gameOverShow(killCount, level, task);
-                IAP_Ad.ShowInterAd();
             }
         }
         else if (GlobalPersistanceData.CurrentGameMode == GlobalPersistanceData.GameMode.HighLevel)
@@ -710,9 +710,10 @@ public class GameOverUIController : MonoBehaviour
         AdMgr.Instance.interCout++;
 
         MyLog.DebugLog("paihang:" + rank, MyLog.LogColor.blue);
-        setNameText();
         killCountText.text = killCount.ToString();
         rankText.text = rank.ToString();
+        // After the rank and kill texts, which the tip in setNameText is built from.
+        setNameText();
         _killCount = killCount;
         _rank = rank;
         _goldCount = goldCount;
@@ -922,6 +923,12 @@ public class GameOverUIController : MonoBehaviour
         else if (GlobalPersistanceData.CurrentGameMode == GlobalPersistanceData.GameMode.HighLevel)
         {
             rewardImgsPath = new string[] { "UI/shop/gemCard5", "UI/shop/expCard5", "gameover/gift", demoPlayPath };
+        }
+        // Other modes have no video reward; the roll below would index the empty list.
+        if (rewardImgsPath.Length == 0)
+        {
+            rewardBt.gameObject.SetActive(false);
+            return;
         }
         // 随机一个试玩坦克
         string tempPath = "5003";

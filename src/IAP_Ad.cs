@@ -123,7 +123,11 @@ public static class IAP_Ad
         {
             Debug.Log("AdCallbackRevive " + reviveType);
             Singleton<GameAnalysticCtrl>.Instance.isRevive = true;
+            // Counted against AdMgr.reviveCount, which the game-over screen checks before offering one.
+            GameOverUIController.reviveTimes++;
             GameEvent.evtGameOver.Invoke(GameOverOperationType.revive);
+            // The game-over screen hid the HUD; its revive buttons leave showing it to this callback.
+            GameCanvasGroupCtrl.instance.Show();
         }
     }
 

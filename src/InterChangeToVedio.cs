@@ -107,6 +107,8 @@ public class InterChangeToVedio
         ES2.Save<DateTime>(lastPlayVedioTime, "lastPlayVedioTime");
 
         ES2.Save<int>(todayChangeTimes, "todayChangeTimes");
+
+        ES2.Save<DateTime>(DateTime.Now, "lastPlayTime");
     }
 
 }

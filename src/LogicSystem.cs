@@ -63,6 +63,7 @@ public class LogicSystem : Feature
         Add(new UpdateCurrentHealthSystem(ctx));
         Add(new HealthSystem(ctx));
         Add(new NoHealthSystem(ctx));
+        Add(new PropCtrlTimeSystem(ctx));
         Add(new GameOverSystem(ctx));
 
         Add(new DestroySystem(ctx));

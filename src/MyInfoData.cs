@@ -32,6 +32,8 @@ public static class MyInfoData
         e.AddAttack(float.Parse(d.Attack) * float.Parse(s.Attack));
         e.AddExtraSpeed(0, float.Parse(d.MoveSpeed) * float.Parse(s.MoveSpeed), 1);
         e.AddMoreAttackSpeed(float.Parse(d.AttackSpeed) * float.Parse(s.AttackSpeed), 0);
+        // The seconds between shots InputSystem reads; nothing else ever adds it.
+        e.AddAttackSpeed(float.Parse(d.AttackSpeed) * float.Parse(s.AttackSpeed));
         e.AddShootRange(float.Parse(d.ShootRange) * float.Parse(s.ShootRange));
         e.AddShellSpeed(float.Parse(d.ShellSpeed) * float.Parse(s.ShellSpeed));
         e.AddBagCount(int.Parse(d.BagCount) + int.Parse(s.BagCount));
@@ -41,6 +43,9 @@ public static class MyInfoData
         e.AddAttackRange(float.Parse(d.AttackRange) * float.Parse(s.AttackRange));
         e.AddThrough(bool.Parse(d.Through));
         e.AddElastic(bool.Parse(d.Elastic));
+        // The cannon shell every tank fires, as NoHealthSystem.rebuildAI sets it: with none a shell
+        // hurts nobody and the tank shows no turret.
+        e.ReplaceShellType(ShellTypeEnum.PaoDan);
     }
 
     /// <summary>Null when the level has no row.</summary>

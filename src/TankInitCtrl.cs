@@ -1042,7 +1042,9 @@ public class TankInitCtrl : MonoBehaviour
 			{
 				Singleton<GameAnalysticCtrl>.Instance.GA_PlaychristmasModle();
 			}
-			// Runs the whole spawn sequence again, player tank first and then the opponent waves.
+			// Runs the whole spawn sequence again, player tank first and then the opponent waves;
+			// the last round's waves stop, or their tanks would join the new ones.
+			StopAllCoroutines();
 			StartCoroutine(waitInitAi());
 		}
 	}

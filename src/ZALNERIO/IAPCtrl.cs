@@ -10,10 +10,11 @@ namespace ZALNERIO
     {
 
         /// <summary>
-        /// Returns at once without invoking iapResult.
+        /// No store is linked in this build: every purchase answers unpaid at once.
         /// </summary>
         public static void BuyProduct(string productId, Action<bool> iapResult)
         {
+            iapResult(false);
         }
 
     }

@@ -54,6 +54,8 @@ public class ETCJoystick : MonoBehaviour
     public void HostMove(Vector2 axis)
     {
         this.axis = axis;
+        // The finger on the stick, in the lower left where the stick sits: the mouse follows it.
+        Input.mouse = new Vector3(Screen.width * 0.15f + axis.x * 60, Screen.height * 0.3f + axis.y * 60, 0);
         if (held) return;
         held = true;
         EngineHost.FrameTick -= Tick;

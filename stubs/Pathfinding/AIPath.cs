@@ -1,5 +1,5 @@
 // Stand-in for the A* Pathfinding Project 3.x (AIPath, Seeker; not the real library): no path search.
-// AIPath drives its object straight toward its target at its speed each frame; Seeker is a bare
+// AIPath drives its object straight toward its target at its speed each frame, facing its heading; Seeker is a bare
 // component. The Pathfinding namespace exists because files import it.
 using UnityEngine;
 
@@ -12,6 +12,10 @@ public class AIPath : MonoBehaviour
     void Update()
     {
         if (!canMove || target == null) return;
+        var heading = target.position - transform.position;
+        heading.y = 0;
+        // It turns to face where it drives, as the real AIPath rotates toward its heading.
+        if (heading.sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(heading);
         transform.position = Vector3.MoveTowards(transform.position, target.position, speed * Time.deltaTime);
     }
 }

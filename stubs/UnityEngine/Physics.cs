@@ -183,6 +183,8 @@ namespace UnityEngine
             var start = transform.position;
             collisionFlags = CollisionFlags.None;
             if (!enabled) return collisionFlags;
+            // Colliders it starts inside (its own tank's, for one) do not push it, as in the engine.
+            var inside = Engine.colliders.FindAll(c => c != this && c.Live && Physics.Overlap(this, c, -1e-3f));
             transform.position = start + motion;
             for (int pass = 0; pass < 3; pass++)
             {
@@ -190,7 +192,7 @@ namespace UnityEngine
                 var mine = Box;
                 foreach (var c in Engine.colliders.ToArray())
                 {
-                    if (c == this || !c.Live || c.isTrigger || !Physics.LayersCollide(_go.layer, c._go.layer)) continue;
+                    if (c == this || !c.Live || c.isTrigger || inside.Contains(c) || !Physics.LayersCollide(_go.layer, c._go.layer)) continue;
                     if (!mine.Intersects(c.Box)) continue;
                     if (!Physics.Closest(this, c, out var p, out var q)) continue;
                     float dist = (p - q).magnitude, need = Radius + c.Radius;
@@ -325,11 +327,11 @@ namespace UnityEngine
             }
             return true;
         }
-        static bool Overlap(Collider a, Collider b)
+        internal static bool Overlap(Collider a, Collider b, float margin = 1e-4f)
         {
             if (!a.Box.Intersects(b.Box)) return false;
             Closest(a, b, out var p, out var q);
-            return (p - q).magnitude <= a.Radius + b.Radius + 1e-4f;
+            return (p - q).magnitude <= a.Radius + b.Radius + margin;
         }
 
         /// <summary>A moving body: a Rigidbody or a CharacterController on the collider's object or above it.</summary>
