@@ -121,7 +121,7 @@ public class EndJobsTests
     }
 
     [Fact]
-    public void ShareGrantsTwentyGemsOnceAndDeathReportsScores()
+    public void ShareGrantsTwentyGemsAndDeathReportsScores()
     {
         var o = new Host().Play(Cmds(Endless, DieToResults, "click Canvas/GameOverUI/shareBtn", "seconds 1", "prefs"));
         Assert.Contains("GameCenter score best_kill = 0", o);
