@@ -186,9 +186,9 @@ public class BattleJobsTests
             live.Do(Match().Concat(new[] { "seconds 8" }).ToArray());
             live.Engage(Live.Respawned());
             var me = live.Tanks()[1];
-            // Each level-1 victim gives DeathExpConfigure[1] = 30 exp and a point.
+            // Each level-1 victim gives DeathExpConfigure[1] = 30 exp and a point (pickups on the way give 10s).
             Assert.True(me.Score >= 1, "no kill");
-            Assert.Equal(30 * me.Score, me.Exp);
+            Assert.True(me.Exp >= 30 * me.Score && me.Exp % 10 == 0, me.Exp + " exp");
         }
     }
 
