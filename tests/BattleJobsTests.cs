@@ -41,6 +41,7 @@ public class BattleJobsTests
             { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = dir };
             info.Environment["GAME_DATA_PATH"] = new Host().DataPath;
             p = Process.Start(info);
+            p.StandardInput.WriteLine("call Random.InitState 7");
         }
         public List<string> Do(params string[] commands)
         {

@@ -27,7 +27,9 @@ public class Host
         {
             var err = p.StandardError.ReadToEndAsync();
             var output = p.StandardOutput.ReadToEndAsync();
-            foreach (var c in commands) p.StandardInput.WriteLine(c);
+            // The same rolls every run (after the launch-state net lines, which come first).
+            int launch = commands.TakeWhile(c => c.StartsWith("net ")).Count();
+            foreach (var c in commands.Take(launch).Append("call Random.InitState 7").Concat(commands.Skip(launch))) p.StandardInput.WriteLine(c);
             p.StandardInput.Close();
             Assert.True(p.WaitForExit(120000), "the game did not end");
             return output.Result + err.Result;
