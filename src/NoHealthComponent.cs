@@ -3,7 +3,7 @@ using UnityEngine;
 using Entitas.CodeGeneration.Attributes;
 
 /// <summary>
-/// True once the tank has died. It is cleared nowhere in this system.
+/// True once the tank has died; a revive or an AI rebuild clears it.
 /// </summary>
 [Game]
 public class NoHealthComponent : IComponent

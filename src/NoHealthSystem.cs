@@ -93,6 +93,7 @@ public class NoHealthSystem : ReactiveSystem<GameEntity>
         tank.ReplaceSkillPutDown(SkillPutDownType.None);
         tank.ReplaceFirePutDown(FirePutDownEnum.none);
         tank.ReplaceTankCanFire(true);
+        tank.ReplaceNoHealth(false);
         Vector3 _randomPos = RangomPosition.getRandomPosition(GlobalPersistanceData.xlength, GlobalPersistanceData.ylength, 2.5f, 5);
         tank.characterMove.value.gameObject.gameObject.transform.position = _randomPos;
         tank.aITarget.targetT.position = _randomPos;

@@ -68,26 +68,34 @@ public class BattleJobsTests
             return Tanks()[1];
         }
         Tank Nearest(Tank me) => Tanks().Values.Where(a => a.Id != 1).OrderBy(a => Dist(a, me.X, me.Z)).First();
-        /// <summary>Drives near the closest AI tank, faces it and holds fire until `until` holds (at most 40 s).</summary>
+        /// <summary>Chases the closest AI tank (the AI roams and picks up health), holding fire, until `until` holds (at most 4 minutes).</summary>
         public int Engage(Func<Tank, bool> until)
         {
-            var me = Tanks()[1];
-            var target = Nearest(me);
-            me = DriveTo(target.X, target.Z, 9);
-            // Whichever tank is nearest now, in case another one stood in the way.
-            target = Nearest(me);
-            int ai = target.Id;
-            float d = Dist(me, target.X, target.Z);
-            Do(string.Format(CultureInfo.InvariantCulture, "joystick {0} {1}", (target.X - me.X) / d, (target.Z - me.Z) / d), "frames 1", "joystick end", "frames 30", "key Space down");
-            for (int i = 0; i < 40 && !until(Tanks()[ai]); i++) Do("seconds 1");
+            int ai = Nearest(Tanks()[1]).Id;
+            Do("key Space down");
+            for (int i = 0; i < 240; i++)
+            {
+                var tanks = Tanks();
+                if (until(tanks[ai])) break;
+                Tank me = tanks[1], target = tanks[ai];
+                float d = Math.Max(Dist(me, target.X, target.Z), 0.01f);
+                // Far off it drives half a second toward the target; near it only turns to face it.
+                Do(string.Format(CultureInfo.InvariantCulture, "joystick {0} {1}", (target.X - me.X) / d, (target.Z - me.Z) / d),
+                    d > 9 ? "seconds 0.5" : "frames 1", "joystick end", "seconds 0.5");
+            }
             Do("key Space up");
             return ai;
         }
-        /// <summary>True once the tank's health goes up again: killed and rebuilt.</summary>
+        /// <summary>True once the tank's health goes up and it stands elsewhere (farther than it drives in a step): killed and rebuilt.</summary>
         public static Func<Tank, bool> Respawned(Action<Tank> last = null)
         {
             Tank before = null;
-            return a => { bool up = before != null && a.Health > before.Health; if (!up) { before = a; last?.Invoke(a); } return up; };
+            return a =>
+            {
+                bool up = before != null && a.Health > before.Health && Dist(a, before.X, before.Z) > 12;
+                if (!up) { before = a; last?.Invoke(a); }
+                return up;
+            };
         }
         public void Dispose()
         {
@@ -203,11 +211,11 @@ public class BattleJobsTests
             int ai = live.Engage(Live.Respawned(a => before = a));
             var after = live.Tanks()[ai];
             Assert.True(Math.Abs(after.X - before.X) + Math.Abs(after.Z - before.Z) > 1, "not moved");
-            // Rebuilt: level-0 health (100, no skin); AICharacterMoveSystem keeps it on its character.
+            // Rebuilt: level-0 health (100, no skin); then it drives off toward its new target.
             Assert.Equal(100, after.Health);
             live.Do("seconds 2");
             var later = live.Tanks()[ai];
-            Assert.Equal((after.X, after.Z), (later.X, later.Z));
+            Assert.NotEqual((after.X, after.Z), (later.X, later.Z));
         }
     }
 

@@ -64,8 +64,8 @@ public class EndJobsTests
     [Fact]
     public void ResultsRewardNeedsAVideoThenGrantsTheGift()
     {
-        // Seed 5 rolls the gift (25 gems).
-        var o = new Host().Play(Cmds("call Random.InitState 5", Endless, DieToResults, "call IAP_Ad.SetIsVideoADPlayable false",
+        // Seed 6 before the death rolls the gift (25 gems).
+        var o = new Host().Play(Cmds(Endless, "call Random.InitState 6", DieToResults, "call IAP_Ad.SetIsVideoADPlayable false",
             "click Canvas/GameOverUI/rewardBt", "show Canvas/GameOverUI/noadTipCanvasGroup", "call IAP_Ad.SetIsVideoADPlayable true",
             "click Canvas/GameOverUI/rewardBt", "seconds 1", "show Canvas/GameOverUI/hasRewardObj", "prefs"));
         Assert.Contains("noadTipCanvasGroup alpha=1", o);
@@ -77,8 +77,8 @@ public class EndJobsTests
     [Fact]
     public void TrialTankOfferAsksTheStoreWhichAnswersUnpaid()
     {
-        // Seed 1 rolls the trial tank: its round is played, then its offer shows.
-        var o = new Host().Play(Cmds("call Random.InitState 1", Endless, DieToResults, "click Canvas/GameOverUI/rewardBt", "seconds 6",
+        // Seed 1 before the death rolls the trial tank: its round is played, then its offer shows.
+        var o = new Host().Play(Cmds(Endless, "call Random.InitState 1", DieToResults, "click Canvas/GameOverUI/rewardBt", "seconds 6",
             DieToResults, "show Canvas/GameOverUI/freePlayGroup", "click Canvas/GameOverUI/freeBuyBt", "seconds 1",
             "click Canvas/GameOverUI/freeNoBuyBt", "seconds 3", "show Canvas/GameOverUI", "prefs"));
         Assert.Contains("freePlayGroup alpha=1 interactable", o);
