@@ -240,7 +240,7 @@ public class BattleJobsTests
     }
 
     [Fact]
-    public void SpikesHurtWhileOn()
+    public void SpikesHurtWhileOnAndGrassDimsForThePlayer()
     {
         using (var live = new Live())
         {
@@ -251,6 +251,11 @@ public class BattleJobsTests
             // Spikes are off 3 s and on 3 s: one 10-point hurt each time they rise, so two in 12 s.
             Assert.All(healths.Zip(healths.Skip(1), (a, b) => a - b), d => Assert.Contains(d, new[] { 0f, 10f }));
             Assert.Equal(healths[0] - 20, healths[4]);
+            // The scene's grass patch dims for the player inside it and clears when the tank leaves.
+            live.DriveTo(-15, 15, 0.6f);
+            Assert.Contains("GrassCtrl.mRand.material.GetFloat -> 0.45", live.Do("call GrassCtrl.mRand.material.GetFloat _value"));
+            live.DriveTo(-15, 0, 0.6f);
+            Assert.Contains("GrassCtrl.mRand.material.GetFloat -> 1", live.Do("call GrassCtrl.mRand.material.GetFloat _value"));
         }
     }
 
