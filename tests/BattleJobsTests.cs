@@ -274,12 +274,16 @@ public class BattleJobsTests
     }
 
     [Fact]
-    public void TutorialStartsAtGuidancePointAndFirstMoveHidesHint()
+    public void TutorialStartsAtGuidancePointFirstMoveHidesHintAndTheKillEndsIt()
     {
         var output = new Host().Play("guidance on", "mode Endless", "scene 1", "seconds 4", "tanks", "show GameUI/P_Novice_guide_Lead_frame_1(Clone)",
-            "key W down", "seconds 1", "key W up", "show GameUI");
-        var tanks = Tanks(Host.Lines(output, "tank "));
-        Assert.Single(tanks);
+            "key W down", "seconds 1", "key W up", "show GameUI",
+            // The kill HitColliderBetterSystem reports (the tutorial's opponent comes at OnUpSkill, which nothing raises):
+            // the finish banner, the countdown, then OnGuidFinish ends the tutorial and the AI waves start.
+            "call GameEvent.evtGameGuidance.Invoke OnKillAi", "seconds 13", "tanks", "prefs");
+        var tanks = Tanks(Host.Lines(output, "tank ").Take(1));
+        Assert.True(Host.Lines(output, "tank ").Length > 2, output);
+        Assert.Contains("ES2 isGuidance = true", output);
         Assert.Equal((-9.3f, -12f), (tanks[1].X, tanks[1].Z));
         Assert.Contains("P_Novice_guide_Lead_frame_1(Clone)\n  tip\n    Text text=\"Drive to the marked point\"\n  glow", output.Replace("\r", ""));
         Assert.Contains("P_Novice_guide_Lead_frame_1(Clone) (inactive)", output);
