@@ -24,6 +24,8 @@ static class Program
         string line;
         while ((line = Console.ReadLine()) != null && line.StartsWith("net ")) Run(line.Trim());
         EngineHost.Frames(1);
+        // The player's device gives the application the focus at launch.
+        EngineHost.Focus(true);
         while (line != null && Run(line.Trim()) && (line = Console.ReadLine()) != null)
         {
         }

@@ -28,7 +28,8 @@ public class MenuJobsTests
         Assert.Contains("ES2 offlineCloseTime", first);
         Assert.Contains("ES2 TankUpgradeManager_dicTankLevel", first);
         Assert.Contains("PlayerPrefs GA_PlayTimes", first);
-        Assert.Equal(2, Host.Lines(first, "OfflineRewardMgr offline seconds").Length);
+        // At Init, at the launch focus and again on focus on.
+        Assert.Equal(3, Host.Lines(first, "OfflineRewardMgr offline seconds").Length);
         Assert.Equal("0.25", Value(h.Play("get GlobalPersistanceData.Instance.SFXVolume"), "GlobalPersistanceData.Instance.SFXVolume"));
     }
 
