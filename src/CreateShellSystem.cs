@@ -65,7 +65,6 @@ public class CreateShellSystem : ReactiveSystem<InputEntity>
         s.AddShootRange(tank.shootRange.shootRange);
         s.AddShellSpeed(tank.shellSpeed.speed);
         s.isPoolManager = true;
-        s.ReplaceGameObject(view);
         // Last, so TankCtrl's recoil listener (Shell+ID added) sees a complete shell.
         s.isShell = true;
     }

@@ -22,7 +22,6 @@ public class CreateTankViewSystem : ReactiveSystem<GameEntity>
             // set here, before its first frame.
             tank.GetComponent<TankCtrl>().setId(e.iD.ID);
             tank.LinkEntity(e);
-            e.ReplaceGameObject(tank);
 
             GameEntity character = e.characterMove.value;
             GameObject characterGo = new GameObject(e.iD.ID + "character");
@@ -34,7 +33,6 @@ public class CreateTankViewSystem : ReactiveSystem<GameEntity>
                 characterGo.AddComponent<AIPath>().target = e.aITarget.targetT;
             }
             characterGo.LinkEntity(character);
-            character.ReplaceGameObject(characterGo);
         }
     }
 

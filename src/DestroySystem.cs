@@ -19,7 +19,7 @@ public class DestroySystem : ReactiveSystem<GameEntity>
         {
             // Only the object linked to this entity is its view. Explosion entities hold the
             // loaded prefab asset itself, which must stay.
-            if (e.hasGameObject && e.gameObject.gameObject != null && e.gameObject.gameObject.HasEntity() && e.gameObject.gameObject.GetEntity() == e)
+            if (e.hasGameObject && e.gameObject.gameObject != null && e.gameObject.gameObject.GetEntity() == e)
             {
                 if (e.isPoolManager)
                 {

@@ -61,7 +61,6 @@ public class PropCollisionSystem : ReactiveSystem<GameEntity>
         go.LinkEntity(e);
         e.AddID(tank.iD.ID);
         e.AddHoldOnTime(prop.holdOnTime.value);
-        e.ReplaceGameObject(go);
         e.isPoolManager = true;
         e.isMagnetGo = true;
         e.AddPropValue(prop.propValue.value);
