@@ -36,11 +36,9 @@ public class BattleJobsTests
         readonly Process p;
         public Live()
         {
-            var dir = AppContext.BaseDirectory;
-            var info = new ProcessStartInfo("dotnet", "\"" + Path.Combine(dir, "Example.dll") + "\"")
-            { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = dir };
-            info.Environment["GAME_DATA_PATH"] = new Host().DataPath;
-            p = Process.Start(info);
+            p = new Host().Start();
+            // What the game logs as errors is not read here.
+            p.BeginErrorReadLine();
             p.StandardInput.WriteLine("call Random.InitState 7");
         }
         public List<string> Do(params string[] commands)

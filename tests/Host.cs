@@ -14,7 +14,8 @@ public class Host
 {
     public readonly string DataPath = Path.Combine(Path.GetTempPath(), "tank-tests", Guid.NewGuid().ToString("N"));
 
-    public string Play(params string[] commands)
+    /// <summary>Starts the game on this host's saves; the caller types the commands and reads what it prints.</summary>
+    public Process Start()
     {
         var dir = AppContext.BaseDirectory;
         var info = new ProcessStartInfo("dotnet", "\"" + Path.Combine(dir, "Example.dll") + "\"")
@@ -23,7 +24,12 @@ public class Host
             UseShellExecute = false, WorkingDirectory = dir,
         };
         info.Environment["GAME_DATA_PATH"] = DataPath;
-        using (var p = Process.Start(info))
+        return Process.Start(info);
+    }
+
+    public string Play(params string[] commands)
+    {
+        using (var p = Start())
         {
             var err = p.StandardError.ReadToEndAsync();
             var output = p.StandardOutput.ReadToEndAsync();
