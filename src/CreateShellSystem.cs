@@ -67,6 +67,10 @@ public class CreateShellSystem : ReactiveSystem<InputEntity>
         s.isPoolManager = true;
         // Last, so TankCtrl's recoil listener (Shell+ID added) sees a complete shell.
         s.isShell = true;
+        if (tank.iD.ID == MyInfoData.ID)
+        {
+            MyAchievementData.AddMyShootShellCount(1);
+        }
     }
 
     protected override bool Filter(InputEntity entity)

@@ -766,7 +766,7 @@ public class GameOverUIController : MonoBehaviour
         rewardsNameText.text = MainMenuUICtrl.getContentTxt("118");
         rewardsCountText.text = MainMenuUICtrl.getContentTxt("119");
         // XXX in the localized text is replaced by the killer's name in red, padded with spaces.
-        killTip.text = MainMenuUICtrl.getContentTxt("61").Replace("XXX", string.Format("<color=#FF0000FF>{0}{1}{2}</color>", " ", hurtMenName, " "));
+        killTip.text = MainMenuUICtrl.getContentTxt("61").Replace("XXX", string.Format("<color=#FF0000FF>{0}{1}{2}</color>", " ", killByWho, " "));
         reviveTxt.text = MainMenuUICtrl.getContentTxt("62");
         MyLog.DebugLog(rankText.text + "   " + killCountText.text, MyLog.LogColor.blue);
         // The tip is built from the rank and kill texts just set. Both must hold plain integers,

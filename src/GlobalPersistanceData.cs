@@ -132,6 +132,7 @@ public class GlobalPersistanceData
     {
         ES2.Save(Instance.MyCoin.Value + count, "MyCoin");
         Instance.MyCoin.Value += count;
+        MyAchievementData.AddMyReciveCoinCount(count);
     }
 
     public static void AddGem(int count)

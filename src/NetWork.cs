@@ -125,10 +125,12 @@ public class NetWork : MonoBehaviour
 
     void Update()
     {
+#if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.Space))
         {
             IAP_Ad.SetIsVideoADPlayable(!IAP_Ad.IsVideoADPlayable.Value);
             Debug.Log("广告状态：" + IAP_Ad.IsVideoADPlayable.Value);
         }
+#endif
     }
 }

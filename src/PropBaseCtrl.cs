@@ -104,7 +104,7 @@ public class PropBaseCtrl : MonoBehaviour
             {
                 // The loop ends once the pickup is within one tank scale of the target. The target
                 // keeps the pickup's own height, so only x and z follow the tank.
-                while (Vector3.Distance(transform.position, targetPos) > tank.scale.scale.x)
+                while (tank.hasScale && Vector3.Distance(transform.position, targetPos) > tank.scale.scale.x)
                 {
                     targetPos.x = tank.position.position.x;
                     targetPos.z = tank.position.position.z;
@@ -113,7 +113,8 @@ public class PropBaseCtrl : MonoBehaviour
                     yield return null;
                 }
             }
-            gameObject.GetEntity().isDestroy = true;
+            // A restart or leaving the match ends the flight early; leaving destroys the pickup's entity too.
+            if (gameObject.GetEntity().isEnabled) gameObject.GetEntity().isDestroy = true;
         }
     }
 

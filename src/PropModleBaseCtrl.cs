@@ -72,7 +72,7 @@ public class PropModleBaseCtrl : MonoBehaviour
             targetPos.y = transform.position.y;
             if (isInScreen(transform.position))
             {
-                while (Vector3.Distance(transform.position, targetPos) > tank.scale.scale.x)
+                while (tank.hasScale && Vector3.Distance(transform.position, targetPos) > tank.scale.scale.x)
                 {
                     targetPos.x = tank.position.position.x;
                     targetPos.z = tank.position.position.z;
@@ -80,7 +80,8 @@ public class PropModleBaseCtrl : MonoBehaviour
                     yield return null;
                 }
             }
-            gameObject.GetEntity().isDestroy = true;
+            // A restart or leaving the match ends the flight early; leaving destroys the pickup's entity too.
+            if (gameObject.GetEntity().isEnabled) gameObject.GetEntity().isDestroy = true;
 
         }
 

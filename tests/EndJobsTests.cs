@@ -137,4 +137,32 @@ public class EndJobsTests
         Assert.DoesNotContain("InterAd  admob one show", o.Substring(0, o.IndexOf("RestartBtn")));
         Assert.Single(Regex.Matches(second, "InterAd  admob one show"));
     }
+
+    [Fact]
+    public void AfterFiringTheReviveOfferNamesTheKillerAndTheCountersKeepShotsAndCoins()
+    {
+        var h = new Host();
+        var o = h.Play(Cmds(Endless, "key Space down", "seconds 1", "key Space up", "hurt 100 500 1", "hurt 101 500 1", "hurt 200 500 1",
+            "seconds 1", "tanks", "hurt 1 500 100", "seconds 3", "show Canvas/GameOverUI/reviveCanvasGroup", "click Canvas/GameOverUI/contineBtn",
+            "seconds 3", "show Canvas/GameOverUI"));
+        // Space fires the tank and leaves the ad switch alone, so the offer to revive by video shows.
+        Assert.Contains("reviveCanvasGroup alpha=1 interactable", o);
+        var killer = Host.Lines(o, "tank 100 ").Single().Split(' ')[2];
+        Assert.Equal("You were destroyed by <color=#FF0000FF> " + killer + " </color>", Text(o, "killTip"));
+        Assert.Equal("+25", Text(o, "goldCountText"));
+        o = h.Play("get MyAchievementData.Instance.MyShootShellCount.Value", "get MyAchievementData.Instance.MyReciveCoinCount.Value");
+        Assert.Contains("MyShootShellCount.Value = 2", o);
+        Assert.Contains("MyReciveCoinCount.Value = 25", o);
+    }
+
+    [Fact]
+    public void PickupsFlyingToTanksThatAReplayRemovesStopQuietly()
+    {
+        // Seed 1: the kills' pickups are still flying to their tanks when the replay removes them.
+        var o = new Host().Play(Cmds(Endless, "call Random.InitState 1", "joystick 0 1", "seconds 2", "joystick end", "hurt 100 500 1",
+            "hurt 101 500 1", "seconds 0.5", "hurt 1 500 100", "seconds 3", "click Canvas/GameOverUI/contineBtn", "seconds 1",
+            "click Canvas/GameOverUI/replayBtn", "seconds 5", "tanks"));
+        Assert.DoesNotContain("Exception", o);
+        Assert.StartsWith("tank 1 MyName health 100/100 ", Host.Lines(o, "tank 1 ").Single());
+    }
 }

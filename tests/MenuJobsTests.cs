@@ -61,8 +61,8 @@ public class MenuJobsTests
         var o = new Host().Play("net off", "show Canvas/NetWork", "click Canvas/NetWork/laterBt", "seconds 1", "show Canvas/NetWork");
         Assert.Equal(new[] { "NetWork alpha=1 interactable", "NetWork alpha=0" }, Host.Lines(o, "NetWork alpha"));
         var fill = new Host().Play("guidance off", "mode Endless", "play 1", "seconds 10", "hurt 100 1000 1", "hurt 101 1000 1", "hurt 200 1000 1",
-            "frames 3", "hurt 1 1000", "seconds 3", "key Space down", "frames 1", "key Space up", "click Canvas/GameOverUI/reviveUIBtn",
-            "seconds 1", "show Canvas/NetWork/NoFill", "key Space down", "frames 1", "key Space up", "seconds 1");
+            "frames 3", "hurt 1 1000", "seconds 3", "call IAP_Ad.SetIsVideoADPlayable false", "click Canvas/GameOverUI/reviveUIBtn",
+            "seconds 1", "show Canvas/NetWork/NoFill", "call IAP_Ad.SetIsVideoADPlayable true", "seconds 1");
         Assert.Contains("  NoFill", fill.Split('\n').Select(l => "  " + l.TrimEnd('\r')));
         Assert.Contains("AdCallbackRevive clickNotDone", fill);
     }
