@@ -65,6 +65,12 @@ public class BattleJobsTests
             Do("joystick end", "frames 10");
             return Tanks()[1];
         }
+        /// <summary>The tap on the tank's place on screen (the camera looks down from 40 with a 60° view on 1280x720).</summary>
+        public static string Tap(Tank a)
+        {
+            double k = 40 * Math.Tan(Math.PI / 6);
+            return string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", (a.X / (k * 1280 / 720) + 1) * 640, (a.Z / k + 1) * 360);
+        }
         Tank Nearest(Tank me) => Tanks().Values.Where(a => a.Id != 1).OrderBy(a => Dist(a, me.X, me.Z)).First();
         /// <summary>Chases the closest AI tank (the AI roams and picks up health), holding fire, until `until` holds (at most 4 minutes).</summary>
         public int Engage(Func<Tank, bool> until)
@@ -161,14 +167,27 @@ public class BattleJobsTests
             live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 15" }).ToArray());
             var t = live.Tanks();
             var me = t[1];
-            // On screen (the camera looks down from 40 with a 60° view on 1280x720) and out of the player's own reach.
+            // On screen and out of the player's own reach.
             var ai = t.Values.First(a => a.Id != 1 && Math.Abs(a.Z) < 20 && Math.Abs(a.X) < 38);
-            double k = 40 * Math.Tan(Math.PI / 6);
-            var tap = live.Do(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", (ai.X / (k * 1280 / 720) + 1) * 640, (ai.Z / k + 1) * 360), "frames 10", "shells");
+            var tap = live.Do(Live.Tap(ai), "frames 10", "shells");
             Assert.Contains(tap, l => l.StartsWith("dist:"));
             var s = Tanks(new[] { tap.Last(l => l.StartsWith("shell of 1")).Replace("shell of 1", "tank 1 x health 0/0 level 0 exp 0 score 0") })[1];
             double cos = ((s.X - me.X) * (ai.X - me.X) + (s.Z - me.Z) * (ai.Z - me.Z)) / Math.Sqrt(((s.X - me.X) * (s.X - me.X) + (s.Z - me.Z) * (s.Z - me.Z)) * ((ai.X - me.X) * (ai.X - me.X) + (ai.Z - me.Z) * (ai.Z - me.Z)));
             Assert.True(cos > 0.98, string.Join("\n", tap));
+        }
+    }
+
+    [Fact]
+    public void TapLocksAfterAJoystickDrag()
+    {
+        using (var live = new Live())
+        {
+            live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 14", "joystick 0 1", "seconds 1", "joystick end" }).ToArray());
+            var ai = live.Tanks().Values.First(a => a.Id != 1 && Math.Abs(a.Z) < 20 && Math.Abs(a.X) < 38);
+            var tap = live.Do(Live.Tap(ai), "frames 10", "shells");
+            // A drag ends away from where it started, so it is no tap on the stick that blocks tap locking.
+            Assert.Contains(tap, l => l.StartsWith("dist:"));
+            Assert.Contains(tap, l => l.StartsWith("shell of 1"));
         }
     }
 

@@ -1,7 +1,8 @@
 // Stand-in for EasyTouch Controls (ETCInput, ETCJoystick) (not the real library): a joystick is a
 // component that registers under its GameObject's name when it wakes; ETCInput.GetControlJoystick
 // finds it (null when none has that name). No touch tracking: the host drives it through the
-// host-only HostMove/HostEnd, and onMove fires every frame while it is held off-centre.
+// host-only HostMove/HostEnd, and onMove fires every frame while it is held off-centre. While held,
+// the joystick's transform follows the finger (60 pixels at full axis); on release it goes back.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
@@ -34,6 +35,7 @@ public class ETCJoystick : MonoBehaviour
 
     bool held;
     Vector2 axis;
+    Vector3 rest;
 
     void Awake() { ETCInput.joysticks.Add(this); }
 
@@ -56,11 +58,15 @@ public class ETCJoystick : MonoBehaviour
         this.axis = axis;
         // The finger on the stick, in the lower left where the stick sits: the mouse follows it.
         Input.mouse = new Vector3(Screen.width * 0.15f + axis.x * 60, Screen.height * 0.3f + axis.y * 60, 0);
-        if (held) return;
-        held = true;
-        EngineHost.FrameTick -= Tick;
-        EngineHost.FrameTick += Tick;
-        onMoveStart.Invoke();
+        if (!held)
+        {
+            held = true;
+            rest = transform.position;
+            EngineHost.FrameTick -= Tick;
+            EngineHost.FrameTick += Tick;
+            onMoveStart.Invoke();
+        }
+        transform.position = rest + new Vector3(axis.x, axis.y, 0) * 60;
     }
 
     /// <summary>Host-only (not ETC API): releases the stick; fires onMoveEnd.</summary>
@@ -71,5 +77,6 @@ public class ETCJoystick : MonoBehaviour
         axis = Vector2.zero;
         EngineHost.FrameTick -= Tick;
         onMoveEnd.Invoke();
+        transform.position = rest;
     }
 }
