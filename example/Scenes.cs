@@ -141,21 +141,24 @@ static class Scenes
         init.gameModle = GlobalPersistanceData.CurrentGameMode;
         init.initGames = new[] { Resources.Load<GameObject>("BattleHelpers") };
 
+        // The map's size, as its settings give it: the 380 by 380 arena MidLevel spawns in, else 90 by 90.
+        float size = GlobalPersistanceData.CurrentGameMode == GlobalPersistanceData.GameMode.MidLevel ? 380 : 90;
+        GlobalPersistanceData.xlength = GlobalPersistanceData.ylength = size;
         // The map's ground, on the Scene layer for the tap-to-aim ray; a trigger, so nothing rests on it.
         var ground = Go("Ground");
         ground.layer = LayerMask.NameToLayer("Scene");
         ground.transform.position = new Vector3(0, -0.5f, 0);
         var groundBox = ground.AddComponent<BoxCollider>();
         groundBox.isTrigger = true;
-        groundBox.size = new Vector3(200, 1, 200);
-        // The map's walls around the 90 by 90 arena (GlobalPersistanceData.xlength, ylength).
+        groundBox.size = new Vector3(size * 2 + 20, 1, size * 2 + 20);
+        // The map's walls around the arena.
         for (int i = 0; i < 4; i++)
         {
             var wall = Go("Wall");
             wall.layer = LayerMask.NameToLayer("Scene");
-            wall.transform.position = Quaternion.Euler(0, 90 * i, 0) * new Vector3(0, 1, 46);
+            wall.transform.position = Quaternion.Euler(0, 90 * i, 0) * new Vector3(0, 1, size / 2 + 1);
             wall.transform.rotation = Quaternion.Euler(0, 90 * i, 0);
-            wall.AddComponent<BoxCollider>().size = new Vector3(94, 2, 2);
+            wall.AddComponent<BoxCollider>().size = new Vector3(size + 4, 2, 2);
         }
 
         var scenes1 = Go("scenes1");

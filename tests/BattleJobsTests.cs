@@ -126,6 +126,17 @@ public class BattleJobsTests
     }
 
     [Fact]
+    public void MidLevelTanksStartInsideItsLargerMap()
+    {
+        var output = new Host().Play(Match("MidLevel", "play 2").Concat(new[] { "seconds 10", "get GlobalPersistanceData.xlength", "tanks" }).ToArray());
+        // The scene's walls stand at xlength / 2 each side; MidLevel places its tanks in 380 by 380.
+        Assert.Contains("GlobalPersistanceData.xlength = 380", output);
+        var tanks = Tanks(Host.Lines(output, "tank "));
+        Assert.True(tanks.Count > 2, output);
+        Assert.All(tanks.Values, t => Assert.True(Math.Abs(t.X) < 190 && Math.Abs(t.Z) < 190, t.Id + " at " + t.X + ", " + t.Z));
+    }
+
+    [Fact]
     public void CountdownShowsThreeTwoOneGoThenGoes()
     {
         var cmds = Match().ToList();
