@@ -15,6 +15,9 @@ static class Scenes
         // The project's layer settings, which the scripts look up by name (LayerCtrl).
         EngineHost.SetLayerName(8, "Tank"); EngineHost.SetLayerName(9, "Scene");
         EngineHost.SetLayerName(10, "Wood"); EngineHost.SetLayerName(11, "Magnet");
+        // The tanks' character objects (CreateTankViewSystem) stay out of the collisions of the
+        // shells, which fly on Default.
+        EngineHost.SetLayerName(12, "Character"); Physics.IgnoreLayerCollision(12, 0);
         EngineHost.RegisterScene(0, First);
         for (int i = 1; i <= 4; i++) EngineHost.RegisterScene(i, Battle);
         EngineHost.RegisterScene(5, () => { });

@@ -25,6 +25,7 @@ public class CreateTankViewSystem : ReactiveSystem<GameEntity>
 
             GameEntity character = e.characterMove.value;
             GameObject characterGo = new GameObject(e.iD.ID + "character");
+            characterGo.layer = LayerMask.NameToLayer("Character");
             characterGo.transform.position = character.position.position;
             characterGo.transform.rotation = e.rotation.rotation;
             characterGo.AddComponent<CharacterController>();

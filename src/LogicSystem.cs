@@ -17,7 +17,6 @@ public class LogicSystem : Feature
         Add(new JoystickInputSystem(ctx));
         Add(new FireButtonSystem(ctx));
         Add(new CreateShellSystem(ctx));
-        Add(new ShellMoveSystem(ctx));
         Add(new JoystickMoveSystem(ctx));
         Add(new ManualLockSystem(ctx));
         Add(new ManualLockCastSystem(ctx));
@@ -52,6 +51,9 @@ public class LogicSystem : Feature
         Add(new CrownSystem(ctx));
 
         Add(new CreatHitEntitySystem(ctx));
+        // Shells move after their contacts of this frame's physics are turned into hits, so a hit
+        // counts from where and at what range the shell touched.
+        Add(new ShellMoveSystem(ctx));
         Add(new CreatShellExplosionEntitySystem(ctx));
         Add(new CreatShellExplosionPrefabSystem(ctx));
         // HitColliderBetterSystem is the current one ("更加准确的碰撞系统"); HitColliderSystem has the

@@ -51,7 +51,7 @@ public class BattleJobsTests
             return r;
         }
         public Dictionary<int, Tank> Tanks() => BattleJobsTests.Tanks(Do("tanks"));
-        static float Dist(Tank a, float x, float z) => (float)Math.Sqrt((a.X - x) * (a.X - x) + (a.Z - z) * (a.Z - z));
+        public static float Dist(Tank a, float x, float z) => (float)Math.Sqrt((a.X - x) * (a.X - x) + (a.Z - z) * (a.Z - z));
         /// <summary>Steers the player's tank with the joystick until it is within `near` of the point.</summary>
         public Tank DriveTo(float x, float z, float near)
         {
@@ -212,6 +212,28 @@ public class BattleJobsTests
             var hit = live.Tanks()[ai];
             // A cannon shell of attack 20, weakened by the part of its range flown.
             Assert.InRange(hit.Max - hit.Health, 5, 20 * 1.5f + 1);
+        }
+    }
+
+    [Fact]
+    public void ShellThatTouchesATankHurtsItByTheRangeFlownAtContact()
+    {
+        using (var live = new Live())
+        {
+            // A tap-lock on the nearest AI; a shell flies 1 a frame, so the frames it was seen are the range it flew.
+            live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 15" }).ToArray());
+            var t = live.Tanks();
+            var before = t.Values.Where(a => a.Id != 1).OrderBy(a => Live.Dist(a, t[1].X, t[1].Z)).First();
+            float health = before.Health;
+            int seen = 0;
+            live.Do(Live.Tap(before));
+            for (int f = 0; f < 30 && health == before.Health; f++)
+            {
+                var lines = live.Do("frames 1", "shells", "tanks");
+                health = Tanks(lines)[before.Id].Health;
+                if (health == before.Health) seen = lines.Any(l => l.StartsWith("shell of 1")) ? seen + 1 : 0;
+            }
+            Assert.Equal(20 * (1 - seen / 15f), before.Health - health, 3);
         }
     }
 
