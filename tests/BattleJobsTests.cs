@@ -290,6 +290,24 @@ public class BattleJobsTests
     }
 
     [Fact]
+    public void MagnetPullsInExpWithinItsRadius()
+    {
+        using (var live = new Live())
+        {
+            Tank Nearest(string name, Tank me) => live.Do("props").Where(l => l.StartsWith("prop " + name + "(Clone)"))
+                .Select(l => Tanks(new[] { l.Replace("prop " + name + "(Clone)", "tank 2 x health 0/0 level 0 exp 0 score 0") })[2]).OrderBy(p => Live.Dist(p, me.X, me.Z)).First();
+            live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 8" }).ToArray());
+            var magnet = Nearest("magnetProp", live.Tanks()[1]);
+            var me = live.DriveTo(magnet.X, magnet.Z, 1);
+            var exp = Nearest("MExp", me);
+            // The magnet's field grows to its range (10): an exp 8 away is pulled in, never touched by the tank.
+            var after = live.DriveTo(exp.X, exp.Z, 8);
+            Assert.Equal(me.Exp + 10, after.Exp);
+            Assert.True(Live.Dist(Nearest("MExp", after), exp.X, exp.Z) > 0.1f);
+        }
+    }
+
+    [Fact]
     public void SpikesHurtWhileOnAndGrassDimsForThePlayer()
     {
         using (var live = new Live())
