@@ -51,7 +51,7 @@ public class BattleJobsTests
             return r;
         }
         public Dictionary<int, Tank> Tanks() => BattleJobsTests.Tanks(Do("tanks"));
-        static float Dist(Tank a, float x, float z) => (float)Math.Sqrt((a.X - x) * (a.X - x) + (a.Z - z) * (a.Z - z));
+        public static float Dist(Tank a, float x, float z) => (float)Math.Sqrt((a.X - x) * (a.X - x) + (a.Z - z) * (a.Z - z));
         /// <summary>Steers the player's tank with the joystick until it is within `near` of the point.</summary>
         public Tank DriveTo(float x, float z, float near)
         {
@@ -64,6 +64,12 @@ public class BattleJobsTests
             }
             Do("joystick end", "frames 10");
             return Tanks()[1];
+        }
+        /// <summary>The tap on the tank's place on screen (the camera looks down from 40 with a 60° view on 1280x720).</summary>
+        public static string Tap(Tank a)
+        {
+            double k = 40 * Math.Tan(Math.PI / 6);
+            return string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", (a.X / (k * 1280 / 720) + 1) * 640, (a.Z / k + 1) * 360);
         }
         Tank Nearest(Tank me) => Tanks().Values.Where(a => a.Id != 1).OrderBy(a => Dist(a, me.X, me.Z)).First();
         /// <summary>Chases the closest AI tank (the AI roams and picks up health), holding fire, until `until` holds (at most 4 minutes).</summary>
@@ -120,6 +126,17 @@ public class BattleJobsTests
     }
 
     [Fact]
+    public void MidLevelTanksStartInsideItsLargerMap()
+    {
+        var output = new Host().Play(Match("MidLevel", "play 2").Concat(new[] { "seconds 10", "get GlobalPersistanceData.xlength", "tanks" }).ToArray());
+        // The scene's walls stand at xlength / 2 each side; MidLevel places its tanks in 380 by 380.
+        Assert.Contains("GlobalPersistanceData.xlength = 380", output);
+        var tanks = Tanks(Host.Lines(output, "tank "));
+        Assert.True(tanks.Count > 2, output);
+        Assert.All(tanks.Values, t => Assert.True(Math.Abs(t.X) < 190 && Math.Abs(t.Z) < 190, t.Id + " at " + t.X + ", " + t.Z));
+    }
+
+    [Fact]
     public void CountdownShowsThreeTwoOneGoThenGoes()
     {
         var cmds = Match().ToList();
@@ -161,14 +178,27 @@ public class BattleJobsTests
             live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 15" }).ToArray());
             var t = live.Tanks();
             var me = t[1];
-            // On screen (the camera looks down from 40 with a 60° view on 1280x720) and out of the player's own reach.
+            // On screen and out of the player's own reach.
             var ai = t.Values.First(a => a.Id != 1 && Math.Abs(a.Z) < 20 && Math.Abs(a.X) < 38);
-            double k = 40 * Math.Tan(Math.PI / 6);
-            var tap = live.Do(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", (ai.X / (k * 1280 / 720) + 1) * 640, (ai.Z / k + 1) * 360), "frames 10", "shells");
+            var tap = live.Do(Live.Tap(ai), "frames 10", "shells");
             Assert.Contains(tap, l => l.StartsWith("dist:"));
             var s = Tanks(new[] { tap.Last(l => l.StartsWith("shell of 1")).Replace("shell of 1", "tank 1 x health 0/0 level 0 exp 0 score 0") })[1];
             double cos = ((s.X - me.X) * (ai.X - me.X) + (s.Z - me.Z) * (ai.Z - me.Z)) / Math.Sqrt(((s.X - me.X) * (s.X - me.X) + (s.Z - me.Z) * (s.Z - me.Z)) * ((ai.X - me.X) * (ai.X - me.X) + (ai.Z - me.Z) * (ai.Z - me.Z)));
             Assert.True(cos > 0.98, string.Join("\n", tap));
+        }
+    }
+
+    [Fact]
+    public void TapLocksAfterAJoystickDrag()
+    {
+        using (var live = new Live())
+        {
+            live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 14", "joystick 0 1", "seconds 1", "joystick end" }).ToArray());
+            var ai = live.Tanks().Values.First(a => a.Id != 1 && Math.Abs(a.Z) < 20 && Math.Abs(a.X) < 38);
+            var tap = live.Do(Live.Tap(ai), "frames 10", "shells");
+            // A drag ends away from where it started, so it is no tap on the stick that blocks tap locking.
+            Assert.Contains(tap, l => l.StartsWith("dist:"));
+            Assert.Contains(tap, l => l.StartsWith("shell of 1"));
         }
     }
 
@@ -182,6 +212,28 @@ public class BattleJobsTests
             var hit = live.Tanks()[ai];
             // A cannon shell of attack 20, weakened by the part of its range flown.
             Assert.InRange(hit.Max - hit.Health, 5, 20 * 1.5f + 1);
+        }
+    }
+
+    [Fact]
+    public void ShellThatTouchesATankHurtsItByTheRangeFlownAtContact()
+    {
+        using (var live = new Live())
+        {
+            // A tap-lock on the nearest AI; a shell flies 1 a frame, so the frames it was seen are the range it flew.
+            live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 15" }).ToArray());
+            var t = live.Tanks();
+            var before = t.Values.Where(a => a.Id != 1).OrderBy(a => Live.Dist(a, t[1].X, t[1].Z)).First();
+            float health = before.Health;
+            int seen = 0;
+            live.Do(Live.Tap(before));
+            for (int f = 0; f < 30 && health == before.Health; f++)
+            {
+                var lines = live.Do("frames 1", "shells", "tanks");
+                health = Tanks(lines)[before.Id].Health;
+                if (health == before.Health) seen = lines.Any(l => l.StartsWith("shell of 1")) ? seen + 1 : 0;
+            }
+            Assert.Equal(20 * (1 - seen / 15f), before.Health - health, 3);
         }
     }
 
@@ -234,6 +286,24 @@ public class BattleJobsTests
             live.DriveTo(exp.X, exp.Z, 1);
             live.Do("seconds 1");
             Assert.True(live.Tanks()[1].Exp >= 10);
+        }
+    }
+
+    [Fact]
+    public void MagnetPullsInExpWithinItsRadius()
+    {
+        using (var live = new Live())
+        {
+            Tank Nearest(string name, Tank me) => live.Do("props").Where(l => l.StartsWith("prop " + name + "(Clone)"))
+                .Select(l => Tanks(new[] { l.Replace("prop " + name + "(Clone)", "tank 2 x health 0/0 level 0 exp 0 score 0") })[2]).OrderBy(p => Live.Dist(p, me.X, me.Z)).First();
+            live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 8" }).ToArray());
+            var magnet = Nearest("magnetProp", live.Tanks()[1]);
+            var me = live.DriveTo(magnet.X, magnet.Z, 1);
+            var exp = Nearest("MExp", me);
+            // The magnet's field grows to its range (10): an exp 8 away is pulled in, never touched by the tank.
+            var after = live.DriveTo(exp.X, exp.Z, 8);
+            Assert.Equal(me.Exp + 10, after.Exp);
+            Assert.True(Live.Dist(Nearest("MExp", after), exp.X, exp.Z) > 0.1f);
         }
     }
 
