@@ -51,6 +51,14 @@ public class BattleJobsTests
             return r;
         }
         public Dictionary<int, Tank> Tanks() => BattleJobsTests.Tanks(Do("tanks"));
+        /// <summary>The camera's position (x, height, z).</summary>
+        public float[] Camera() => Regex.Match(Do("get Camera.main.transform.position")[0], @"\((.*)\)").Groups[1].Value.Split(", ").Select(F).ToArray();
+        /// <summary>Taps the tank where the camera (looking down with a 60° view on 1280x720) shows it; returns what the next frames print.</summary>
+        public List<string> Tap(Tank a, float[] cam)
+        {
+            double k = cam[1] * Math.Tan(Math.PI / 6);
+            return Do(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", ((a.X - cam[0]) / (k * 1280 / 720) + 1) * 640, ((a.Z - cam[2]) / k + 1) * 360), "frames 10", "shells");
+        }
         static float Dist(Tank a, float x, float z) => (float)Math.Sqrt((a.X - x) * (a.X - x) + (a.Z - z) * (a.Z - z));
         /// <summary>Steers the player's tank with the joystick until it is within `near` of the point.</summary>
         public Tank DriveTo(float x, float z, float near)
@@ -161,14 +169,30 @@ public class BattleJobsTests
             live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 15" }).ToArray());
             var t = live.Tanks();
             var me = t[1];
-            // On screen (the camera looks down from 40 with a 60° view on 1280x720) and out of the player's own reach.
-            var ai = t.Values.First(a => a.Id != 1 && Math.Abs(a.Z) < 20 && Math.Abs(a.X) < 38);
-            double k = 40 * Math.Tan(Math.PI / 6);
-            var tap = live.Do(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", (ai.X / (k * 1280 / 720) + 1) * 640, (ai.Z / k + 1) * 360), "frames 10", "shells");
+            // On screen (the camera follows the player from 30 above).
+            var cam = live.Camera();
+            var ai = t.Values.First(a => a.Id != 1 && Math.Abs(a.Z - cam[2]) < 15 && Math.Abs(a.X - cam[0]) < 28);
+            var tap = live.Tap(ai, cam);
             Assert.Contains(tap, l => l.StartsWith("dist:"));
             var s = Tanks(new[] { tap.Last(l => l.StartsWith("shell of 1")).Replace("shell of 1", "tank 1 x health 0/0 level 0 exp 0 score 0") })[1];
             double cos = ((s.X - me.X) * (ai.X - me.X) + (s.Z - me.Z) * (ai.Z - me.Z)) / Math.Sqrt(((s.X - me.X) * (s.X - me.X) + (s.Z - me.Z) * (s.Z - me.Z)) * ((ai.X - me.X) * (ai.X - me.X) + (ai.Z - me.Z) * (ai.Z - me.Z)));
             Assert.True(cos > 0.98, string.Join("\n", tap));
+        }
+    }
+
+    [Fact]
+    public void CameraFollowsThePlayerSoAnEnemyAtTheEdgeCanBeTapped()
+    {
+        using (var live = new Live())
+        {
+            live.Do(Match().Concat(new[] { "seconds 16" }).ToArray());
+            var t = live.Tanks();
+            var cam = live.Camera();
+            // The rig keeps 30 (CameraConfigure minValue) over the player's tank, spawned by the map's edge.
+            Assert.Equal(new[] { t[1].X, 30, t[1].Z }, cam);
+            // An enemy past z 25, which the camera fixed over the middle did not show.
+            var ai = t.Values.First(a => a.Id != 1 && Math.Abs(a.Z) > 25 && Math.Abs(a.Z - cam[2]) < 15 && Math.Abs(a.X - cam[0]) < 28);
+            Assert.Contains(live.Tap(ai, cam), l => l.StartsWith("dist:"));
         }
     }
 
