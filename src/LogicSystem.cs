@@ -65,6 +65,7 @@ public class LogicSystem : Feature
         Add(new UpdateCurrentHealthSystem(ctx));
         Add(new HealthSystem(ctx));
         Add(new NoHealthSystem(ctx));
+        Add(new LevelUpSystem(ctx));
         Add(new PropCtrlTimeSystem(ctx));
         Add(new GameOverSystem(ctx));
 

@@ -112,7 +112,7 @@ public class NoHealthSystem : ReactiveSystem<GameEntity>
                                                     float.Parse(MyInfoData.getAIDelayedLockTimeConfigure(_aiType).dEscapeTime)* FPSCtrl.FPS,float.Parse(MyInfoData.getAIDelayedLockTimeConfigure(_aiType).dEscapeTime)* FPSCtrl.FPS,-1,
                                                     float.Parse(MyInfoData.getAIDelayedLockTimeConfigure(_aiType).dFollowTime)* FPSCtrl.FPS,float.Parse(MyInfoData.getAIDelayedLockTimeConfigure(_aiType).dFollowTime)* FPSCtrl.FPS,-1,
                                                     float.Parse(MyInfoData.getAIHurtConfigure(_aiType).value), float.Parse(MyInfoData.getAIBattleConfigure(_aiType).Y), float.Parse(MyInfoData.getAIBattleConfigure(_aiType).X));
-        // The level is restored to the carried value, but the stats above stay at level-0 values.
+        // The level is restored to the carried value; LevelUpSystem then gives the tank that level's stats.
         tank.ReplaceLevel(_level);
         tank.ReplaceCurrentExp(_currentExp);
         // The respawn health is level-0 Health with no skin multiplier.

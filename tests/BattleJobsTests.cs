@@ -224,6 +224,20 @@ public class BattleJobsTests
     }
 
     [Fact]
+    public void LevelUpGivesTheLevelsRowFullHealthAndTheEffect()
+    {
+        // Kills of a level-1 tank give 30 exp: five make the level-0 row's 150, two more the level-1 row's 50.
+        var kills = Enumerable.Repeat(new[] { "seconds 1", "hurt 100 1000 1" }, 7).SelectMany(c => c);
+        var output = new Host().Play(Match().Concat(new[] { "seconds 8", "hurt 1 50" }).Concat(kills)
+            .Concat(new[] { "frames 2", "tanks", "get MasterAudio.PlayCounts", "show P_Full_blood_upgrade(Clone)" }).ToArray());
+        var me = Tanks(Host.Lines(output, "tank 1 "))[1];
+        // Level 3: the level-2 row's health (120, skin 1.0), filled; 10 exp over.
+        Assert.Equal((3, 10, 120f, 120f), (me.Level, me.Exp, me.Health, me.Max));
+        Assert.Contains("[Audio/levelup, 2]", output);
+        Assert.Contains("P_Full_blood_upgrade(Clone)\n  traget", output.Replace("\r", ""));
+    }
+
+    [Fact]
     public void KilledAiRespawnsElsewhereWithItsCharacter()
     {
         using (var live = new Live())

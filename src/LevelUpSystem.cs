@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using Entitas;
+
+/// <summary>
+/// A level change gives the tank that level's LevelData row times its skin, as
+/// MyInfoData.addTankEntityBasicData does at the start (the speed and attack-speed buffs and the
+/// loaded shells stay), and fills its health with an upLeveltoFull entry, which sets
+/// CurrentHealthToFull for TankCtrl's level-up sound and effect. A level whose row the tank already
+/// has (the start, a revive at the same level) changes nothing.
+/// </summary>
+public class LevelUpSystem : ReactiveSystem<GameEntity>
+{
+    public LevelUpSystem(Contexts ctx) : base(ctx.game)
+    {
+    }
+
+    protected override void Execute(List<GameEntity> entities)
+    {
+        foreach (var e in entities)
+        {
+            LogicData d = MyInfoData.getLevelData(e.level.Level - 1);
+            TankSkinConfigure s = MyInfoData.getTankSkinConfigure(e.tankSkinID.tankSkinID);
+            e.ReplaceExp(int.Parse(d.Exp));
+            e.ReplaceHealth(float.Parse(d.Health) * float.Parse(s.Health));
+            e.ReplaceAttack(float.Parse(d.Attack) * float.Parse(s.Attack));
+            e.ReplaceExtraSpeed(e.extraSpeed.extraSpeed, float.Parse(d.MoveSpeed) * float.Parse(s.MoveSpeed), e.extraSpeed.percent);
+            e.ReplaceMoreAttackSpeed(float.Parse(d.AttackSpeed) * float.Parse(s.AttackSpeed), e.moreAttackSpeed.AttackSpeedBuff);
+            e.ReplaceAttackSpeed(float.Parse(d.AttackSpeed) * float.Parse(s.AttackSpeed));
+            e.ReplaceShootRange(float.Parse(d.ShootRange) * float.Parse(s.ShootRange));
+            e.ReplaceShellSpeed(float.Parse(d.ShellSpeed) * float.Parse(s.ShellSpeed));
+            e.ReplaceBagCount(int.Parse(d.BagCount) + int.Parse(s.BagCount));
+            e.ReplaceCrit(float.Parse(d.Crit) * float.Parse(s.Crit));
+            e.ReplaceAttenuationCoefficient(float.Parse(d.AttenuationCoefficient) * float.Parse(s.AttenuationCoefficient));
+            e.ReplaceAttackRange(float.Parse(d.AttackRange) * float.Parse(s.AttackRange));
+            e.ReplaceThrough(bool.Parse(d.Through));
+            e.ReplaceElastic(bool.Parse(d.Elastic));
+            List<UpdateHealthObject> list = e.hasUpdateHealth && e.updateHealth.updateHealthList != null ? e.updateHealth.updateHealthList : new List<UpdateHealthObject>();
+            list.Add(new UpdateHealthObject { attackID = e.iD.ID, updateType = UpdateHealthType.upLeveltoFull, health = e.health.Health });
+            e.ReplaceUpdateHealth(list);
+        }
+    }
+
+    protected override bool Filter(GameEntity entity)
+    {
+        LogicData d = MyInfoData.getLevelData(entity.level.Level - 1);
+        return d != null && entity.hasHealth && entity.health.Health != float.Parse(d.Health) * float.Parse(MyInfoData.getTankSkinConfigure(entity.tankSkinID.tankSkinID).Health);
+    }
+
+    protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
+    {
+        return context.CreateCollector(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.Level));
+    }
+}
