@@ -25,6 +25,7 @@ public class LogicSystem : Feature
         Add(new AIAreaMoveSystem(ctx));
         Add(new AICharacterMoveSystem(ctx));
         Add(new InvincibleTimeSystem(ctx));
+        Add(new ReviveTimeSystem(ctx));
         Add(new CameraFollowSystem(ctx));
 
         Add(new PropInputSystem(ctx));

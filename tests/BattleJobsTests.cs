@@ -238,6 +238,18 @@ public class BattleJobsTests
     }
 
     [Fact]
+    public void HighLevelReviveBuffCountsDownThenGoes()
+    {
+        // The revive comes about 5 s after the death; its buff holds 5 s (150 frames). TankCtrl here is the player's (id 1).
+        var output = new Host().Play(Match("HighLevel").Concat(new[] { "seconds 6", "hurt 1 500", "seconds 6", "get TankCtrl.id",
+            "get TankCtrl.gameEntity.revive.cdTick", "get TankCtrl.buffGO.activeSelf", "seconds 4", "get TankCtrl.gameEntity.hasRevive", "get TankCtrl.buffGO.activeSelf" }).ToArray());
+        Assert.Contains("TankCtrl.id = 1", output);
+        Assert.InRange(int.Parse(Host.Lines(output, "TankCtrl.gameEntity.revive.cdTick = ").Single().Split(' ').Last()), 100, 140);
+        Assert.Equal(new[] { "TankCtrl.buffGO.activeSelf = True", "TankCtrl.buffGO.activeSelf = False" }, Host.Lines(output, "TankCtrl.buffGO"));
+        Assert.Contains("TankCtrl.gameEntity.hasRevive = False", output);
+    }
+
+    [Fact]
     public void KilledAiRespawnsElsewhereWithItsCharacter()
     {
         using (var live = new Live())
