@@ -144,7 +144,7 @@ static class Program
         {
             Console.WriteLine("tank " + e.iD.ID + " " + e.name.name + " health " + e.currentHealth.currentHealth + "/" + e.health.Health
                 + " level " + (e.hasLevel ? e.level.Level : 0) + " exp " + e.currentExp.value + " score " + e.score.score
-                + " position " + e.position.position);
+                + " position " + e.position.position + (e.hasRender && !e.render.isRender ? " hidden" : ""));
         }
     }
 

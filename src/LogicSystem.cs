@@ -27,6 +27,7 @@ public class LogicSystem : Feature
         Add(new InvincibleTimeSystem(ctx));
         Add(new ReviveTimeSystem(ctx));
         Add(new CameraFollowSystem(ctx));
+        Add(new GrassRenderSystem(ctx));
 
         Add(new PropInputSystem(ctx));
         Add(new CreateBloodEntitySystem(ctx));

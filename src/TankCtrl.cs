@@ -239,6 +239,7 @@ public class TankCtrl : MonoBehaviour
         ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.MoreAttackPropSkill)).OnEntityRemoved += removeMoreAttackBuff;
         
         ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank,GameMatcher.CurrentHealthToFull)).OnEntityUpdated += updateHealthToFull;
+        ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.InGrass)).OnEntityUpdated += inGrass;
 
         tankPet = ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.BattlePetrifaction));
         tankPet.OnEntityAdded += TankPet_OnEntityAdded;
@@ -436,6 +437,7 @@ public class TankCtrl : MonoBehaviour
         ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.MoreAttackPropSkill)).OnEntityRemoved -= removeMoreAttackBuff;
 
         ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank,GameMatcher.CurrentHealthToFull)).OnEntityUpdated -= updateHealthToFull;
+        ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.InGrass)).OnEntityUpdated -= inGrass;
 
         tankPet.OnEntityAdded -= TankPet_OnEntityAdded;
         tankPet.OnEntityRemoved -= TankPet_OnEntityRemoved;

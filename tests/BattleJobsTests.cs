@@ -308,6 +308,33 @@ public class BattleJobsTests
     }
 
     [Fact]
+    public void GrassHidesEnemiesUnlessThePlayerIsInItAndDimsThePlayer()
+    {
+        using (var live = new Live())
+        {
+            live.Do(Match().Concat(new[] { "seconds 6" }).ToArray());
+            // The scene's grass patch: 8 by 8 at (-15, 15). An AI roaming through it (within some 200 s), seen from beside it, is hidden and can't be tap-locked.
+            Func<Tank, float> off = a => Math.Max(Math.Abs(a.X + 15), Math.Abs(a.Z - 15));
+            Tank Wait() { for (int i = 0; i < 1200; i++) { var t = live.Tanks().Values.FirstOrDefault(a => a.Id != 1 && off(a) < 3.5f); if (t != null) return t; live.Do("frames 5"); } return null; }
+            // Driven with the keys: a tap after a joystick move is not taken.
+            var me = live.Tanks()[1];
+            live.Do(string.Format(CultureInfo.InvariantCulture, "key {0} down|seconds {1}|key {0} up|key {2} down|seconds {3}|key {2} up", me.X > -5 ? "A" : "D", Math.Abs(me.X + 5) / 10,
+                me.Z > 15 ? "S" : "W", Math.Abs(me.Z - 15) / 10).Split('|'));
+            var ai = Wait();
+            Assert.True(ai != null && live.Do("tanks").Any(l => l.StartsWith("tank " + ai.Id + " ") && l.EndsWith(" hidden")), "not hidden");
+            Assert.DoesNotContain(live.Tap(ai, live.Camera()), l => l.StartsWith("dist:"));
+            // Out of the grass it shows again.
+            while (off(live.Tanks()[ai.Id]) < 7) live.Do("frames 3");
+            Assert.DoesNotContain(live.Do("frames 3", "tanks"), l => l.StartsWith("tank " + ai.Id + " ") && l.EndsWith(" hidden"));
+            // The player in the grass is drawn at half opacity and sees an AI in the same grass.
+            live.DriveTo(-15, 15, 0.6f);
+            Assert.Contains("TankCtrl.tankR.material.GetFloat -> 0.5", live.Do("call TankCtrl.tankR.material.GetFloat _Opacity"));
+            ai = Wait();
+            Assert.True(ai != null && !live.Do("tanks").Any(l => l.EndsWith(" hidden")), "hidden");
+        }
+    }
+
+    [Fact]
     public void PlayerDeathOpensGameOver()
     {
         using (var live = new Live())
