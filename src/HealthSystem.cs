@@ -58,6 +58,14 @@ public class HealthSystem : ReactiveSystem<GameEntity> {
                                 {
                                     AchievementGameCtrl.instance.ShowTip("击杀坦克总数");
                                 }
+                                // The streak since the player's last death: the match's first kill is
+                                // "First blood" (1), a streak's first kill a plain kill (-1), then 2 to 8.
+                                i.ReplaceDoubleKill(i.doubleKill.count + 1, System.DateTime.Now);
+                                if (SkillTip.Instance != null)
+                                {
+                                    SkillTip.Instance.Push(i.isIsFirstKill ? 1 : i.doubleKill.count == 1 ? -1 : i.doubleKill.count);
+                                }
+                                i.isIsFirstKill = false;
                             }
                         }
                     }
