@@ -12,6 +12,7 @@ public class PropCollisionSystem : ReactiveSystem<GameEntity>
 {
     readonly GameContext ctx;
     GameObject magnet = Resources.Load<GameObject>(PathManager.magnet);
+    bool isEatExp = false;
 
     public PropCollisionSystem(Contexts ctx) : base(ctx.game)
     {
@@ -34,6 +35,12 @@ public class PropCollisionSystem : ReactiveSystem<GameEntity>
                 else if (prop.isPropMExp || prop.isPropExp)
                 {
                     int exp = (int)prop.propValue.value;
+                    // The tutorial's skill hint comes at the player's first exp, once per system instance.
+                    if (!isEatExp && GlobalPersistanceData.isGuidance && tank.iD.ID == MyInfoData.ID)
+                    {
+                        GameEvent.evtGameGuidance.Invoke(GuidanceState.OnEatEXP);
+                        isEatExp = true;
+                    }
                     if (tank.currentExp.value + exp < tank.exp.Exp)
                         tank.ReplaceCurrentExp(tank.currentExp.value + exp);
                     else if (tank.level.Level < 30)

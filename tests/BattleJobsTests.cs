@@ -34,9 +34,9 @@ public class BattleJobsTests
     public sealed class Live : IDisposable
     {
         readonly Process p;
-        public Live()
+        public Live(Host host = null)
         {
-            p = new Host().Start();
+            p = (host ?? new Host()).Start();
             // What the game logs as errors is not read here.
             p.BeginErrorReadLine();
             p.StandardInput.WriteLine("call Random.InitState 7");
@@ -74,7 +74,7 @@ public class BattleJobsTests
             return Tanks()[1];
         }
         Tank Nearest(Tank me) => Tanks().Values.Where(a => a.Id != 1).OrderBy(a => Dist(a, me.X, me.Z)).First();
-        /// <summary>Chases the closest AI tank (the AI roams and picks up health), holding fire, until `until` holds (at most 4 minutes).</summary>
+        /// <summary>Chases the closest AI tank (the AI roams and picks up health), holding fire, until `until` holds or the tank is gone (at most 4 minutes).</summary>
         public int Engage(Func<Tank, bool> until)
         {
             int ai = Nearest(Tanks()[1]).Id;
@@ -82,7 +82,7 @@ public class BattleJobsTests
             for (int i = 0; i < 240; i++)
             {
                 var tanks = Tanks();
-                if (until(tanks[ai])) break;
+                if (!tanks.ContainsKey(ai) || until(tanks[ai])) break;
                 Tank me = tanks[1], target = tanks[ai];
                 float d = Math.Max(Dist(me, target.X, target.Z), 0.01f);
                 // Far off it drives half a second toward the target; near it only turns to face it.
@@ -373,5 +373,33 @@ public class BattleJobsTests
         Assert.Equal((-9.3f, -12f), (tanks[1].X, tanks[1].Z));
         Assert.Contains("P_Novice_guide_Lead_frame_1(Clone)\n  tip\n    Text text=\"Drive to the marked point\"\n  glow", output.Replace("\r", ""));
         Assert.Contains("P_Novice_guide_Lead_frame_1(Clone) (inactive)", output);
+    }
+
+    [Fact]
+    public void TutorialIsFinishedByPlayAndTheNextStartHasNone()
+    {
+        var host = new Host();
+        using (var live = new Live(host))
+        {
+            var props = live.Do("play 1", "seconds 6", "props").Where(l => l.StartsWith("prop MExp(Clone)"));
+            var me = live.Tanks()[1];
+            var exp = Tanks(props.Select(l => l.Replace("prop MExp(Clone)", "tank 2 x health 0/0 level 0 exp 0 score 0")))
+                .Values.OrderBy(p => (p.X - me.X) * (p.X - me.X) + (p.Z - me.Z) * (p.Z - me.Z)).First();
+            live.DriveTo(exp.X, exp.Z, 1);
+            Assert.Contains("    Text text=\"Tap to upgrade a skill\"", live.Do("seconds 1", "show GameUI/notIpadUpskill"));
+            // What the missing skill-upgrade button raises: the tutorial's opponent comes, and the player destroys it.
+            live.Do("call GameEvent.evtGameGuidance.Invoke OnUpSkill", "seconds 1");
+            Assert.Equal(new[] { 1, 201 }, live.Tanks().Keys.OrderBy(k => k));
+            live.Engage(a => false);
+            // The finish banner, the countdown, then the AI waves, and the tutorial is saved as done.
+            Assert.Contains("  guidpassed", live.Do("seconds 1", "show GameUI/guidFinish(Clone)"));
+            Assert.Contains("Timming(Clone)", live.Do("seconds 3", "show Timming(Clone)"));
+            var end = live.Do("seconds 9", "show GameUI/rankBorder", "prefs");
+            Assert.Equal(new[] { "rankBorder", "ES2 isGuidance = true" }, end.Where(l => l.StartsWith("rankBorder") || l.Contains("isGuidance")));
+            Assert.True(live.Tanks().Count > 2);
+        }
+        var next = host.Play("play 1", "seconds 6", "get GlobalPersistanceData.isGuidance", "tanks");
+        Assert.Contains("GlobalPersistanceData.isGuidance = False", next);
+        Assert.True(Host.Lines(next, "tank ").Length > 2, next);
     }
 }
