@@ -24,6 +24,9 @@ public class LogicSystem : Feature
         Add(new AIAreaMoveSystem(ctx));
         Add(new AICharacterMoveSystem(ctx));
         Add(new InvincibleTimeSystem(ctx));
+        Add(new ReviveTimeSystem(ctx));
+        Add(new CameraFollowSystem(ctx));
+        Add(new GrassRenderSystem(ctx));
 
         Add(new PropInputSystem(ctx));
         Add(new CreateBloodEntitySystem(ctx));
@@ -66,6 +69,7 @@ public class LogicSystem : Feature
         Add(new UpdateCurrentHealthSystem(ctx));
         Add(new HealthSystem(ctx));
         Add(new NoHealthSystem(ctx));
+        Add(new LevelUpSystem(ctx));
         Add(new PropCtrlTimeSystem(ctx));
         Add(new GameOverSystem(ctx));
 

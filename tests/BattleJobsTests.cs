@@ -34,9 +34,9 @@ public class BattleJobsTests
     public sealed class Live : IDisposable
     {
         readonly Process p;
-        public Live()
+        public Live(Host host = null)
         {
-            p = new Host().Start();
+            p = (host ?? new Host()).Start();
             // What the game logs as errors is not read here.
             p.BeginErrorReadLine();
             p.StandardInput.WriteLine("call Random.InitState 7");
@@ -51,6 +51,16 @@ public class BattleJobsTests
             return r;
         }
         public Dictionary<int, Tank> Tanks() => BattleJobsTests.Tanks(Do("tanks"));
+        /// <summary>The camera's position (x, height, z).</summary>
+        public float[] Camera() => Regex.Match(Do("get Camera.main.transform.position")[0], @"\((.*)\)").Groups[1].Value.Split(", ").Select(F).ToArray();
+        /// <summary>The tap on the tank where the camera (looking down with a 60° view on 1280x720) shows it.</summary>
+        public static string TapAt(Tank a, float[] cam)
+        {
+            double k = cam[1] * Math.Tan(Math.PI / 6);
+            return string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", ((a.X - cam[0]) / (k * 1280 / 720) + 1) * 640, ((a.Z - cam[2]) / k + 1) * 360);
+        }
+        /// <summary>Taps the tank where the camera shows it; returns what the next frames print.</summary>
+        public List<string> Tap(Tank a, float[] cam) => Do(TapAt(a, cam), "frames 10", "shells");
         public static float Dist(Tank a, float x, float z) => (float)Math.Sqrt((a.X - x) * (a.X - x) + (a.Z - z) * (a.Z - z));
         /// <summary>Steers the player's tank with the joystick until it is within `near` of the point.</summary>
         public Tank DriveTo(float x, float z, float near)
@@ -65,14 +75,8 @@ public class BattleJobsTests
             Do("joystick end", "frames 10");
             return Tanks()[1];
         }
-        /// <summary>The tap on the tank's place on screen (the camera looks down from 40 with a 60° view on 1280x720).</summary>
-        public static string Tap(Tank a)
-        {
-            double k = 40 * Math.Tan(Math.PI / 6);
-            return string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", (a.X / (k * 1280 / 720) + 1) * 640, (a.Z / k + 1) * 360);
-        }
         Tank Nearest(Tank me) => Tanks().Values.Where(a => a.Id != 1).OrderBy(a => Dist(a, me.X, me.Z)).First();
-        /// <summary>Chases the closest AI tank (the AI roams and picks up health), holding fire, until `until` holds (at most 4 minutes).</summary>
+        /// <summary>Chases the closest AI tank (the AI roams and picks up health), holding fire, until `until` holds or the tank is gone (at most 4 minutes).</summary>
         public int Engage(Func<Tank, bool> until)
         {
             int ai = Nearest(Tanks()[1]).Id;
@@ -80,7 +84,7 @@ public class BattleJobsTests
             for (int i = 0; i < 240; i++)
             {
                 var tanks = Tanks();
-                if (until(tanks[ai])) break;
+                if (!tanks.ContainsKey(ai) || until(tanks[ai])) break;
                 Tank me = tanks[1], target = tanks[ai];
                 float d = Math.Max(Dist(me, target.X, target.Z), 0.01f);
                 // Far off it drives half a second toward the target; near it only turns to face it.
@@ -178,9 +182,10 @@ public class BattleJobsTests
             live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 15" }).ToArray());
             var t = live.Tanks();
             var me = t[1];
-            // On screen and out of the player's own reach.
-            var ai = t.Values.First(a => a.Id != 1 && Math.Abs(a.Z) < 20 && Math.Abs(a.X) < 38);
-            var tap = live.Do(Live.Tap(ai), "frames 10", "shells");
+            // On screen (the camera follows the player from 30 above).
+            var cam = live.Camera();
+            var ai = t.Values.First(a => a.Id != 1 && Math.Abs(a.Z - cam[2]) < 15 && Math.Abs(a.X - cam[0]) < 28);
+            var tap = live.Tap(ai, cam);
             Assert.Contains(tap, l => l.StartsWith("dist:"));
             var s = Tanks(new[] { tap.Last(l => l.StartsWith("shell of 1")).Replace("shell of 1", "tank 1 x health 0/0 level 0 exp 0 score 0") })[1];
             double cos = ((s.X - me.X) * (ai.X - me.X) + (s.Z - me.Z) * (ai.Z - me.Z)) / Math.Sqrt(((s.X - me.X) * (s.X - me.X) + (s.Z - me.Z) * (s.Z - me.Z)) * ((ai.X - me.X) * (ai.X - me.X) + (ai.Z - me.Z) * (ai.Z - me.Z)));
@@ -194,11 +199,29 @@ public class BattleJobsTests
         using (var live = new Live())
         {
             live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 14", "joystick 0 1", "seconds 1", "joystick end" }).ToArray());
-            var ai = live.Tanks().Values.First(a => a.Id != 1 && Math.Abs(a.Z) < 20 && Math.Abs(a.X) < 38);
-            var tap = live.Do(Live.Tap(ai), "frames 10", "shells");
+            var cam = live.Camera();
+            // On screen, and far enough that the shell is still flying when it is looked for.
+            var ai = live.Tanks().Values.First(a => a.Id != 1 && Math.Abs(a.Z - cam[2]) < 15 && Math.Abs(a.X - cam[0]) < 30 && Live.Dist(a, cam[0], cam[2]) > 8);
+            var tap = live.Tap(ai, cam);
             // A drag ends away from where it started, so it is no tap on the stick that blocks tap locking.
             Assert.Contains(tap, l => l.StartsWith("dist:"));
             Assert.Contains(tap, l => l.StartsWith("shell of 1"));
+        }
+    }
+
+    [Fact]
+    public void CameraFollowsThePlayerSoAnEnemyAtTheEdgeCanBeTapped()
+    {
+        using (var live = new Live())
+        {
+            live.Do(Match().Concat(new[] { "seconds 16" }).ToArray());
+            var t = live.Tanks();
+            var cam = live.Camera();
+            // The rig keeps 30 (CameraConfigure minValue) over the player's tank, spawned by the map's edge.
+            Assert.Equal(new[] { t[1].X, 30, t[1].Z }, cam);
+            // An enemy past z 25, which the camera fixed over the middle did not show.
+            var ai = t.Values.First(a => a.Id != 1 && Math.Abs(a.Z) > 25 && Math.Abs(a.Z - cam[2]) < 15 && Math.Abs(a.X - cam[0]) < 28);
+            Assert.Contains(live.Tap(ai, cam), l => l.StartsWith("dist:"));
         }
     }
 
@@ -226,7 +249,7 @@ public class BattleJobsTests
             var before = t.Values.Where(a => a.Id != 1).OrderBy(a => Live.Dist(a, t[1].X, t[1].Z)).First();
             float health = before.Health;
             int seen = 0;
-            live.Do(Live.Tap(before));
+            live.Do(Live.TapAt(before, live.Camera()));
             for (int f = 0; f < 30 && health == before.Health; f++)
             {
                 var lines = live.Do("frames 1", "shells", "tanks");
@@ -249,6 +272,43 @@ public class BattleJobsTests
             Assert.True(me.Score >= 1, "no kill");
             Assert.True(me.Exp >= 30 * me.Score && me.Exp % 10 == 0, me.Exp + " exp");
         }
+    }
+
+    [Fact]
+    public void LevelUpGivesTheLevelsRowFullHealthAndTheEffect()
+    {
+        // Kills of a level-1 tank give 30 exp: five make the level-0 row's 150, two more the level-1 row's 50.
+        var kills = Enumerable.Repeat(new[] { "seconds 1", "hurt 100 1000 1" }, 7).SelectMany(c => c);
+        var output = new Host().Play(Match().Concat(new[] { "seconds 8", "hurt 1 50" }).Concat(kills)
+            .Concat(new[] { "frames 2", "tanks", "get MasterAudio.PlayCounts", "show P_Full_blood_upgrade(Clone)" }).ToArray());
+        var me = Tanks(Host.Lines(output, "tank 1 "))[1];
+        // Level 3: the level-2 row's health (120, skin 1.0), filled; 10 exp over.
+        Assert.Equal((3, 10, 120f, 120f), (me.Level, me.Exp, me.Health, me.Max));
+        Assert.Contains("[Audio/levelup, 2]", output);
+        Assert.Contains("P_Full_blood_upgrade(Clone)\n  traget", output.Replace("\r", ""));
+    }
+
+    [Fact]
+    public void HighLevelReviveBuffCountsDownThenGoes()
+    {
+        // The revive comes about 5 s after the death; its buff holds 5 s (150 frames). TankCtrl here is the player's (id 1).
+        var output = new Host().Play(Match("HighLevel").Concat(new[] { "seconds 6", "hurt 1 500", "seconds 6", "get TankCtrl.id",
+            "get TankCtrl.gameEntity.revive.cdTick", "get TankCtrl.buffGO.activeSelf", "seconds 4", "get TankCtrl.gameEntity.hasRevive", "get TankCtrl.buffGO.activeSelf" }).ToArray());
+        Assert.Contains("TankCtrl.id = 1", output);
+        Assert.InRange(int.Parse(Host.Lines(output, "TankCtrl.gameEntity.revive.cdTick = ").Single().Split(' ').Last()), 100, 140);
+        Assert.Equal(new[] { "TankCtrl.buffGO.activeSelf = True", "TankCtrl.buffGO.activeSelf = False" }, Host.Lines(output, "TankCtrl.buffGO"));
+        Assert.Contains("TankCtrl.gameEntity.hasRevive = False", output);
+    }
+
+    [Fact]
+    public void KillStreakBannerCountsFromFirstBloodAndAgainAfterADeath()
+    {
+        string[] Kills(int n) => Enumerable.Repeat(new[] { "hurt 100 1000 1", "frames 2", "show GameUI/skillTip(Clone)/ani/tipTxt", "seconds 1" }, n).SelectMany(c => c).ToArray();
+        // HighLevel: the player's death revives it in the match, and the streak starts again.
+        var output = new Host().Play(Match("HighLevel").Concat(new[] { "seconds 8" }).Concat(Kills(3)).Concat(new[] { "hurt 1 500", "seconds 6" }).Concat(Kills(2))
+            .Concat(new[] { "get TankCtrl.gameEntity.doubleKill.count" }).ToArray());
+        Assert.Equal(new[] { "First blood!", "Double kill!", "Triple kill!", " Kill!", "Double kill!" }, Host.Lines(output, "tipTxt").Select(l => l.Split('"')[1]));
+        Assert.Contains("TankCtrl.gameEntity.doubleKill.count = 2", output);
     }
 
     [Fact]
@@ -328,6 +388,33 @@ public class BattleJobsTests
     }
 
     [Fact]
+    public void GrassHidesEnemiesUnlessThePlayerIsInItAndDimsThePlayer()
+    {
+        using (var live = new Live())
+        {
+            live.Do(Match().Concat(new[] { "seconds 6" }).ToArray());
+            // The scene's grass patch: 8 by 8 at (-15, 15). An AI roaming through it (within some 200 s), seen from beside it, is hidden and can't be tap-locked.
+            Func<Tank, float> off = a => Math.Max(Math.Abs(a.X + 15), Math.Abs(a.Z - 15));
+            Tank Wait() { for (int i = 0; i < 1200; i++) { var t = live.Tanks().Values.FirstOrDefault(a => a.Id != 1 && off(a) < 3.5f); if (t != null) return t; live.Do("frames 5"); } return null; }
+            // Driven with the keys: a tap after a joystick move is not taken.
+            var me = live.Tanks()[1];
+            live.Do(string.Format(CultureInfo.InvariantCulture, "key {0} down|seconds {1}|key {0} up|key {2} down|seconds {3}|key {2} up", me.X > -5 ? "A" : "D", Math.Abs(me.X + 5) / 10,
+                me.Z > 15 ? "S" : "W", Math.Abs(me.Z - 15) / 10).Split('|'));
+            var ai = Wait();
+            Assert.True(ai != null && live.Do("tanks").Any(l => l.StartsWith("tank " + ai.Id + " ") && l.EndsWith(" hidden")), "not hidden");
+            Assert.DoesNotContain(live.Tap(ai, live.Camera()), l => l.StartsWith("dist:"));
+            // Out of the grass it shows again.
+            while (off(live.Tanks()[ai.Id]) < 7) live.Do("frames 3");
+            Assert.DoesNotContain(live.Do("frames 3", "tanks"), l => l.StartsWith("tank " + ai.Id + " ") && l.EndsWith(" hidden"));
+            // The player in the grass is drawn at half opacity and sees an AI in the same grass.
+            live.DriveTo(-15, 15, 0.6f);
+            Assert.Contains("TankCtrl.tankR.material.GetFloat -> 0.5", live.Do("call TankCtrl.tankR.material.GetFloat _Opacity"));
+            ai = Wait();
+            Assert.True(ai != null && !live.Do("tanks").Any(l => l.EndsWith(" hidden")), "hidden");
+        }
+    }
+
+    [Fact]
     public void PlayerDeathOpensGameOver()
     {
         using (var live = new Live())
@@ -355,5 +442,33 @@ public class BattleJobsTests
         Assert.Equal((-9.3f, -12f), (tanks[1].X, tanks[1].Z));
         Assert.Contains("P_Novice_guide_Lead_frame_1(Clone)\n  tip\n    Text text=\"Drive to the marked point\"\n  glow", output.Replace("\r", ""));
         Assert.Contains("P_Novice_guide_Lead_frame_1(Clone) (inactive)", output);
+    }
+
+    [Fact]
+    public void TutorialIsFinishedByPlayAndTheNextStartHasNone()
+    {
+        var host = new Host();
+        using (var live = new Live(host))
+        {
+            var props = live.Do("play 1", "seconds 6", "props").Where(l => l.StartsWith("prop MExp(Clone)"));
+            var me = live.Tanks()[1];
+            var exp = Tanks(props.Select(l => l.Replace("prop MExp(Clone)", "tank 2 x health 0/0 level 0 exp 0 score 0")))
+                .Values.OrderBy(p => (p.X - me.X) * (p.X - me.X) + (p.Z - me.Z) * (p.Z - me.Z)).First();
+            live.DriveTo(exp.X, exp.Z, 1);
+            Assert.Contains("    Text text=\"Tap to upgrade a skill\"", live.Do("seconds 1", "show GameUI/notIpadUpskill"));
+            // What the missing skill-upgrade button raises: the tutorial's opponent comes, and the player destroys it.
+            live.Do("call GameEvent.evtGameGuidance.Invoke OnUpSkill", "seconds 1");
+            Assert.Equal(new[] { 1, 201 }, live.Tanks().Keys.OrderBy(k => k));
+            live.Engage(a => false);
+            // The finish banner, the countdown, then the AI waves, and the tutorial is saved as done.
+            Assert.Contains("  guidpassed", live.Do("seconds 1", "show GameUI/guidFinish(Clone)"));
+            Assert.Contains("Timming(Clone)", live.Do("seconds 3", "show Timming(Clone)"));
+            var end = live.Do("seconds 9", "show GameUI/rankBorder", "prefs");
+            Assert.Equal(new[] { "rankBorder", "ES2 isGuidance = true" }, end.Where(l => l.StartsWith("rankBorder") || l.Contains("isGuidance")));
+            Assert.True(live.Tanks().Count > 2);
+        }
+        var next = host.Play("play 1", "seconds 6", "get GlobalPersistanceData.isGuidance", "tanks");
+        Assert.Contains("GlobalPersistanceData.isGuidance = False", next);
+        Assert.True(Host.Lines(next, "tank ").Length > 2, next);
     }
 }
