@@ -22,6 +22,7 @@ public class LogicSystem : Feature
         Add(new ManualLockCastSystem(ctx));
         Add(new ManualLockNullSystem(ctx));
         Add(new AIAreaMoveSystem(ctx));
+        Add(new AIAttackSystem(ctx));
         Add(new AICharacterMoveSystem(ctx));
         Add(new InvincibleTimeSystem(ctx));
         Add(new ReviveTimeSystem(ctx));

@@ -11,7 +11,7 @@ using Xunit;
 public class BattleJobsTests
 {
     /// <summary>A tank as the `tanks` read-out prints it.</summary>
-    public class Tank { public int Id, Level, Exp, Score; public float Health, Max, X, Z; }
+    public class Tank { public int Id, Level, Exp, Score; public float Health, Max, X, Z; public string Name; }
 
     static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
@@ -20,9 +20,9 @@ public class BattleJobsTests
         var r = new Dictionary<int, Tank>();
         foreach (var l in lines)
         {
-            var m = Regex.Match(l, @"^tank (\d+) .* health ([-\d.E]+)/([\d.E]+) level (\d+) exp (\d+) score (\d+) position \(([-\d.]+), [-\d.]+, ([-\d.]+)\)");
+            var m = Regex.Match(l, @"^tank (\d+) (?<name>.*) health ([-\d.E]+)/([\d.E]+) level (\d+) exp (\d+) score (\d+) position \(([-\d.]+), [-\d.]+, ([-\d.]+)\)");
             if (m.Success) r[int.Parse(m.Groups[1].Value)] = new Tank { Id = int.Parse(m.Groups[1].Value), Health = F(m.Groups[2].Value), Max = F(m.Groups[3].Value),
-                Level = int.Parse(m.Groups[4].Value), Exp = int.Parse(m.Groups[5].Value), Score = int.Parse(m.Groups[6].Value), X = F(m.Groups[7].Value), Z = F(m.Groups[8].Value) };
+                Level = int.Parse(m.Groups[4].Value), Exp = int.Parse(m.Groups[5].Value), Score = int.Parse(m.Groups[6].Value), X = F(m.Groups[7].Value), Z = F(m.Groups[8].Value), Name = m.Groups["name"].Value };
         }
         return r;
     }
@@ -51,6 +51,8 @@ public class BattleJobsTests
             return r;
         }
         public Dictionary<int, Tank> Tanks() => BattleJobsTests.Tanks(Do("tanks"));
+        /// <summary>Keeps the player's tank invincible, as at its start, where a test is not about the AI shooting it.</summary>
+        public void Invincible() => Do("call TankCtrl.gameEntity.set_isInvincible True", "call TankCtrl.gameEntity.ReplaceInvincibleTime 100000");
         /// <summary>The camera's position (x, height, z).</summary>
         public float[] Camera() => Regex.Match(Do("get Camera.main.transform.position")[0], @"\((.*)\)").Groups[1].Value.Split(", ").Select(F).ToArray();
         /// <summary>The tap on the tank where the camera (looking down with a 60° view on 1280x720) shows it.</summary>
@@ -182,12 +184,12 @@ public class BattleJobsTests
             live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 15" }).ToArray());
             var t = live.Tanks();
             var me = t[1];
-            // On screen (the camera follows the player from 30 above).
+            // On screen (the camera follows the player from 30 above), and far enough that the shell is still flying when it is looked for.
             var cam = live.Camera();
-            var ai = t.Values.First(a => a.Id != 1 && Math.Abs(a.Z - cam[2]) < 15 && Math.Abs(a.X - cam[0]) < 28);
+            var ai = t.Values.First(a => a.Id != 1 && Math.Abs(a.Z - cam[2]) < 15 && Math.Abs(a.X - cam[0]) < 30 && Live.Dist(a, me.X, me.Z) > 8);
             var tap = live.Tap(ai, cam);
             Assert.Contains(tap, l => l.StartsWith("dist:"));
-            var s = Tanks(new[] { tap.Last(l => l.StartsWith("shell of 1")).Replace("shell of 1", "tank 1 x health 0/0 level 0 exp 0 score 0") })[1];
+            var s = Tanks(new[] { tap.Last(l => l.StartsWith("shell of 1 ")).Replace("shell of 1", "tank 1 x health 0/0 level 0 exp 0 score 0") })[1];
             double cos = ((s.X - me.X) * (ai.X - me.X) + (s.Z - me.Z) * (ai.Z - me.Z)) / Math.Sqrt(((s.X - me.X) * (s.X - me.X) + (s.Z - me.Z) * (s.Z - me.Z)) * ((ai.X - me.X) * (ai.X - me.X) + (ai.Z - me.Z) * (ai.Z - me.Z)));
             Assert.True(cos > 0.98, string.Join("\n", tap));
         }
@@ -205,7 +207,7 @@ public class BattleJobsTests
             var tap = live.Tap(ai, cam);
             // A drag ends away from where it started, so it is no tap on the stick that blocks tap locking.
             Assert.Contains(tap, l => l.StartsWith("dist:"));
-            Assert.Contains(tap, l => l.StartsWith("shell of 1"));
+            Assert.Contains(tap, l => l.StartsWith("shell of 1 "));
         }
     }
 
@@ -243,10 +245,14 @@ public class BattleJobsTests
     {
         using (var live = new Live())
         {
-            // A tap-lock on the nearest AI; a shell flies 1 a frame, so the frames it was seen are the range it flew.
-            live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 15" }).ToArray());
+            // The player drives up to the nearest AI and tap-locks it. A shell flies 1 a frame, so the frames it was seen are
+            // the range it flew.
+            live.Do(Match().Concat(new[] { "seconds 6" }).ToArray());
             var t = live.Tanks();
-            var before = t.Values.Where(a => a.Id != 1).OrderBy(a => Live.Dist(a, t[1].X, t[1].Z)).First();
+            var near = t.Values.Where(a => a.Id != 1).OrderBy(a => Live.Dist(a, t[1].X, t[1].Z)).First();
+            var me = live.DriveTo(near.X, near.Z, 10);
+            t = live.Tanks();
+            var before = t.Values.Where(a => a.Id != 1).OrderBy(a => Live.Dist(a, me.X, me.Z)).First();
             float health = before.Health;
             int seen = 0;
             live.Do(Live.TapAt(before, live.Camera()));
@@ -254,7 +260,7 @@ public class BattleJobsTests
             {
                 var lines = live.Do("frames 1", "shells", "tanks");
                 health = Tanks(lines)[before.Id].Health;
-                if (health == before.Health) seen = lines.Any(l => l.StartsWith("shell of 1")) ? seen + 1 : 0;
+                if (health == before.Health) seen = lines.Any(l => l.StartsWith("shell of 1 ")) ? seen + 1 : 0;
             }
             Assert.Equal(20 * (1 - seen / 15f), before.Health - health, 3);
         }
@@ -266,7 +272,9 @@ public class BattleJobsTests
         using (var live = new Live())
         {
             live.Do(Match().Concat(new[] { "seconds 8" }).ToArray());
-            live.Engage(Live.Respawned());
+            // The AI tanks fight among themselves and take kills of their own: the player keeps at it until it has one.
+            live.Invincible();
+            live.Engage(a => live.Tanks()[1].Score >= 1);
             var me = live.Tanks()[1];
             // Each level-1 victim gives DeathExpConfigure[1] = 30 exp and a point (pickups on the way give 10s).
             Assert.True(me.Score >= 1, "no kill");
@@ -372,7 +380,8 @@ public class BattleJobsTests
     {
         using (var live = new Live())
         {
-            live.Do("guidance off", "mode Endless", "scene 1", "seconds 4");
+            // The tutorial brings no AI tanks, which would shoot the player standing on the spikes.
+            live.Do("guidance on", "mode Endless", "scene 1", "seconds 4");
             live.DriveTo(15, 15, 0.6f);
             var healths = new List<float>();
             for (int i = 0; i < 5; i++) { live.Do("seconds 3"); healths.Add(live.Tanks()[1].Health); }
@@ -393,6 +402,7 @@ public class BattleJobsTests
         using (var live = new Live())
         {
             live.Do(Match().Concat(new[] { "seconds 6" }).ToArray());
+            live.Invincible();
             // The scene's grass patch: 8 by 8 at (-15, 15). An AI roaming through it (within some 200 s), seen from beside it, is hidden and can't be tap-locked.
             Func<Tank, float> off = a => Math.Max(Math.Abs(a.X + 15), Math.Abs(a.Z - 15));
             Tank Wait() { for (int i = 0; i < 1200; i++) { var t = live.Tanks().Values.FirstOrDefault(a => a.Id != 1 && off(a) < 3.5f); if (t != null) return t; live.Do("frames 5"); } return null; }
@@ -422,7 +432,7 @@ public class BattleJobsTests
             live.Do("guidance off", "mode Endless", "scene 1", "seconds 4");
             live.DriveTo(15, 15, 0.6f);
             var output = live.Do("seconds 70");
-            Assert.Equal(0, live.Tanks()[1].Health);
+            Assert.True(live.Tanks()[1].Health <= 0);
             Assert.Contains(output, l => l.Contains("结算界面"));
             Assert.Contains(live.Do("show GameOverUI"), l => l.Contains("text=\"Game over\""));
         }
@@ -470,5 +480,26 @@ public class BattleJobsTests
         var next = host.Play("play 1", "seconds 6", "get GlobalPersistanceData.isGuidance", "tanks");
         Assert.Contains("GlobalPersistanceData.isGuidance = False", next);
         Assert.True(Host.Lines(next, "tank ").Length > 2, next);
+    }
+
+    [Fact]
+    public void AiTanksShootTheNearbyPlayerAndHoldFireWhileTheBackPromptIsOpen()
+    {
+        using (var live = new Live())
+        {
+            live.Do(Match().Concat(new[] { "seconds 6" }).ToArray());
+            Tank Near() { var t = live.Tanks(); return t.Values.Where(a => a.Id != 1).OrderBy(a => (a.X - t[1].X) * (a.X - t[1].X) + (a.Z - t[1].Z) * (a.Z - t[1].Z)).First(); }
+            // Standing near the AI tanks (the player never fires), until one of them has shot the player.
+            for (int i = 0; i < 40 && live.Tanks()[1].Health == 100; i++) { var ai = Near(); live.DriveTo(ai.X, ai.Z, 8); live.Do("seconds 0.5"); }
+            Assert.True(live.Tanks()[1].Health < 100, "not shot");
+            // The back-key prompt turns the AI's attack off: no shell is fired while it is open.
+            var open = live.Do("key Escape down", "frames 1", "key Escape up", "frames 1", "shells");
+            Assert.Equal(open.Where(l => l.StartsWith("shell of ")), live.Do("seconds 3", "shells").Where(l => l.StartsWith("shell of ")));
+            live.Do("click AndroidBack/noBt", "hurt 1 " + (live.Tanks()[1].Health - 1).ToString(CultureInfo.InvariantCulture));
+            for (int i = 0; i < 40 && live.Tanks()[1].Health > 0; i++) { var ai = Near(); live.DriveTo(ai.X, ai.Z, 8); live.Do("seconds 0.5"); }
+            var names = live.Tanks().Values.Where(a => a.Id != 1).Select(a => a.Name).ToArray();
+            var tip = live.Do("seconds 3", "show Canvas/GameOverUI").Single(l => l.Contains("killTip"));
+            Assert.Contains(names, n => tip.Contains("<color=#FF0000FF> " + n + " </color>"));
+        }
     }
 }

@@ -97,7 +97,7 @@ public class EndJobsTests
         var o = new Host().Play(Cmds(Endless, DieToResults, "click Canvas/GameOverUI/replayBtn", "seconds 12", "tanks",
             "show Canvas/GameOverUI/canvasGroup", "key Space down", "frames 2", "shells"));
         var tanks = Host.Lines(o, "tank ");
-        Assert.StartsWith("tank 1 MyName health 100/100 level 1 exp 0 score 0", tanks[0]);
+        Assert.Matches("^tank 1 MyName health [\\d.]+/100 level 1 exp 0 score 0 ", tanks[0]);
         Assert.True(tanks.Length >= 5, o);
         Assert.Equal(tanks.Length, tanks.Select(t => t.Split(' ')[1]).Distinct().Count());
         Assert.Single(Host.Lines(o, "shell of 1 "));
