@@ -26,7 +26,8 @@ static class Program
         EngineHost.Frames(1);
         // The player's device gives the application the focus at launch.
         EngineHost.Focus(true);
-        while (line != null && Run(line.Trim()) && (line = Console.ReadLine()) != null)
+        // Application.Quit (the quit prompt's yes) ends the program after its frame, as on a device.
+        while (line != null && Run(line.Trim()) && !EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
         {
         }
         EngineHost.Quit();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Issue 9: the first scene's jobs and the persistent services, each run through the host.</summary>
@@ -163,6 +164,22 @@ public class MenuJobsTests
         Assert.Equal("True", Value(o, "Notification.isNotifi"));
         Assert.Equal(new[] { "False", "True" }, Host.Lines(o, "UnityStoreKitMgr.Instance.isArriveTime").Select(l => l.Split(' ').Last()));
         Assert.Contains("ES2 hasShowComment = true", o);
+    }
+
+    [Fact]
+    public void QuitPromptYesEndsTheGameAndTheRateTimerArmsOnALaterDay()
+    {
+        var h = new Host();
+        var back = new[] { "key Escape down", "frames 1", "key Escape up", "seconds 1" };
+        var o = h.Play(back.Concat(back).Concat(new[] { "click AndroidBack/yesBt", "get Time.timeScale" }).ToArray());
+        // The program ends after the frame: OnApplicationQuit, then each object's OnDestroy (the rate prompt's stamp is saved).
+        Assert.Contains("OnApplicationQuit", o);
+        Assert.DoesNotContain("Time.timeScale", o);
+        var file = Path.Combine(h.DataPath, "ES2.json");
+        var stamp = Regex.Match(File.ReadAllText(file), @"lastPlayTimeStoreKit"": ""\\""([^\\]+)").Groups[1].Value;
+        // The next day: the stamp is a day old.
+        File.WriteAllText(file, File.ReadAllText(file).Replace(stamp, Ago(24)));
+        Assert.Equal("True", Value(h.Play("get UnityStoreKitMgr.Instance.isTiming"), "UnityStoreKitMgr.Instance.isTiming"));
     }
 
     [Fact]

@@ -71,7 +71,8 @@ namespace UnityEngine
         }
         public static void Focus(bool focus) { Application.isFocused = focus; Broadcast("OnApplicationFocus", focus); }
         public static void Pause(bool pause) => Broadcast("OnApplicationPause", pause);
-        public static void Quit() { Application.quitRequested = true; Broadcast("OnApplicationQuit"); }
+        /// <summary>Quits as the player does: OnApplicationQuit, then every object is destroyed (OnDisable, OnDestroy).</summary>
+        public static void Quit() { Application.quitRequested = true; Broadcast("OnApplicationQuit"); Engine.Clear(true); }
         /// <summary>True after Application.Quit() or Quit().</summary>
         public static bool QuitRequested => Application.quitRequested;
 
