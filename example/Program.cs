@@ -79,6 +79,9 @@ static class Program
                 case "guidance": GlobalPersistanceData.isGuidance = On(a[1]); break;
                 case "net": EngineHost.Reachability = On(a[1]) ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; break;
                 case "focus": EngineHost.Focus(On(a[1])); break;
+                // The ad stand-ins' switches: loads fail with no fill; a shown ad is closed before its end.
+                case "nofill": AdStandIn.NoFill = On(a[1]); break;
+                case "closeearly": AdStandIn.CloseEarly = On(a[1]); break;
                 case "quit": return false;
                 case "show": Show(Find(path).transform, ""); break;
                 case "tanks": Tanks(); break;

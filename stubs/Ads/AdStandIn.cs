@@ -8,9 +8,15 @@ using UnityEngine;
 
 public static class AdStandIn
 {
-    /// <summary>Set by tests: every ad load fails with "No fill" (and IronSource reports no ad).</summary>
-    public static bool NoFill;
-    /// <summary>Set by tests: the viewer closes each shown ad before its end, so no reward is given.</summary>
+    static bool noFill;
+    /// <summary>Every ad load fails with "No fill" (and IronSource reports no ad): set by the host's
+    /// `nofill on`, and always while the device is offline, as no SDK loads an ad then.</summary>
+    public static bool NoFill
+    {
+        get => noFill || Application.internetReachability == NetworkReachability.NotReachable;
+        set => noFill = value;
+    }
+    /// <summary>Set by the host's `closeearly on`: the viewer closes each shown ad before its end, so no reward is given.</summary>
     public static bool CloseEarly;
 
     class Pending { public int frames; public Action action; }
