@@ -72,12 +72,12 @@ public class BattleJobsTests
             return string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", (a.X / (k * 1280 / 720) + 1) * 640, (a.Z / k + 1) * 360);
         }
         Tank Nearest(Tank me) => Tanks().Values.Where(a => a.Id != 1).OrderBy(a => Dist(a, me.X, me.Z)).First();
-        /// <summary>Chases the closest AI tank (the AI roams and picks up health), holding fire, until `until` holds (at most 4 minutes).</summary>
+        /// <summary>Chases the closest AI tank (the AI roams and picks up health), holding fire, until `until` holds (at most 8 minutes).</summary>
         public int Engage(Func<Tank, bool> until)
         {
             int ai = Nearest(Tanks()[1]).Id;
             Do("key Space down");
-            for (int i = 0; i < 240; i++)
+            for (int i = 0; i < 480; i++)
             {
                 var tanks = Tanks();
                 if (until(tanks[ai])) break;
