@@ -60,9 +60,9 @@ static class Scenes
         return s;
     }
 
-    static Transform Canvas()
+    static Transform Canvas(string name = "Canvas")
     {
-        var c = Go("Canvas");
+        var c = Go(name);
         c.AddComponent<Canvas>();
         c.AddComponent<CanvasScaler>().screenMatchMode = CanvasScaler.ScreenMatchMode.MatchWidthOrHeight;
         return c.transform;
@@ -78,12 +78,21 @@ static class Scenes
 
         var ui = Canvas();
         Add<Image>("shadowBar", ui);
-        var net = Add<NetWork>("NetWork", ui);
+        // The network dialog and the loading screen keep themselves across scenes, which only a root
+        // object can: each is a canvas of its own. The loading screen starts hidden; it keeps itself
+        // with no check for a copy, so it is placed at launch only, as a boot scene would.
+        var net = Canvas("NetWork").gameObject.AddComponent<NetWork>();
         net.canvasGroup = net.gameObject.AddComponent<CanvasGroup>();
         var noFill = Go("NoFill", net.transform, false);
         noFill.AddComponent<NoFill>();
         net.noFillObj = noFill;
-        Add<LoadingUICtrl>("LoadingUICtrl", ui);
+        if (LoadingUICtrl.instance == null)
+        {
+            var loading = Canvas("LoadingUICtrl").gameObject.AddComponent<LoadingUICtrl>();
+            loading.canvasGroup = loading.gameObject.AddComponent<CanvasGroup>();
+            loading.canvasGroup.alpha = 0;
+            loading.canvasGroup.interactable = loading.canvasGroup.blocksRaycasts = false;
+        }
 
         var settings = Add<SettingsCtrl>("Settings", ui);
         var settingsGroup = settings.gameObject.AddComponent<CanvasGroup>();
@@ -96,6 +105,7 @@ static class Scenes
         var language = Add<SelectLanguage>("SelectLanguage", ui);
         language.canvasGroup = language.gameObject.AddComponent<CanvasGroup>();
         language.canvasGroup.alpha = 0;
+        language.canvasGroup.interactable = language.canvasGroup.blocksRaycasts = false;
         var toggles = language.gameObject.AddComponent<ToggleGroup>();
         foreach (Language l in Enum.GetValues(typeof(Language)))
         {
@@ -111,12 +121,12 @@ static class Scenes
 
         Go("LogicAccDayCtrl").AddComponent<LogicAccDayCtrl>();
         Add<BufferBar>("BufferBar", ui);
-        Go("LocalMoney").AddComponent<LocalMoney>();
         Go("Notification").AddComponent<Notification>();
 
-        // The ad and analytics bridges sit on AdMgr's object, which AdMgr keeps across scenes; AdMgr
-        // comes last, as it adds the bridges it finds missing.
+        // The ad and analytics bridges and the store's local prices (LocalMoney) sit on AdMgr's
+        // object, which AdMgr keeps across scenes; AdMgr comes last, as it adds the bridges it finds missing.
         var ads = Go("AdMgr");
+        ads.AddComponent<LocalMoney>();
         ads.AddComponent<Applpvin_Ads>();
         ads.AddComponent<Fb_Reward1>();
         ads.AddComponent<Fb_Reward2>();

@@ -59,13 +59,28 @@ public class MenuJobsTests
     [Fact]
     public void NoNetworkPanelAndNoFillRetry()
     {
-        var o = new Host().Play("net off", "show Canvas/NetWork", "click Canvas/NetWork/laterBt", "seconds 1", "show Canvas/NetWork");
+        var o = new Host().Play("net off", "show NetWork", "click NetWork/laterBt", "seconds 1", "show NetWork");
         Assert.Equal(new[] { "NetWork alpha=1 interactable", "NetWork alpha=0" }, Host.Lines(o, "NetWork alpha"));
         var fill = new Host().Play("guidance off", "mode Endless", "play 1", "seconds 10", "hurt 100 1000 1", "hurt 101 1000 1", "hurt 200 1000 1",
             "frames 3", "hurt 1 1000", "seconds 3", "key Space down", "frames 1", "key Space up", "click Canvas/GameOverUI/reviveUIBtn",
-            "seconds 1", "show Canvas/NetWork/NoFill", "key Space down", "frames 1", "key Space up", "seconds 1");
+            "seconds 1", "show NetWork/NoFill", "key Space down", "frames 1", "key Space up", "seconds 1");
         Assert.Contains("  NoFill", fill.Split('\n').Select(l => "  " + l.TrimEnd('\r')));
         Assert.Contains("AdCallbackRevive clickNotDone", fill);
+    }
+
+    [Fact]
+    public void OnlyThePersistentObjectsGoIntoBattleAndBack()
+    {
+        var o = new Host().Play("show LoadingUICtrl", "show Canvas/SelectLanguage", "call LocalMoney.instance.SetLocalMoneyDic commodity19 US$4.99 4.99 USD",
+            "guidance off", "mode Endless", "play 1", "seconds 6", "show Canvas/Settings", "hurt 1 500", "seconds 3", "click Canvas/GameOverUI/backtoMainUIBtn",
+            "seconds 5", "show LoadingUICtrl/slider", "get LoadingUICtrl.instance.slider.value", "get LocalMoney.instance.goodOfPriceDic");
+        // At launch the loading screen is hidden and the language panel neither shows nor takes taps.
+        Assert.Contains("LoadingUICtrl alpha=0\n", o.Replace("\r", ""));
+        Assert.Contains("SelectLanguage alpha=0\n", o.Replace("\r", ""));
+        // The menu canvas stays in its scene; back in the menu there is one loading screen, and the prices set in the menu are kept.
+        Assert.Contains("bad command: show Canvas/Settings", o);
+        Assert.Equal("slider value=" + Value(o, "LoadingUICtrl.instance.slider.value"), Host.Lines(o, "slider value=").Single());
+        Assert.Equal("[commodity19, US$4.99]", Value(o, "LocalMoney.instance.goodOfPriceDic"));
     }
 
     [Fact]
