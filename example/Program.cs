@@ -66,7 +66,7 @@ static class Program
                     EngineHost.Frames(1);
                     EngineHost.EndTouches();
                     break;
-                case "click": Find(path).GetComponent<Button>().onClick.Invoke(); EngineHost.Frames(1); break;
+                case "click": Press(path); EngineHost.Frames(1); break;
                 case "slider": Find(path).GetComponent<Slider>().value = F(a[a.Length - 1]); break;
                 case "toggle": Find(path).GetComponent<Toggle>().isOn = On(a[a.Length - 1]); break;
                 case "scene": SceneManager.LoadScene(int.Parse(a[1])); EngineHost.Frames(1); break;
@@ -121,6 +121,27 @@ static class Program
         var go = GameObject.Find(path);
         if (go == null) throw new HostException("no active object " + path);
         return go;
+    }
+
+    /// <summary>
+    /// A player's tap on a Button: refused when the button, or a CanvasGroup above it, is hidden, not
+    /// interactable or not blocking raycasts, as a player cannot press it then.
+    /// </summary>
+    static void Press(string path)
+    {
+        var button = Find(path).GetComponent<Button>() ?? throw new HostException("no button " + path);
+        var graphic = button.GetComponent<Graphic>();
+        if (!button.enabled || graphic != null && !graphic.enabled) throw new HostException(path + " is hidden");
+        if (!button.IsInteractable()) throw new HostException(path + " is not interactable");
+        for (var t = button.transform; t != null; t = t.parent)
+        {
+            var group = t.GetComponent<CanvasGroup>();
+            if (group == null || !group.enabled) continue;
+            if (group.alpha == 0) throw new HostException(path + " is hidden by " + t.name);
+            if (!group.blocksRaycasts) throw new HostException(path + " takes no taps under " + t.name);
+            if (group.ignoreParentGroups) break;
+        }
+        button.onClick.Invoke();
     }
 
     /// <summary>Prints the object and its children with their texts and values.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -52,6 +53,21 @@ static class Scenes
         return Path(root, path).AddComponent<Text>();
     }
 
+    /// <summary>
+    /// A panel of a screen (its CanvasGroup field, hidden at first) holding the screen's buttons of
+    /// those Button fields, as the layout nests them: a hidden panel's buttons take no taps.
+    /// </summary>
+    static CanvasGroup Panel(MonoBehaviour screen, string group, params string[] buttons)
+    {
+        const BindingFlags fields = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        var g = Add<CanvasGroup>(group, screen.transform);
+        g.alpha = 0;
+        g.interactable = g.blocksRaycasts = false;
+        screen.GetType().GetField(group, fields).SetValue(screen, g);
+        foreach (var b in buttons) screen.GetType().GetField(b, fields).SetValue(screen, Add<Button>(b, g.transform));
+        return g;
+    }
+
     /// <summary>A slider that the settings panel hooks a PointerDown trigger to.</summary>
     static Slider SliderWithTrigger(string name, Transform parent)
     {
@@ -74,7 +90,7 @@ static class Scenes
         Go("Init").AddComponent<Init>();
         var music = Add<MusicCtrl>("MusicCtrl");
         music.playListCtrl = Add<PlaylistController>("playListCtrl", music.transform).gameObject;
-        Go("AndroidBack").AddComponent<AndroidBack>();
+        Panel(Go("AndroidBack").AddComponent<AndroidBack>(), "backGoup", "noBt", "yesBt");
 
         var ui = Canvas();
         Add<Image>("shadowBar", ui);
@@ -94,7 +110,9 @@ static class Scenes
             loading.canvasGroup.interactable = loading.canvasGroup.blocksRaycasts = false;
         }
 
+        // The menu's settings button opens the panel, so it sits outside it.
         var settings = Add<SettingsCtrl>("Settings", ui);
+        settings.OpenBTN = Add<Button>("OpenBTN", ui);
         var settingsGroup = settings.gameObject.AddComponent<CanvasGroup>();
         settingsGroup.alpha = 0;
         settingsGroup.interactable = settingsGroup.blocksRaycasts = false;
@@ -204,6 +222,9 @@ static class Scenes
         hud.notIpadUpskill = SkillHint("notIpadUpskill", hud.transform);
 
         var over = Add<GameOverUIController>("GameOverUI", ui);
+        Panel(over, "reviveCanvasGroup", "reviveUIBtnCircle", "reviveUIBtn", "contineBtn");
+        Panel(over, "gameOverCanvasGroup", "replayBtn", "reviveBtn", "doubleBtn", "backtoMainUIBtn", "shareBtn", "upgradeBtn", "rewardBt");
+        Panel(over, "freePlayGroup", "freeBuyBt", "freeNoBuyBt");
         over.gameOverTip = Add<GameOverTip>("gameOverTip", over.transform);
         TextAt(over.transform, "revive/tip");
         TextAt(over.transform, "revive/deadShow/Image/Text");

@@ -41,7 +41,7 @@ public class EndJobsTests
     public void ReviveOfferWatchesAVideoAndRevivesThePlayer()
     {
         var o = new Host().Play(Cmds(Endless, "hurt 100 500 1", "hurt 101 500 1", "hurt 200 500 1", "seconds 1", "hurt 1 500 100", "seconds 3",
-            "show Canvas/GameOverUI/reviveCanvasGroup", "click Canvas/GameOverUI/reviveUIBtn", "seconds 1", "tanks",
+            "show Canvas/GameOverUI/reviveCanvasGroup", "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "seconds 1", "tanks",
             "show Canvas/GameOverUI/reviveCanvasGroup", "show Canvas/GameUI/MainGameCG"));
         Assert.Contains("reviveCanvasGroup alpha=1 interactable", o);
         Assert.Contains("AdCallbackRevive clickNotDone", o);
@@ -60,8 +60,8 @@ public class EndJobsTests
         Assert.Contains("<color=#00FF21FF>不显示复活</color>", off);
         Assert.DoesNotContain("<color=#00FF21FF>显示复活</color>", off);
         // A video closed before its end gives no revive; with no fill, once the loaded videos are spent, asking again opens the no-fill panel.
-        var o = new Host().Play(Cmds("closeearly on", Endless, threeKillsThenDeath, "click Canvas/GameOverUI/reviveUIBtn", "nofill on", "seconds 1", "tanks",
-            "click Canvas/GameOverUI/reviveUIBtn", "seconds 1", "click Canvas/GameOverUI/reviveUIBtn", "show NetWork"));
+        var o = new Host().Play(Cmds("closeearly on", Endless, threeKillsThenDeath, "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "nofill on", "seconds 1", "tanks",
+            "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "seconds 1", "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "show NetWork"));
         Assert.Contains("AdMgr reward video not finished", o);
         Assert.StartsWith("tank 1 MyName health -400/100 ", Host.Lines(o, "tank 1 ").Single());
         Assert.DoesNotContain("<color=#00FF21FF>revive</color>", o);
@@ -84,8 +84,8 @@ public class EndJobsTests
     {
         // Seed 6 before the death rolls the gift (25 gems).
         var o = new Host().Play(Cmds(Endless, "call Random.InitState 6", DieToResults, "call IAP_Ad.SetIsVideoADPlayable false",
-            "click Canvas/GameOverUI/rewardBt", "show Canvas/GameOverUI/noadTipCanvasGroup", "call IAP_Ad.SetIsVideoADPlayable true",
-            "click Canvas/GameOverUI/rewardBt", "seconds 1", "show Canvas/GameOverUI/hasRewardObj", "prefs"));
+            "click Canvas/GameOverUI/gameOverCanvasGroup/rewardBt", "show Canvas/GameOverUI/noadTipCanvasGroup", "call IAP_Ad.SetIsVideoADPlayable true",
+            "click Canvas/GameOverUI/gameOverCanvasGroup/rewardBt", "seconds 1", "show Canvas/GameOverUI/hasRewardObj", "prefs"));
         Assert.Contains("noadTipCanvasGroup alpha=1", o);
         Assert.Contains("RewardManager WatchAd: gem x25", o);
         Assert.Contains("ES2 MyGem = 25", o);
@@ -93,12 +93,23 @@ public class EndJobsTests
     }
 
     [Fact]
+    public void ClickRefusesTheButtonsOfHiddenPanels()
+    {
+        // In the trial round (seed 1 rolls it) the revive offer, the results and the quit prompt are hidden: their buttons take no taps.
+        var o = new Host().Play(Cmds(Endless, "call Random.InitState 1", DieToResults, "click Canvas/GameOverUI/gameOverCanvasGroup/rewardBt", "seconds 6",
+            "click Canvas/GameOverUI/reviveCanvasGroup/contineBtn", "click Canvas/GameOverUI/gameOverCanvasGroup/replayBtn", "click AndroidBack/backGoup/yesBt", "seconds 2"));
+        Assert.Equal(3, Host.Lines(o, "bad command: click ").Length);
+        Assert.Single(Host.Lines(o, "<color=#00FF21FF>结算界面"));
+        Assert.DoesNotContain("Application.Quit", o);
+    }
+
+    [Fact]
     public void TrialTankOfferAsksTheStoreWhichAnswersUnpaid()
     {
         // Seed 1 before the death rolls the trial tank: its round is played, then its offer shows.
-        var o = new Host().Play(Cmds(Endless, "call Random.InitState 1", DieToResults, "click Canvas/GameOverUI/rewardBt", "seconds 6",
-            DieToResults, "show Canvas/GameOverUI/freePlayGroup", "click Canvas/GameOverUI/freeBuyBt", "seconds 1",
-            "click Canvas/GameOverUI/freeNoBuyBt", "seconds 3", "show Canvas/GameOverUI", "prefs"));
+        var o = new Host().Play(Cmds(Endless, "call Random.InitState 1", DieToResults, "click Canvas/GameOverUI/gameOverCanvasGroup/rewardBt", "seconds 6",
+            DieToResults, "show Canvas/GameOverUI/freePlayGroup", "click Canvas/GameOverUI/freePlayGroup/freeBuyBt", "seconds 1",
+            "click Canvas/GameOverUI/freePlayGroup/freeNoBuyBt", "seconds 3", "show Canvas/GameOverUI", "prefs"));
         Assert.Contains("freePlayGroup alpha=1 interactable", o);
         var id = Regex.Match(o, "IAP RequestBuy (demotank_(\\d+))").Groups;
         Assert.Contains("IAP " + id[1].Value + " not paid", o);
@@ -112,7 +123,7 @@ public class EndJobsTests
     [Fact]
     public void ReplayRebuildsTheMatchWithOneFireInputATank()
     {
-        var o = new Host().Play(Cmds(Endless, DieToResults, "click Canvas/GameOverUI/replayBtn", "seconds 12", "tanks",
+        var o = new Host().Play(Cmds(Endless, DieToResults, "click Canvas/GameOverUI/gameOverCanvasGroup/replayBtn", "seconds 12", "tanks",
             "show Canvas/GameOverUI/canvasGroup", "key Space down", "frames 2", "shells"));
         var tanks = Host.Lines(o, "tank ");
         Assert.StartsWith("tank 1 MyName health 100/100 level 1 exp 0 score 0", tanks[0]);
@@ -127,7 +138,7 @@ public class EndJobsTests
     public void UpgradeLeavesToTheMenuAndTheOfflineTipToSceneFive()
     {
         var h = new Host();
-        var o = h.Play(Cmds(Endless, DieToResults, "click Canvas/GameOverUI/upgradeBtn", "seconds 2",
+        var o = h.Play(Cmds(Endless, DieToResults, "click Canvas/GameOverUI/gameOverCanvasGroup/upgradeBtn", "seconds 2",
             "get MainMenuUICtrl.isShowUpgradePage", "get SceneManager.active", "get GameCtrl.instance.running"));
         Assert.Contains("MainMenuUICtrl.isShowUpgradePage = True", o);
         Assert.Contains("SceneManager.active = 0", o);
@@ -141,7 +152,7 @@ public class EndJobsTests
     [Fact]
     public void ShareGrantsTwentyGemsAndDeathReportsScores()
     {
-        var o = new Host().Play(Cmds(Endless, DieToResults, "click Canvas/GameOverUI/shareBtn", "seconds 1", "prefs"));
+        var o = new Host().Play(Cmds(Endless, DieToResults, "click Canvas/GameOverUI/gameOverCanvasGroup/shareBtn", "seconds 1", "prefs"));
         Assert.Contains("GameCenter score best_kill = 0", o);
         Assert.Contains("ES2 MyGem = 20", o);
         Assert.Contains("ES2 ShareAward = false", o);
@@ -150,7 +161,7 @@ public class EndJobsTests
     [Fact]
     public void InterstitialSkipsTheFirstGameOverAndShowsOnTheNext()
     {
-        var o = new Host().Play(Cmds(Endless, DieToResults, "click Canvas/GameOverUI/replayBtn", "seconds 31", DieToResults));
+        var o = new Host().Play(Cmds(Endless, DieToResults, "click Canvas/GameOverUI/gameOverCanvasGroup/replayBtn", "seconds 31", DieToResults));
         var second = o.Substring(o.IndexOf("RestartBtn"));
         Assert.DoesNotContain("InterAd  admob one show", o.Substring(0, o.IndexOf("RestartBtn")));
         Assert.Single(Regex.Matches(second, "InterAd  admob one show"));

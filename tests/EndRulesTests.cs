@@ -17,7 +17,7 @@ public class EndRulesTests
     {
         // Endless: 5 kills reach the second kill tier (6 coins a kill) plus 10 a level; rank is 0 there (only LowLevel reads the chart).
         var o = new Host().Play(C(EndJobsTests.Endless, "hurt 100 500 1", "hurt 101 500 1", "hurt 200 500 1", "seconds 1", "hurt 100 500 1",
-            "hurt 101 500 1", "seconds 1", "tanks", "hurt 1 500", "seconds 3", "click Canvas/GameOverUI/contineBtn", "show Canvas/GameOverUI/rankText"));
+            "hurt 101 500 1", "seconds 1", "tanks", "hurt 1 500", "seconds 3", "click Canvas/GameOverUI/reviveCanvasGroup/contineBtn", "show Canvas/GameOverUI/rankText"));
         int level = int.Parse(Host.Lines(o, "tank 1 ").Single().Split(' ')[6]);
         Assert.Equal(5 * 6 + 10 * level, Coins(o));
         Assert.Equal("0", EndJobsTests.Text(o, "rankText"));
@@ -50,8 +50,8 @@ public class EndRulesTests
     {
         const string offered = "<color=#00FF21FF>显示复活</color>", notOffered = "<color=#00FF21FF>不显示复活</color>";
         var o = new Host().Play(C(EndJobsTests.Endless, "hurt 100 500 1", "hurt 101 500 1", "seconds 1", "hurt 1 500", "seconds 3",
-            "click Canvas/GameOverUI/replayBtn", "seconds 6", "hurt 100 500 1", "hurt 101 500 1", "hurt 200 500 1", "seconds 1", "hurt 1 500", "seconds 3",
-            "click Canvas/GameOverUI/reviveUIBtn", "seconds 2", "hurt 1 500", "seconds 3"));
+            "click Canvas/GameOverUI/gameOverCanvasGroup/replayBtn", "seconds 6", "hurt 100 500 1", "hurt 101 500 1", "hurt 200 500 1", "seconds 1", "hurt 1 500", "seconds 3",
+            "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "seconds 2", "hurt 1 500", "seconds 3"));
         var lines = o.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l == offered || l == notOffered).ToArray();
         Assert.Equal(new[] { notOffered, offered, notOffered }, lines);
     }
@@ -64,7 +64,7 @@ public class EndRulesTests
     {
         var h = new Host();
         h.Play("call PlayerPrefs.SetInt " + key + " " + value);
-        var o = h.Play(C(EndJobsTests.Endless, EndJobsTests.DieToResults, "click Canvas/GameOverUI/replayBtn", "seconds " + seconds, EndJobsTests.DieToResults));
+        var o = h.Play(C(EndJobsTests.Endless, EndJobsTests.DieToResults, "click Canvas/GameOverUI/gameOverCanvasGroup/replayBtn", "seconds " + seconds, EndJobsTests.DieToResults));
         Assert.Equal(2, Host.Lines(o, "GA SettlementScreen | Endless").Length);
         Assert.DoesNotContain("InterAd  admob one show", o);
     }

@@ -47,11 +47,11 @@ public class MenuJobsTests
     public void BackKeyInMatchPausesAndNoResumes()
     {
         var o = new Host().Play("guidance off", "mode Endless", "play 1", "seconds 6", "key Escape down", "frames 1", "key Escape up", "seconds 1",
-            "get Time.timeScale", "get TestCtrl.instance.ai移动", "click AndroidBack/noBt", "seconds 1", "get Time.timeScale", "get TestCtrl.instance.ai移动");
+            "get Time.timeScale", "get TestCtrl.instance.ai移动", "click AndroidBack/backGoup/noBt", "seconds 1", "get Time.timeScale", "get TestCtrl.instance.ai移动");
         Assert.Equal(new[] { "0", "1" }, Host.Lines(o, "Time.timeScale").Select(l => l.Split(' ').Last()));
         Assert.Equal(new[] { "False", "True" }, Host.Lines(o, "TestCtrl.instance.ai移动").Select(l => l.Split(' ').Last()));
         var five = new Host().Play("scene 5", "seconds 1", "key Escape down", "frames 1", "key Escape up", "seconds 1", "get SceneManager.active",
-            "key Escape down", "frames 1", "key Escape up", "seconds 1", "click AndroidBack/yesBt");
+            "key Escape down", "frames 1", "key Escape up", "seconds 1", "click AndroidBack/backGoup/yesBt");
         Assert.Equal("0", Value(five, "SceneManager.active"));
         Assert.Contains("Application.Quit", five);
     }
@@ -62,7 +62,7 @@ public class MenuJobsTests
         var o = new Host().Play("net off", "show NetWork", "click NetWork/laterBt", "seconds 1", "show NetWork");
         Assert.Equal(new[] { "NetWork alpha=1 interactable", "NetWork alpha=0" }, Host.Lines(o, "NetWork alpha"));
         var fill = new Host().Play("guidance off", "mode Endless", "play 1", "seconds 10", "hurt 100 1000 1", "hurt 101 1000 1", "hurt 200 1000 1",
-            "frames 3", "hurt 1 1000", "seconds 3", "key Space down", "frames 1", "key Space up", "click Canvas/GameOverUI/reviveUIBtn",
+            "frames 3", "hurt 1 1000", "seconds 3", "key Space down", "frames 1", "key Space up", "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn",
             "seconds 1", "show NetWork/NoFill", "key Space down", "frames 1", "key Space up", "seconds 1");
         Assert.Contains("  NoFill", fill.Split('\n').Select(l => "  " + l.TrimEnd('\r')));
         Assert.Contains("AdCallbackRevive clickNotDone", fill);
@@ -72,7 +72,7 @@ public class MenuJobsTests
     public void OnlyThePersistentObjectsGoIntoBattleAndBack()
     {
         var o = new Host().Play("show LoadingUICtrl", "show Canvas/SelectLanguage", "call LocalMoney.instance.SetLocalMoneyDic commodity19 US$4.99 4.99 USD",
-            "guidance off", "mode Endless", "play 1", "seconds 6", "show Canvas/Settings", "hurt 1 500", "seconds 3", "click Canvas/GameOverUI/backtoMainUIBtn",
+            "guidance off", "mode Endless", "play 1", "seconds 6", "show Canvas/Settings", "hurt 1 500", "seconds 3", "click Canvas/GameOverUI/gameOverCanvasGroup/backtoMainUIBtn",
             "seconds 5", "show LoadingUICtrl/slider", "get LoadingUICtrl.instance.slider.value", "get LocalMoney.instance.goodOfPriceDic");
         // At launch the loading screen is hidden and the language panel neither shows nor takes taps.
         Assert.Contains("LoadingUICtrl alpha=0\n", o.Replace("\r", ""));
@@ -87,7 +87,7 @@ public class MenuJobsTests
     public void SettingsPanelSavesAndRestoresItsControls()
     {
         var h = new Host();
-        var o = h.Play("click Canvas/Settings/OpenBTN", "seconds 1", "show Canvas/Settings", "slider Canvas/Settings/SFXSlider 0",
+        var o = h.Play("click Canvas/OpenBTN", "seconds 1", "show Canvas/Settings", "slider Canvas/Settings/SFXSlider 0",
             "toggle Canvas/Settings/LeftHandedToggle on", "click Canvas/Settings/CloseBTN", "seconds 1", "show Canvas/Settings");
         Assert.Equal(new[] { "Settings alpha=1 interactable", "Settings alpha=0" }, Host.Lines(o, "Settings alpha"));
         Assert.Contains("GA GameFlow | x | 1", o);
@@ -186,7 +186,7 @@ public class MenuJobsTests
     {
         var h = new Host();
         var back = new[] { "key Escape down", "frames 1", "key Escape up", "seconds 1" };
-        var o = h.Play(back.Concat(back).Concat(new[] { "click AndroidBack/yesBt", "get Time.timeScale" }).ToArray());
+        var o = h.Play(back.Concat(back).Concat(new[] { "click AndroidBack/backGoup/yesBt", "get Time.timeScale" }).ToArray());
         // The program ends after the frame: OnApplicationQuit, then each object's OnDestroy (the rate prompt's stamp is saved).
         Assert.Contains("OnApplicationQuit", o);
         Assert.DoesNotContain("Time.timeScale", o);

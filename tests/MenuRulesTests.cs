@@ -64,7 +64,7 @@ public class MenuRulesTests
     public void BackKeySkipsHiddenPanelsAndOpensTheQuitPromptOnAnEmptyStack()
     {
         var back = new[] { "key Escape down", "frames 1", "key Escape up", "seconds 1" };
-        var o = new Host().Play(new[] { "click Canvas/Settings/OpenBTN", "seconds 1", "click Canvas/Settings/openSelectLanguage", "seconds 1",
+        var o = new Host().Play(new[] { "click Canvas/OpenBTN", "seconds 1", "click Canvas/Settings/openSelectLanguage", "seconds 1",
             "click Canvas/SelectLanguage/closeBtn", "seconds 1" }.Concat(back)
             .Concat(new[] { "show Canvas/Settings", "get AndroidBack.instance.backGoup.alpha" })
             .Concat(back).Concat(new[] { "get AndroidBack.instance.backGoup.alpha" }).ToArray());
