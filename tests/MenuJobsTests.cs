@@ -200,12 +200,10 @@ public class MenuJobsTests
     [Fact]
     public void AnalyticsSendFailsAndBasicEventsAreQueuedAgain()
     {
-        var h = new Host();
-        Directory.CreateDirectory(h.DataPath);
-        File.WriteAllText(Path.Combine(h.DataPath, "PlayerPrefs.json"), "{\"HwAnalyticsID\":\"device-1\"}");
-        var o = h.Play("focus off", "focus on", "wait 1");
+        // A first start: the device answers its id, so the events go out (and, with no receiver here, fail).
+        var o = new Host().Play("focus off", "focus on", "wait 1");
         Assert.Contains("GA GameFlow | a | 1", o);
-        Assert.Single(Host.Lines(o, "hwanalytics country logevent"), l => l.Contains("category=GameFlow"));
+        Assert.Single(Host.Lines(o, "hwanalytics country logevent"), l => l.Contains("device_id = 0123456789abcdef,category=GameFlow"));
         Assert.True(Host.Lines(o, "hwanalytics country logevent").Count(l => l.Contains("category=lanuch")) > 1, o);
         Assert.Contains("hwanalytics country logerror:", o);
     }

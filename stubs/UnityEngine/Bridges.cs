@@ -1,5 +1,6 @@
 // Stand-in for Unity's Android bridge and web requests (not the real engine): Java calls do nothing
-// and return empty values; WWW sends its request with HttpClient and reports the error if it fails.
+// and return empty values, except getUniqueId, which answers the device's id as a device does
+// (SystemInfo.deviceUniqueIdentifier); WWW sends its request with HttpClient and reports the error if it fails.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -20,7 +21,8 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args) { }
         public T Call<T>(string methodName, params object[] args) => Empty<T>();
         public void CallStatic(string methodName, params object[] args) { }
-        public T CallStatic<T>(string methodName, params object[] args) => Empty<T>();
+        public T CallStatic<T>(string methodName, params object[] args) =>
+            methodName == "getUniqueId" && typeof(T) == typeof(string) ? (T)(object)SystemInfo.deviceUniqueIdentifier : Empty<T>();
         public T Get<T>(string fieldName) => Empty<T>();
         public void Set<T>(string fieldName, T val) { }
         public T GetStatic<T>(string fieldName) => Empty<T>();
