@@ -41,7 +41,8 @@ public class GlobalPersistanceData
         }
     }
 
-    public static GameMode CurrentGameMode = GameMode.Stardard;
+    /// <summary>The match's mode, Endless until the menu sets another: its results are the ones the game-over screen handles fully.</summary>
+    public static GameMode CurrentGameMode = GameMode.Endless;
 
     /// <summary>
     /// Tutorial match; TankInitCtrl saves the key "isGuidance" when the tutorial ends, so only a

@@ -38,6 +38,15 @@ public class EndJobsTests
     }
 
     [Fact]
+    public void APlayWithNoModeIsEndlessAndItsDeathOpensTheResults()
+    {
+        var o = new Host().Play(Cmds("guidance off", "play 1", "seconds 6", DieToResults, "get GlobalPersistanceData.CurrentGameMode",
+            "show Canvas/GameOverUI/gameOverCanvasGroup"));
+        Assert.Contains("GlobalPersistanceData.CurrentGameMode = Endless", o);
+        Assert.Contains("gameOverCanvasGroup alpha=1 interactable", o);
+    }
+
+    [Fact]
     public void ReviveOfferWatchesAVideoAndRevivesThePlayer()
     {
         var o = new Host().Play(Cmds(Endless, "hurt 100 500 1", "hurt 101 500 1", "hurt 200 500 1", "seconds 1", "hurt 1 500 100", "seconds 3",
