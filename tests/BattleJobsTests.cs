@@ -495,7 +495,7 @@ public class BattleJobsTests
             // The back-key prompt turns the AI's attack off: no shell is fired while it is open.
             var open = live.Do("key Escape down", "frames 1", "key Escape up", "frames 1", "shells");
             Assert.Equal(open.Where(l => l.StartsWith("shell of ")), live.Do("seconds 3", "shells").Where(l => l.StartsWith("shell of ")));
-            live.Do("click AndroidBack/noBt", "hurt 1 " + (live.Tanks()[1].Health - 1).ToString(CultureInfo.InvariantCulture));
+            live.Do("click AndroidBack/backGoup/noBt", "hurt 1 " + (live.Tanks()[1].Health - 1).ToString(CultureInfo.InvariantCulture));
             for (int i = 0; i < 40 && live.Tanks()[1].Health > 0; i++) { var ai = Near(); live.DriveTo(ai.X, ai.Z, 8); live.Do("seconds 0.5"); }
             var names = live.Tanks().Values.Where(a => a.Id != 1).Select(a => a.Name).ToArray();
             var tip = live.Do("seconds 3", "show Canvas/GameOverUI").Single(l => l.Contains("killTip"));
