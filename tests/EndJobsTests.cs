@@ -64,10 +64,13 @@ public class EndJobsTests
     {
         string[] threeKillsThenDeath = { "hurt 100 500 1", "hurt 101 500 1", "hurt 200 500 1", "seconds 1", "hurt 1 500 100", "seconds 3" };
         // Offline no ad loads, so the revive offer (three kills) is not made.
-        var off = new Host().Play(Cmds("net off", "click NetWork/laterBt", Endless, threeKillsThenDeath));
+        var off = new Host().Play(Cmds("net off", "click NetWork/laterBt", Endless, threeKillsThenDeath, "click Canvas/GameOverUI/gameOverCanvasGroup/rewardBt",
+            "show Canvas/GameOverUI/noadTipCanvasGroup"));
         Assert.Contains("RewardAd admob one load failed:No fill", off);
         Assert.Contains("<color=#00FF21FF>不显示复活</color>", off);
         Assert.DoesNotContain("<color=#00FF21FF>显示复活</color>", off);
+        // The results' reward button finds no video and shows the no-ad tip.
+        Assert.Contains("noadTipCanvasGroup alpha=1", off);
         // A video closed before its end gives no revive; with no fill, once the loaded videos are spent, asking again opens the no-fill panel.
         var o = new Host().Play(Cmds("closeearly on", Endless, threeKillsThenDeath, "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "nofill on", "seconds 1", "tanks",
             "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "seconds 1", "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "show NetWork"));
