@@ -111,13 +111,13 @@ public class HealthSystem : ReactiveSystem<GameEntity> {
                         // Score), so a Score is always added, with 0 as the fallback.
                         GameEntity _entity = ctx.CreateEntity();
                         _entity.isGameOver = true;
-                        if (o.hasHurtByWho)
+                        if (o.hasHurtByWho && o.hurtByWho.name != string.Empty)
                         {
                             _entity.AddName(o.hurtByWho.name);
                         }
                         else
                         {
-                            // With no recorded attacker, the death is attributed to "Trap".
+                            // With no recorded attacker (every tank starts with an empty one), the death is attributed to "Trap".
                             _entity.AddName("Trap");
                         }
                         if (o.hasScore)

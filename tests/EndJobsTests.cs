@@ -190,6 +190,8 @@ public class EndJobsTests
         Assert.Contains("reviveCanvasGroup alpha=1 interactable", o);
         var killer = Host.Lines(o, "tank 100 ").Single().Split(' ')[2];
         Assert.Equal("You were destroyed by <color=#FF0000FF> " + killer + " </color>", Text(o, "killTip"));
+        // A death no tank had a hand in is put down to a trap.
+        Assert.Equal("You were destroyed by <color=#FF0000FF> Trap </color>", Text(new Host().Play(Cmds(Endless, DieToResults, "show Canvas/GameOverUI")), "killTip"));
         Assert.Equal("+25", Text(o, "goldCountText"));
         o = h.Play("get MyAchievementData.Instance.MyShootShellCount.Value", "get MyAchievementData.Instance.MyReciveCoinCount.Value");
         Assert.Contains("MyShootShellCount.Value = 2", o);
