@@ -18,22 +18,7 @@ public class LevelUpSystem : ReactiveSystem<GameEntity>
     {
         foreach (var e in entities)
         {
-            LogicData d = MyInfoData.getLevelData(e.level.Level - 1);
-            TankSkinConfigure s = MyInfoData.getTankSkinConfigure(e.tankSkinID.tankSkinID);
-            e.ReplaceExp(int.Parse(d.Exp));
-            e.ReplaceHealth(float.Parse(d.Health) * float.Parse(s.Health));
-            e.ReplaceAttack(float.Parse(d.Attack) * float.Parse(s.Attack));
-            e.ReplaceExtraSpeed(e.extraSpeed.extraSpeed, float.Parse(d.MoveSpeed) * float.Parse(s.MoveSpeed), e.extraSpeed.percent);
-            e.ReplaceMoreAttackSpeed(float.Parse(d.AttackSpeed) * float.Parse(s.AttackSpeed), e.moreAttackSpeed.AttackSpeedBuff);
-            e.ReplaceAttackSpeed(float.Parse(d.AttackSpeed) * float.Parse(s.AttackSpeed));
-            e.ReplaceShootRange(float.Parse(d.ShootRange) * float.Parse(s.ShootRange));
-            e.ReplaceShellSpeed(float.Parse(d.ShellSpeed) * float.Parse(s.ShellSpeed));
-            e.ReplaceBagCount(int.Parse(d.BagCount) + int.Parse(s.BagCount));
-            e.ReplaceCrit(float.Parse(d.Crit) * float.Parse(s.Crit));
-            e.ReplaceAttenuationCoefficient(float.Parse(d.AttenuationCoefficient) * float.Parse(s.AttenuationCoefficient));
-            e.ReplaceAttackRange(float.Parse(d.AttackRange) * float.Parse(s.AttackRange));
-            e.ReplaceThrough(bool.Parse(d.Through));
-            e.ReplaceElastic(bool.Parse(d.Elastic));
+            MyInfoData.replaceLevelStats(e, e.level.Level - 1, e.extraSpeed.extraSpeed, e.extraSpeed.percent, e.moreAttackSpeed.AttackSpeedBuff);
             List<UpdateHealthObject> list = e.hasUpdateHealth && e.updateHealth.updateHealthList != null ? e.updateHealth.updateHealthList : new List<UpdateHealthObject>();
             list.Add(new UpdateHealthObject { attackID = e.iD.ID, updateType = UpdateHealthType.upLeveltoFull, health = e.health.Health });
             e.ReplaceUpdateHealth(list);

@@ -24,28 +24,37 @@ public static class MyInfoData
     /// </summary>
     public static void addTankEntityBasicData(GameEntity e, int level)
     {
-        LogicData d = getLevelData(level);
-        TankSkinConfigure s = getTankSkinConfigure(e.tankSkinID.tankSkinID);
         e.AddLevel(level + 1);
-        e.AddExp(int.Parse(d.Exp));
-        e.AddHealth(float.Parse(d.Health) * float.Parse(s.Health));
-        e.AddAttack(float.Parse(d.Attack) * float.Parse(s.Attack));
-        e.AddExtraSpeed(0, float.Parse(d.MoveSpeed) * float.Parse(s.MoveSpeed), 1);
-        e.AddMoreAttackSpeed(float.Parse(d.AttackSpeed) * float.Parse(s.AttackSpeed), 0);
-        // The seconds between shots InputSystem reads; nothing else ever adds it.
-        e.AddAttackSpeed(float.Parse(d.AttackSpeed) * float.Parse(s.AttackSpeed));
-        e.AddShootRange(float.Parse(d.ShootRange) * float.Parse(s.ShootRange));
-        e.AddShellSpeed(float.Parse(d.ShellSpeed) * float.Parse(s.ShellSpeed));
-        e.AddBagCount(int.Parse(d.BagCount) + int.Parse(s.BagCount));
-        e.AddCurrentBagCount(int.Parse(d.BagCount));
-        e.AddCrit(float.Parse(d.Crit) * float.Parse(s.Crit));
-        e.AddAttenuationCoefficient(float.Parse(d.AttenuationCoefficient) * float.Parse(s.AttenuationCoefficient));
-        e.AddAttackRange(float.Parse(d.AttackRange) * float.Parse(s.AttackRange));
-        e.AddThrough(bool.Parse(d.Through));
-        e.AddElastic(bool.Parse(d.Elastic));
+        replaceLevelStats(e, level, 0, 1, 0);
+        e.AddCurrentBagCount(int.Parse(getLevelData(level).BagCount));
         // The cannon shell every tank fires, as NoHealthSystem.rebuildAI sets it: with none a shell
         // hurts nobody and the tank shows no turret.
         e.ReplaceShellType(ShellTypeEnum.PaoDan);
+    }
+
+    /// <summary>
+    /// Sets a tank's stats to the level's row times its skin (LevelUpSystem on a level change); the
+    /// speed and attack-speed buffs given are kept beside them.
+    /// </summary>
+    public static void replaceLevelStats(GameEntity e, int level, float extraSpeed, float percent, float attackSpeedBuff)
+    {
+        LogicData d = getLevelData(level);
+        TankSkinConfigure s = getTankSkinConfigure(e.tankSkinID.tankSkinID);
+        e.ReplaceExp(int.Parse(d.Exp));
+        e.ReplaceHealth(float.Parse(d.Health) * float.Parse(s.Health));
+        e.ReplaceAttack(float.Parse(d.Attack) * float.Parse(s.Attack));
+        e.ReplaceExtraSpeed(extraSpeed, float.Parse(d.MoveSpeed) * float.Parse(s.MoveSpeed), percent);
+        e.ReplaceMoreAttackSpeed(float.Parse(d.AttackSpeed) * float.Parse(s.AttackSpeed), attackSpeedBuff);
+        // The seconds between shots InputSystem reads; nothing else ever adds it.
+        e.ReplaceAttackSpeed(float.Parse(d.AttackSpeed) * float.Parse(s.AttackSpeed));
+        e.ReplaceShootRange(float.Parse(d.ShootRange) * float.Parse(s.ShootRange));
+        e.ReplaceShellSpeed(float.Parse(d.ShellSpeed) * float.Parse(s.ShellSpeed));
+        e.ReplaceBagCount(int.Parse(d.BagCount) + int.Parse(s.BagCount));
+        e.ReplaceCrit(float.Parse(d.Crit) * float.Parse(s.Crit));
+        e.ReplaceAttenuationCoefficient(float.Parse(d.AttenuationCoefficient) * float.Parse(s.AttenuationCoefficient));
+        e.ReplaceAttackRange(float.Parse(d.AttackRange) * float.Parse(s.AttackRange));
+        e.ReplaceThrough(bool.Parse(d.Through));
+        e.ReplaceElastic(bool.Parse(d.Elastic));
     }
 
     /// <summary>Null when the level has no row.</summary>
