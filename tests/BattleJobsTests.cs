@@ -77,7 +77,7 @@ public class BattleJobsTests
             Do("joystick end", "frames 10");
             return Tanks()[1];
         }
-        Tank Nearest(Tank me) => Tanks().Values.Where(a => a.Id != 1).OrderBy(a => Dist(a, me.X, me.Z)).First();
+        public Tank Nearest(Tank me) => Tanks().Values.Where(a => a.Id != 1).OrderBy(a => Dist(a, me.X, me.Z)).First();
         /// <summary>Chases the closest AI tank (the AI roams and picks up health), holding fire, until `until` holds or the tank is gone (at most 8 minutes).</summary>
         public int Engage(Func<Tank, bool> until)
         {
@@ -248,11 +248,9 @@ public class BattleJobsTests
             // The player drives up to the nearest AI and tap-locks it. A shell flies 1 a frame, so the frames it was seen are
             // the range it flew.
             live.Do(Match().Concat(new[] { "seconds 6" }).ToArray());
-            var t = live.Tanks();
-            var near = t.Values.Where(a => a.Id != 1).OrderBy(a => Live.Dist(a, t[1].X, t[1].Z)).First();
+            var near = live.Nearest(live.Tanks()[1]);
             var me = live.DriveTo(near.X, near.Z, 10);
-            t = live.Tanks();
-            var before = t.Values.Where(a => a.Id != 1).OrderBy(a => Live.Dist(a, me.X, me.Z)).First();
+            var before = live.Nearest(me);
             float health = before.Health;
             int seen = 0;
             live.Do(Live.TapAt(before, live.Camera()));
@@ -488,15 +486,14 @@ public class BattleJobsTests
         using (var live = new Live())
         {
             live.Do(Match().Concat(new[] { "seconds 6" }).ToArray());
-            Tank Near() { var t = live.Tanks(); return t.Values.Where(a => a.Id != 1).OrderBy(a => (a.X - t[1].X) * (a.X - t[1].X) + (a.Z - t[1].Z) * (a.Z - t[1].Z)).First(); }
             // Standing near the AI tanks (the player never fires), until one of them has shot the player.
-            for (int i = 0; i < 40 && live.Tanks()[1].Health == 100; i++) { var ai = Near(); live.DriveTo(ai.X, ai.Z, 8); live.Do("seconds 0.5"); }
+            for (int i = 0; i < 40 && live.Tanks()[1].Health == 100; i++) { var ai = live.Nearest(live.Tanks()[1]); live.DriveTo(ai.X, ai.Z, 8); live.Do("seconds 0.5"); }
             Assert.True(live.Tanks()[1].Health < 100, "not shot");
             // The back-key prompt turns the AI's attack off: no shell is fired while it is open.
             var open = live.Do("key Escape down", "frames 1", "key Escape up", "frames 1", "shells");
             Assert.Equal(open.Where(l => l.StartsWith("shell of ")), live.Do("seconds 3", "shells").Where(l => l.StartsWith("shell of ")));
             live.Do("click AndroidBack/backGoup/noBt", "hurt 1 " + (live.Tanks()[1].Health - 1).ToString(CultureInfo.InvariantCulture));
-            for (int i = 0; i < 40 && live.Tanks()[1].Health > 0; i++) { var ai = Near(); live.DriveTo(ai.X, ai.Z, 8); live.Do("seconds 0.5"); }
+            for (int i = 0; i < 40 && live.Tanks()[1].Health > 0; i++) { var ai = live.Nearest(live.Tanks()[1]); live.DriveTo(ai.X, ai.Z, 8); live.Do("seconds 0.5"); }
             var names = live.Tanks().Values.Where(a => a.Id != 1).Select(a => a.Name).ToArray();
             var tip = live.Do("seconds 3", "show Canvas/GameOverUI").Single(l => l.Contains("killTip"));
             Assert.Contains(names, n => tip.Contains("<color=#FF0000FF> " + n + " </color>"));
