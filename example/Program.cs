@@ -181,10 +181,11 @@ static class Program
     {
         var tanks = Contexts.sharedInstance.game.GetGroup(GameMatcher.Tank).GetEntities();
         var e = tanks.FirstOrDefault(t => t.iD.ID == id) ?? throw new HostException("no tank " + id);
+        var killer = by == 0 ? null : tanks.FirstOrDefault(t => t.iD.ID == by) ?? throw new HostException("no tank " + by);
         var list = e.hasUpdateHealth && e.updateHealth.updateHealthList != null ? e.updateHealth.updateHealthList : new System.Collections.Generic.List<UpdateHealthObject>();
         list.Add(new UpdateHealthObject { attackID = id, updateType = UpdateHealthType.mine, health = -n });
         e.ReplaceUpdateHealth(list);
-        if (by != 0) e.ReplaceHurtByWho((tanks.FirstOrDefault(t => t.iD.ID == by) ?? throw new HostException("no tank " + by)).name.name, by);
+        if (killer != null) e.ReplaceHurtByWho(killer.name.name, by);
     }
 
     /// <summary>

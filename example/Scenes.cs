@@ -21,7 +21,8 @@ static class Scenes
         EngineHost.SetLayerName(12, "Character"); Physics.IgnoreLayerCollision(12, 0);
         EngineHost.RegisterScene(0, First);
         for (int i = 1; i <= 4; i++) EngineHost.RegisterScene(i, Battle);
-        EngineHost.RegisterScene(5, () => { });
+        // The offline scene shows the network dialog, which looks its backdrop's shadowBar up by name.
+        EngineHost.RegisterScene(5, () => Add<Image>("shadowBar", Canvas()));
     }
 
     static GameObject Go(string name, Transform parent = null, bool active = true)
@@ -87,10 +88,13 @@ static class Scenes
     /// <summary>Build index 0: the persistent services, the settings and language panels.</summary>
     static void First()
     {
-        Go("Init").AddComponent<Init>();
+        // Init saves every system on focus loss and quit, in a match too: it sits on the object that
+        // AndroidBack keeps across scenes (a later copy is destroyed, and Init's guard skips its setup).
+        var back = Go("AndroidBack");
+        back.AddComponent<Init>();
         var music = Add<MusicCtrl>("MusicCtrl");
         music.playListCtrl = Add<PlaylistController>("playListCtrl", music.transform).gameObject;
-        Panel(Go("AndroidBack").AddComponent<AndroidBack>(), "backGoup", "noBt", "yesBt");
+        Panel(back.AddComponent<AndroidBack>(), "backGoup", "noBt", "yesBt");
 
         var ui = Canvas();
         Add<Image>("shadowBar", ui);
@@ -214,6 +218,7 @@ static class Scenes
         grassCtrl.boxCollider.size = new Vector3(8, 2, 8);
 
         var ui = Canvas();
+        Add<Image>("shadowBar", ui);
         var hud = Add<GameCanvasGroupCtrl>("GameUI", ui);
         Go("JoystickIcon", hud.transform);
         hud.easyTouchCanvas = Add<CanvasGroup>("EasyTouch", hud.transform);

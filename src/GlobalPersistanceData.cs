@@ -133,7 +133,11 @@ public class GlobalPersistanceData
     {
         ES2.Save(Instance.MyCoin.Value + count, "MyCoin");
         Instance.MyCoin.Value += count;
-        MyAchievementData.AddMyReciveCoinCount(count);
+        // Spending passes a negative count; only coins received count for the achievement.
+        if (count > 0)
+        {
+            MyAchievementData.AddMyReciveCoinCount(count);
+        }
     }
 
     public static void AddGem(int count)

@@ -6,7 +6,8 @@ using Entitas;
 /// MyInfoData.addTankEntityBasicData does at the start (the speed and attack-speed buffs and the
 /// loaded shells stay), and fills its health with an upLeveltoFull entry, which sets
 /// CurrentHealthToFull for TankCtrl's level-up sound and effect. A level whose row the tank already
-/// has (the start, a revive at the same level) changes nothing.
+/// has (the start, a revive at the same level) changes nothing, and a dead tank (NoHealth), credited
+/// with a kill in the frame it died, waits for its revive.
 /// </summary>
 public class LevelUpSystem : ReactiveSystem<GameEntity>
 {
@@ -28,7 +29,7 @@ public class LevelUpSystem : ReactiveSystem<GameEntity>
     protected override bool Filter(GameEntity entity)
     {
         LogicData d = MyInfoData.getLevelData(entity.level.Level - 1);
-        return d != null && entity.hasHealth && entity.health.Health != float.Parse(d.Health) * float.Parse(MyInfoData.getTankSkinConfigure(entity.tankSkinID.tankSkinID).Health);
+        return d != null && entity.hasHealth && !entity.noHealth.noHealth && entity.health.Health != float.Parse(d.Health) * float.Parse(MyInfoData.getTankSkinConfigure(entity.tankSkinID.tankSkinID).Health);
     }
 
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)

@@ -41,16 +41,15 @@ public class UpdateHealthSystem : ReactiveSystem<GameEntity>
 				{
 					if (!e.hitCollider.otherentity.isInvincible)
 					{
-						// The list is taken from the hit entity's UpdateHealth when it has one,
-						// then added to and placed on the target. This replaces any pending list
-						// the target already had.
+						// The hit is added to the target's pending list when it has one, so
+						// changes queued before it in the frame are kept.
 						List<UpdateHealthObject> result = null;
 						
 						//根myentity 的伤害值，被攻击者的减伤去更新血量
-						if (e.hasUpdateHealth)
+						if (e.hitCollider.otherentity.hasUpdateHealth)
 						{
-							if (e.updateHealth.updateHealthList != null)
-								result = e.updateHealth.updateHealthList;
+							if (e.hitCollider.otherentity.updateHealth.updateHealthList != null)
+								result = e.hitCollider.otherentity.updateHealth.updateHealthList;
 							else
 								result = new List<UpdateHealthObject>();
 						}
@@ -88,10 +87,10 @@ public class UpdateHealthSystem : ReactiveSystem<GameEntity>
 					{
 						List<UpdateHealthObject> result = null;
 						
-						if (e.hasUpdateHealth)
+						if (e.hitCollider.otherentity.hasUpdateHealth)
 						{
-							if (e.updateHealth.updateHealthList != null)
-								result = e.updateHealth.updateHealthList;
+							if (e.hitCollider.otherentity.updateHealth.updateHealthList != null)
+								result = e.hitCollider.otherentity.updateHealth.updateHealthList;
 							else
 								result = new List<UpdateHealthObject>();
 						}

@@ -205,7 +205,41 @@ public class BattleRulesTests
         Assert.Equal((90f, 80f), (brambles.target.currentHealth.currentHealth, brambles.attacker.currentHealth.currentHealth));
     }
 
+    [Fact]
+    public void HitsJoinTheTargetsPendingHealthChanges()
+    {
+        // At 50, a level-up fill queued, then two hits of 40 in the frame: full less both hits.
+        var both = Hurt(t =>
+        {
+            t.ReplaceCurrentHealth(50);
+            t.AddUpdateHealth(new List<UpdateHealthObject> { new UpdateHealthObject { updateType = UpdateHealthType.upLeveltoFull, health = 100 } });
+            ctx.game.CreateEntity().AddHitCollider(Shell(ShellTypeEnum.PaoDan, 40, 2), t, 40);
+        });
+        Assert.Equal(20, both.target.currentHealth.currentHealth);
+    }
+
     // ---- exp and level ----
+
+    [Fact]
+    public void LevelUpFillsALivingTankAndLeavesADeadOne()
+    {
+        var levelUp = new LevelUpSystem(ctx);
+        GameEntity Up(bool dead)
+        {
+            var t = Tank(dead ? 7 : 5, Vector3.zero);
+            t.AddTankSkinID("1001");
+            t.AddNoHealth(dead);
+            MyInfoData.addTankEntityBasicData(t, 0);
+            t.ReplaceLevel(2);
+            levelUp.Execute();
+            return t;
+        }
+        var living = Up(false);
+        Assert.Equal((110f, UpdateHealthType.upLeveltoFull), (living.health.Health, living.updateHealth.updateHealthList.Single().updateType));
+        // Credited with a kill in the frame it died: no fill that would raise it to die again.
+        var dead = Up(true);
+        Assert.Equal((100f, false), (dead.health.Health, dead.hasUpdateHealth));
+    }
 
     [Fact]
     public void AiRespawnKeepsThreeQuartersOfItsExp()

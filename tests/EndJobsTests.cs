@@ -51,12 +51,14 @@ public class EndJobsTests
     {
         var o = new Host().Play(Cmds(Endless, "hurt 100 500 1", "hurt 101 500 1", "hurt 200 500 1", "seconds 1", "hurt 1 500 100", "seconds 3",
             "show Canvas/GameOverUI/reviveCanvasGroup", "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "seconds 1", "tanks",
-            "show Canvas/GameOverUI/reviveCanvasGroup", "show Canvas/GameUI/MainGameCG"));
+            "show Canvas/GameOverUI/reviveCanvasGroup", "show Canvas/GameUI/MainGameCG", "focus off", "prefs"));
         Assert.Contains("reviveCanvasGroup alpha=1 interactable", o);
         Assert.Contains("AdCallbackRevive clickNotDone", o);
         Assert.Matches("tank 1 MyName health 100/100 level \\d+ exp \\d+ score 3 ", Host.Lines(o, "tank 1 ").Single());
         Assert.EndsWith("reviveCanvasGroup alpha=0", Host.Lines(o, "reviveCanvasGroup").Last());
         Assert.Equal("MainGameCG alpha=1 interactable", Host.Lines(o, "MainGameCG").Single());
+        // Init lives through the match and saves on focus loss.
+        Assert.Contains("ES2 todayWatchVedio = 1", o);
     }
 
     [Fact]
@@ -193,7 +195,8 @@ public class EndJobsTests
         // A death no tank had a hand in is put down to a trap.
         Assert.Equal("You were destroyed by <color=#FF0000FF> Trap </color>", Text(new Host().Play(Cmds(Endless, DieToResults, "show Canvas/GameOverUI")), "killTip"));
         Assert.Equal("+25", Text(o, "goldCountText"));
-        o = h.Play("get MyAchievementData.Instance.MyShootShellCount.Value", "get MyAchievementData.Instance.MyReciveCoinCount.Value");
+        // Spending is no coin received.
+        o = h.Play("call GlobalPersistanceData.AddCoin -5", "get MyAchievementData.Instance.MyShootShellCount.Value", "get MyAchievementData.Instance.MyReciveCoinCount.Value");
         Assert.Contains("MyShootShellCount.Value = 2", o);
         Assert.Contains("MyReciveCoinCount.Value = 25", o);
     }

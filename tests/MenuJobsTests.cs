@@ -50,6 +50,8 @@ public class MenuJobsTests
             "get Time.timeScale", "get TestCtrl.instance.ai移动", "click AndroidBack/backGoup/noBt", "seconds 1", "get Time.timeScale", "get TestCtrl.instance.ai移动");
         Assert.Equal(new[] { "0", "1" }, Host.Lines(o, "Time.timeScale").Select(l => l.Split(' ').Last()));
         Assert.Equal(new[] { "False", "True" }, Host.Lines(o, "TestCtrl.instance.ai移动").Select(l => l.Split(' ').Last()));
+        // The battle map has the backdrop's shadowBar, which the prompt looks up by name.
+        Assert.DoesNotContain("Exception", o);
         var five = new Host().Play("scene 5", "seconds 1", "key Escape down", "frames 1", "key Escape up", "seconds 1", "get SceneManager.active",
             "key Escape down", "frames 1", "key Escape up", "seconds 1", "click AndroidBack/backGoup/yesBt");
         Assert.Equal("0", Value(five, "SceneManager.active"));
@@ -66,6 +68,7 @@ public class MenuJobsTests
             "seconds 1", "show NetWork/NoFill", "call IAP_Ad.SetIsVideoADPlayable true", "seconds 1");
         Assert.Contains("  NoFill", fill.Split('\n').Select(l => "  " + l.TrimEnd('\r')));
         Assert.Contains("AdCallbackRevive clickNotDone", fill);
+        Assert.DoesNotContain("Exception", fill);
     }
 
     [Fact]
