@@ -58,13 +58,14 @@ public class Fb_Reward2 : MonoBehaviour
             OnRewardAdStatusChange();
         };
         // Clears isLoaded so LoadAd can run again. The outcome depends on isPlaySuccess, which
-        // RewardedVideoAdComplete sets. OnRewardAdClosed fires after either outcome.
+        // RewardedVideoAdComplete sets and a rewarded close clears. OnRewardAdClosed fires after either outcome.
         FB_RewardAd.RewardedVideoAdDidClose = delegate ()
         {
             isLoaded = false;
             Debug.Log(DebugTag + "Ad is closed");
             if (isPlaySuccess)
             {
+                isPlaySuccess = false;
                 OnRewardedAd();
             }
             else

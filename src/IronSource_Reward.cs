@@ -79,14 +79,12 @@ public class IronSource_Reward : MonoBehaviour
         Debug.Log(DebugTag + "RewardedVideoAdEndedEvent");
     }
     /// <summary>
-    /// This handler also raises OnRewardAdClosed. RewardedVideoAdClosedEvent raises it too, so one
-    /// view can deliver OnRewardAdClosed more than once.
+    /// Raises OnRewardedAd only; RewardedVideoAdClosedEvent raises OnRewardAdClosed once for the view.
     /// </summary>
     void RewardedVideoAdRewardedEvent(IronSourcePlacement ssp)
     {
         Debug.Log(DebugTag + "RewardedVideoAdRewardedEvent, amount = " + ssp.getRewardAmount() + " name = " + ssp.getRewardName());
         OnRewardedAd();
-        OnRewardAdClosed();
     }
     /// <summary>
     /// A failed show raises OnRewardPlayFailed first and then OnRewardAdClosed, so close listeners

@@ -18,9 +18,9 @@ public class MobvistaConfig {
     /// </summary>    
     private static bool isInit = false;
     /// <summary>
-    /// Created once, when the class is first used, and shared by every call.
+    /// Created once, by the first initialMVSDK call off the OSX editor, where the bridge is called.
     /// </summary>
-    private static readonly AndroidJavaObject _staticObject = new AndroidJavaObject("com.mobvista.msdk.unity.UnityAndroidBridge");
+    private static AndroidJavaObject _staticObject;
     public static void initialMVSDK(String appId, String apiKey)
     {
         // The flag is set before the platform check, so later calls return at once even in the OSX
@@ -32,6 +32,7 @@ public class MobvistaConfig {
 
         if (Application.platform != RuntimePlatform.OSXEditor)
         {
+            _staticObject = new AndroidJavaObject("com.mobvista.msdk.unity.UnityAndroidBridge");
             _staticObject.Call("initApplication", new object[] { appId, apiKey,System.String.Empty });
         }
     }

@@ -14,7 +14,7 @@ public class MyLog
                 curColor = "FF0000FF";
                 break;
             case LogColor.blue:
-                curColor = "00FF21FF";
+                curColor = "0000FFFF";
                 break;
             case LogColor.yellow:
                 curColor = "FFED00FF";

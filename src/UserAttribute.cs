@@ -96,7 +96,7 @@ public class UserAttribute : MonoBehaviour
 
         AndroidJavaClass jclass = new AndroidJavaClass("com.hwanalytics.HwAnalyticsTools");
         code = jclass.CallStatic<string>("GetCountry");
-        Debug.Log("hwanalytics country = " + country);
+        Debug.Log("hwanalytics country = " + code);
         return code;
     }
 
@@ -212,7 +212,7 @@ public class UserAttribute : MonoBehaviour
                     && !string.IsNullOrEmpty(device_id))
                 {
                     StartCoroutine(LogEventProcess(analyitcDatas[i]));
-                    analyitcDatas.RemoveAt(i);
+                    analyitcDatas.RemoveAt(i--);
                 }
             }
         }

@@ -69,8 +69,8 @@ public class EndJobsTests
         var off = new Host().Play(Cmds("net off", "click NetWork/laterBt", Endless, threeKillsThenDeath, "click Canvas/GameOverUI/gameOverCanvasGroup/rewardBt",
             "show Canvas/GameOverUI/noadTipCanvasGroup"));
         Assert.Contains("RewardAd admob one load failed:No fill", off);
-        Assert.Contains("<color=#00FF21FF>不显示复活</color>", off);
-        Assert.DoesNotContain("<color=#00FF21FF>显示复活</color>", off);
+        Assert.Contains("<color=#0000FFFF>不显示复活</color>", off);
+        Assert.DoesNotContain("<color=#0000FFFF>显示复活</color>", off);
         // The results' reward button finds no video and shows the no-ad tip.
         Assert.Contains("noadTipCanvasGroup alpha=1", off);
         // A video closed before its end gives no revive; with no fill, once the loaded videos are spent, asking again opens the no-fill panel.
@@ -78,7 +78,7 @@ public class EndJobsTests
             "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "seconds 1", "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "show NetWork"));
         Assert.Contains("AdMgr reward video not finished", o);
         Assert.StartsWith("tank 1 MyName health -400/100 ", Host.Lines(o, "tank 1 ").Single());
-        Assert.DoesNotContain("<color=#00FF21FF>revive</color>", o);
+        Assert.DoesNotContain("<color=#0000FFFF>revive</color>", o);
         Assert.Contains("  NoFill\n    tip (inactive)", o.Replace("\r", ""));
     }
 
@@ -88,7 +88,7 @@ public class EndJobsTests
         var o = new Host().Play("guidance off", "mode HighLevel", "play 1", "seconds 6", "hurt 1 500", "seconds 1", "show Canvas/PropUI",
             "seconds 5", "tanks", "show Canvas/PropUI");
         Assert.Contains("  canvas1 alpha=1 interactable", o);
-        Assert.Single(Host.Lines(o, "<color=#00FF21FF>revive</color>"));
+        Assert.Single(Host.Lines(o, "<color=#0000FFFF>revive</color>"));
         Assert.StartsWith("tank 1 MyName health 100/100 ", Host.Lines(o, "tank 1 ").Single());
         Assert.Matches("^0[45]:\\d\\d$", Text(o, "text"));
     }
@@ -113,7 +113,7 @@ public class EndJobsTests
         var o = new Host().Play(Cmds(Endless, "call Random.InitState 1", DieToResults, "click Canvas/GameOverUI/gameOverCanvasGroup/rewardBt", "seconds 6",
             "click Canvas/GameOverUI/reviveCanvasGroup/contineBtn", "click Canvas/GameOverUI/gameOverCanvasGroup/replayBtn", "click AndroidBack/backGoup/yesBt", "seconds 2"));
         Assert.Equal(3, Host.Lines(o, "bad command: click ").Length);
-        Assert.Single(Host.Lines(o, "<color=#00FF21FF>结算界面"));
+        Assert.Single(Host.Lines(o, "<color=#0000FFFF>结算界面"));
         Assert.DoesNotContain("Application.Quit", o);
     }
 

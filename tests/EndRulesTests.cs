@@ -48,7 +48,7 @@ public class EndRulesTests
     [Fact]
     public void ReviveNeedsThreeKillsAndIsOfferedOncePerRound()
     {
-        const string offered = "<color=#00FF21FF>显示复活</color>", notOffered = "<color=#00FF21FF>不显示复活</color>";
+        const string offered = "<color=#0000FFFF>显示复活</color>", notOffered = "<color=#0000FFFF>不显示复活</color>";
         var o = new Host().Play(C(EndJobsTests.Endless, "hurt 100 500 1", "hurt 101 500 1", "seconds 1", "hurt 1 500", "seconds 3",
             "click Canvas/GameOverUI/gameOverCanvasGroup/replayBtn", "seconds 6", "hurt 100 500 1", "hurt 101 500 1", "hurt 200 500 1", "seconds 1", "hurt 1 500", "seconds 3",
             "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "seconds 2", "hurt 1 500", "seconds 3"));
@@ -67,6 +67,14 @@ public class EndRulesTests
         var o = h.Play(C(EndJobsTests.Endless, EndJobsTests.DieToResults, "click Canvas/GameOverUI/gameOverCanvasGroup/replayBtn", "seconds " + seconds, EndJobsTests.DieToResults));
         Assert.Equal(2, Host.Lines(o, "GA SettlementScreen | Endless").Length);
         Assert.DoesNotContain("InterAd  admob one show", o);
+    }
+
+    [Fact]
+    public void AnEarlyClosedVideoAfterAWatchedOneIsNotRewarded()
+    {
+        string[] video = { "call Fb_Reward1.Instance.LoadAd X", "frames 5", "call Fb_Reward1.Instance.ShowAd", "frames 5" };
+        var o = new Host().Play(C("frames 10", video, "closeearly on", video));
+        Assert.Equal(new[] { "AdMgr reward video 0 rewarded", "AdMgr reward video not finished" }, Host.Lines(o, "AdMgr reward video"));
     }
 
     static void SetChangeTimes(int n) =>
