@@ -189,8 +189,8 @@
               TestCtrl.instance.ai攻击 = false;
             TestCtrl.instance.ai移动 = false;
             JoystickInputSystem.noMove = true;
-            // Blocks further back presses until the fade finishes, so a second press cannot pop
-            // the prompt mid-fade.
+            // Blocks further back presses until the fade finishes (or the prompt is closed), so a
+            // second press cannot pop the prompt mid-fade.
             isStoping=true;
             tween.OnComplete(() =>
             {
@@ -211,14 +211,16 @@
          group.DOFade( 0,0.5f );
          group.interactable = false;
          group.blocksRaycasts = false;
-         // Closing the quit prompt restores AI, movement and timeScale 1 in battle; other panels
-         // leave these untouched.
+         // Closing the quit prompt restores AI, movement, back presses and timeScale 1 in battle;
+         // other panels leave these untouched. UIHide has killed a fade still running, whose end
+         // would have cleared isStoping.
          if (TestCtrl.instance!=null&&group==backGoup)
          {
          TestCtrl.instance.ai攻击 = true;
             TestCtrl.instance.ai移动 = true;
              JoystickInputSystem.noMove = false;
          Time.timeScale =1 ;
+            isStoping=false;
          }
      }
  

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UniRx;
 using UnityEngine;
@@ -12,20 +13,31 @@ public class BufferBar : MonoBehaviour {
     public HorizontalLayoutGroup horizontal;
 
     public Text goldTxt, gemTxt, expTxt;
+    IDisposable coinSub, gemSub, expSub;
     // Use this for initialization
     void Start() {
-        Singleton<PlayerBufferCtrl>.Instance.coinBuffer.Subscribe(x => {
+        coinSub = Singleton<PlayerBufferCtrl>.Instance.coinBuffer.Subscribe(x => {
             Debug.Log("更新金币卡");
 
             UpdateBufferUI(x, bufferGold, goldTxt);
         });
-        Singleton<PlayerBufferCtrl>.Instance.gemBuffer.Subscribe(x => {
+        gemSub = Singleton<PlayerBufferCtrl>.Instance.gemBuffer.Subscribe(x => {
             UpdateBufferUI(x, bufferGem, gemTxt);
         });
-        Singleton<PlayerBufferCtrl>.Instance.expBuffer.Subscribe(x => {
+        expSub = Singleton<PlayerBufferCtrl>.Instance.expBuffer.Subscribe(x => {
             UpdateBufferUI(x, bufferExp, expTxt);
         });
         GameEvent.eventUpdateBuffer.AddListener(UpdateBuffer);
+    }
+
+    void OnDestroy() {
+        // The event and the buffers outlive this bar (Start has not run if it never had a frame).
+        GameEvent.eventUpdateBuffer.RemoveListener(UpdateBuffer);
+        if (coinSub != null) {
+            coinSub.Dispose();
+            gemSub.Dispose();
+            expSub.Dispose();
+        }
     }
 
     void UpdateBuffer(BufferType updateBufferType) {

@@ -160,16 +160,17 @@ public class GameOverUIController : MonoBehaviour
     /// </summary>
     public static void ShowGameOverUI(int _killCount, int level, int task, int goldCount, string killByWho, int rank)
     {
+        // A screen made here sets instance in its Awake.
+        if (instance == null)
+        {
+            var go = GameObject.Instantiate(Resources.Load<GameObject>("GameOverUI"));
+        }
         instance.inGameOver = true;
         instance.goldCount = goldCount;
         killCount = _killCount;
         instance.level = level;
         instance.task = task;
         instance.killByWho = killByWho;
-        if (instance == null)
-        {
-            var go = GameObject.Instantiate(Resources.Load<GameObject>("GameOverUI"));
-        }
         // istrue stops a second call from re-running the whole end-of-round flow until
         // HideGameOverUI clears it. The fields above are still overwritten on every call.
         if (instance.istrue)
@@ -791,8 +792,8 @@ public class GameOverUIController : MonoBehaviour
     void ShareRes(Facebook.Unity.IShareResult result)
     {
         // The gem award is paid once only. The flag is cleared after the first share that is not
-        // cancelled.
-        if (!result.Cancelled && MyAchievementData.Instance.ShareAward.Value)
+        // cancelled and did not fail.
+        if (!result.Cancelled && string.IsNullOrEmpty(result.Error) && MyAchievementData.Instance.ShareAward.Value)
         {
             GlobalPersistanceData.AddGem(20);
             MyAchievementData.SetShareAward(false);

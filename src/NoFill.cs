@@ -9,6 +9,7 @@ public class NoFill : MonoBehaviour
     private bool isOnEnable;
 
     private IDisposable disposable;
+    private IDisposable timer;
 
     private GameObject ani;
     public GameObject tip;
@@ -20,8 +21,8 @@ public class NoFill : MonoBehaviour
     }
 
     /// <summary>
-    /// Each enable starts a new poll, and OnDisable disposes it, so polling stops when the panel is
-    /// hidden.
+    /// Each enable starts a new poll and timer, and OnDisable disposes them, so polling and the
+    /// timeout stop when the panel is hidden.
     /// </summary>
     void OnEnable()
     {
@@ -49,7 +50,7 @@ public class NoFill : MonoBehaviour
 
         // After 5 s, being offline switches to the no-network panel. Otherwise the tip shows and
         // the dialog closes 1 s later.
-        Observable.Timer(TimeSpan.FromSeconds(5)).Subscribe(_ => {
+        timer = Observable.Timer(TimeSpan.FromSeconds(5)).Subscribe(_ => {
             if (Application.internetReachability == NetworkReachability.NotReachable)
             {
                 NetWork.Instance.ShowNoNet();
@@ -59,12 +60,13 @@ public class NoFill : MonoBehaviour
             tip.SetActive(true);
             ani.SetActive(false);
 
-            Observable.Timer(TimeSpan.FromSeconds(1)).Subscribe(x => { NetWork.Instance.Hide(); });
+            timer = Observable.Timer(TimeSpan.FromSeconds(1)).Subscribe(x => { NetWork.Instance.Hide(); });
         });
     }
 
     void OnDisable()
     {
         disposable.Dispose();
+        timer.Dispose();
     }
 }

@@ -53,6 +53,7 @@ public class PlayerDiedUICtrl : MonoBehaviour
     /// Guards every ShowInterAd call here, so at most one interstitial is shown per death screen.
     /// </summary>
     private bool IsShowInterAd = false;//是否已经显示了插屏广告
+    private IDisposable buttonSub, pageSub;
 
     private string url = "http://share.tankgame.example?rank=";
     /// <summary>
@@ -84,14 +85,14 @@ public class PlayerDiedUICtrl : MonoBehaviour
     }
     void Start()
     {
-        // Both revive buttons share this flow; disabling the pressed one stops a second ad
-        // request.
+        // Both revive buttons share this flow; disabling both stops a second ad request.
         ReviveBTN.onClick.AddListener(() =>
         {
             IsReviveClicked = true;
             GA_Ctrl.ScreenReviveClick();
 
             ReviveBTN.interactable = false;
+            ReviveBTN_Circle.interactable = false;
             IAP_Ad.ShowAD(new IAP_Ad.AdCallbackRevive(ReviveType.none));
 
             GameCanvasGroupCtrl.instance.Show();
@@ -102,6 +103,7 @@ public class PlayerDiedUICtrl : MonoBehaviour
             GA_Ctrl.ScreenReviveClick();
 
             ReviveBTN_Circle.interactable = false;
+            ReviveBTN.interactable = false;
             IAP_Ad.ShowAD(new IAP_Ad.AdCallbackRevive(ReviveType.none));
 
             GameCanvasGroupCtrl.instance.Show();
@@ -192,10 +194,9 @@ public class PlayerDiedUICtrl : MonoBehaviour
         {
             GA_Ctrl.ScreenReviveloaded(false);
         }
-        IAP_Ad.IsVideoADPlayable.Subscribe(x =>
+        buttonSub = IAP_Ad.IsVideoADPlayable.Subscribe(x =>
         {
-            // The subscription can fire after this object is destroyed; the Unity null check skips
-            // the button then.
+            // OnDestroy disposes this subscription; the Unity null check skips a destroyed button.
             if (WatchVideoBTN)
             {
                 WatchVideoBTN.gameObject.SetActive(x);
@@ -203,7 +204,7 @@ public class PlayerDiedUICtrl : MonoBehaviour
         });
         // Decides once between the revive page and the results page. It can fire again when ad
         // availability changes, so it leaves early after a revive click or after an interstitial.
-        IAP_Ad.IsVideoADPlayable.Subscribe(x =>
+        pageSub = IAP_Ad.IsVideoADPlayable.Subscribe(x =>
         {
             if (IsReviveClicked)
             {
@@ -238,6 +239,7 @@ public class PlayerDiedUICtrl : MonoBehaviour
 
                 Debug.Log("show in fuhuo ye mian");
                 HeartAnimPlay(true);
+                StartCoroutine(updateRevive());
             }
             else//否则就是跑动全屏广告
             {
@@ -291,6 +293,9 @@ public class PlayerDiedUICtrl : MonoBehaviour
     void OnDestroy()
     {
         Instance = null;//允许重入
+        // The ad flag outlives this screen; waitInit subscribes only after its first wait.
+        if (buttonSub != null) buttonSub.Dispose();
+        if (pageSub != null) pageSub.Dispose();
     }
 
 
@@ -432,7 +437,7 @@ public class PlayerDiedUICtrl : MonoBehaviour
 
     private void ShareRes(IShareResult result)
     {
-        if (!result.Cancelled)
+        if (!result.Cancelled && string.IsNullOrEmpty(result.Error))
         {
             // The 20-gem reward is paid once, then the flag is cleared so later shares earn
             // nothing.

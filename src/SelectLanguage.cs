@@ -45,7 +45,9 @@ public class SelectLanguage : MonoBehaviour
 
     public static void Hide()
     {
-        // Hides at once, with no fade, unlike Show.
+        // Hides at once, with no fade, unlike Show; Show's fade, if still running, is stopped so
+        // that it does not bring the panel back.
+        Instance.canvasGroup.DOKill();
         Instance.canvasGroup.alpha = 0;
 
         Instance.canvasGroup.interactable = false;

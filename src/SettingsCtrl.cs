@@ -230,7 +230,8 @@ public class SettingsCtrl : MonoBehaviour
     public void SaveInfoText(string text)
     {
         SaveInfo.text = text;
-        // Clears the message after 5 s; each call schedules its own clear.
+        // Clears the message after 5 s; a new message drops the clear still pending.
+        CancelInvoke("RestoreText");
         Invoke("RestoreText", 5);
     }
     public void RestoreText()

@@ -25,7 +25,9 @@ public class SkillTip : MonoBehaviour {
 
 	public  void Push (int tipNum) {
 		tipStack.Push (tipNum);
-		StartCoroutine (Pull ());
+		// A tip on show takes the next one off the stack when its two seconds end.
+		if (!ani.activeSelf)
+			StartCoroutine (Pull ());
 	}
 
 	IEnumerator Pull () {
@@ -94,7 +96,7 @@ public class SkillTip : MonoBehaviour {
 				// The cached wait keeps the notice visible for two seconds before hiding it.
 				yield return wait;
 				ani.gameObject.SetActive (false);
-				Pull ();
+				StartCoroutine (Pull ());
 			}
 		}
 

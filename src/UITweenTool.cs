@@ -243,7 +243,10 @@ public class UITweenTool : MonoSingleton<UITweenTool> {
 
             }
           
-
+            // A fade-out still running would hide the backdrop again when it ends; the image it
+            // disabled is shown again.
+            group.DOKill();
+            shadowImg.enabled = true;
             group.interactable = true;
             group.blocksRaycasts = true;
             uiTween = group.DOFade(1, 0.5f);

@@ -309,12 +309,21 @@ public class BattleJobsTests
     [Fact]
     public void KillStreakBannerCountsFromFirstBloodAndAgainAfterADeath()
     {
-        string[] Kills(int n) => Enumerable.Repeat(new[] { "hurt 100 1000 1", "frames 2", "show GameUI/skillTip(Clone)/ani/tipTxt", "seconds 1" }, n).SelectMany(c => c).ToArray();
+        string[] Kills(int n) => Enumerable.Repeat(new[] { "hurt 100 1000 1", "frames 2", "show GameUI/skillTip(Clone)/ani/tipTxt", "seconds 2.5" }, n).SelectMany(c => c).ToArray();
         // HighLevel: the player's death revives it in the match, and the streak starts again.
         var output = new Host().Play(Match("HighLevel").Concat(new[] { "seconds 8" }).Concat(Kills(3)).Concat(new[] { "hurt 1 500", "seconds 6" }).Concat(Kills(2))
             .Concat(new[] { "get TankCtrl.gameEntity.doubleKill.count" }).ToArray());
         Assert.Equal(new[] { "First blood!", "Double kill!", "Triple kill!", " Kill!", "Double kill!" }, Host.Lines(output, "tipTxt").Select(l => l.Split('"')[1]));
         Assert.Contains("TankCtrl.gameEntity.doubleKill.count = 2", output);
+    }
+
+    [Fact]
+    public void TwoKillsWithinTwoSecondsShowEachBannerInTurn()
+    {
+        var output = new Host().Play(Match().Concat(new[] { "seconds 6", "hurt 100 500 1", "frames 3", "hurt 101 500 1", "seconds 1",
+            "show GameUI/skillTip(Clone)", "seconds 1.5", "show GameUI/skillTip(Clone)" }).ToArray());
+        Assert.Equal(new[] { "  ani", "  ani" }, Host.Lines(output, "  ani"));
+        Assert.Equal(new[] { "First blood!", "Double kill!" }, Host.Lines(output, "    tipTxt").Select(l => l.Split('"')[1]));
     }
 
     [Fact]

@@ -35,6 +35,8 @@ public class EndJobsTests
         Assert.Equal("+70", Text(o, "expTxt"));
         Assert.Contains("ES2 MyCoin = 20", o);
         Assert.Contains("ES2 playerExp = 70", o);
+        // The results' setup runs to its end, where the game count is kept.
+        Assert.Contains("PlayerPrefs AdMgr_gameCount = 1", o);
     }
 
     [Fact]

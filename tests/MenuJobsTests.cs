@@ -59,16 +59,37 @@ public class MenuJobsTests
     }
 
     [Fact]
+    public void NoOnTheQuitPromptMidFadeLeavesTheBackKeyWorking()
+    {
+        var back = new[] { "key Escape down", "frames 1", "key Escape up" };
+        var o = new Host().Play(new[] { "guidance off", "play 1", "seconds 6" }.Concat(back).Concat(new[] { "frames 3", "click AndroidBack/backGoup/noBt", "seconds 1" })
+            .Concat(back).Concat(new[] { "seconds 1", "get AndroidBack.instance.backGoup.alpha", "get Time.timeScale" }).ToArray());
+        Assert.Equal("1", Value(o, "AndroidBack.instance.backGoup.alpha"));
+        Assert.Equal("0", Value(o, "Time.timeScale"));
+    }
+
+    [Fact]
     public void NoNetworkPanelAndNoFillRetry()
     {
         var o = new Host().Play("net off", "show NetWork", "click NetWork/laterBt", "seconds 1", "show NetWork");
         Assert.Equal(new[] { "NetWork alpha=1 interactable", "NetWork alpha=0" }, Host.Lines(o, "NetWork alpha"));
+        Assert.Contains("NetWork alpha=0", new Host().Play("net off", "click NetWork/goSetBt", "seconds 1", "show NetWork"));
         var fill = new Host().Play("guidance off", "mode Endless", "play 1", "seconds 10", "hurt 100 1000 1", "hurt 101 1000 1", "hurt 200 1000 1",
             "frames 3", "hurt 1 1000", "seconds 3", "call IAP_Ad.SetIsVideoADPlayable false", "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn",
             "seconds 1", "show NetWork/NoFill", "call IAP_Ad.SetIsVideoADPlayable true", "seconds 1");
         Assert.Contains("  NoFill", fill.Split('\n').Select(l => "  " + l.TrimEnd('\r')));
         Assert.Contains("AdCallbackRevive clickNotDone", fill);
         Assert.DoesNotContain("Exception", fill);
+    }
+
+    [Fact]
+    public void NoFillPanelOpenedAgainKeepsItsOwnTimeout()
+    {
+        // Closed with "later" and opened again: the first opening's timeout neither shows the tip nor closes the panel.
+        var o = new Host().Play("guidance off", "play 1", "seconds 10", "hurt 100 1000 1", "hurt 101 1000 1", "hurt 200 1000 1", "frames 3", "hurt 1 1000",
+            "seconds 3", "nofill on", "call IAP_Ad.SetIsVideoADPlayable false", "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "seconds 1",
+            "click NetWork/laterBt", "seconds 1", "click Canvas/GameOverUI/reviveCanvasGroup/reviveUIBtn", "seconds 3.5", "show NetWork");
+        Assert.Contains("NetWork alpha=1 interactable\n  NoFill\n    tip (inactive)", o.Replace("\r", ""));
     }
 
     [Fact]

@@ -61,6 +61,19 @@ public class MenuRulesTests
     }
 
     [Fact]
+    public void PanelsClosedOrOpenedMidFadeKeepTheirStateAndTheBackdrop()
+    {
+        var o = new Host().Play("click Canvas/OpenBTN", "seconds 1", "click Canvas/Settings/openSelectLanguage", "frames 3", "click Canvas/SelectLanguage/closeBtn",
+            "seconds 1", "get SelectLanguage.Instance.canvasGroup.alpha", "click Canvas/Settings/CloseBTN", "seconds 1", "click Canvas/OpenBTN", "seconds 1",
+            "get UITweenTool.Instance.shadowImg.enabled", "click Canvas/Settings/CloseBTN", "frames 5", "click Canvas/OpenBTN", "seconds 1",
+            "click Canvas/shadowBar/shadowImg(Clone)", "seconds 1", "show Canvas/Settings");
+        Assert.Equal("0", Values(o, "SelectLanguage.Instance.canvasGroup.alpha").Single());
+        // The backdrop shows again behind a later panel, and a tap on it closes the panel opened as the last one faded out.
+        Assert.Equal("True", Values(o, "UITweenTool.Instance.shadowImg.enabled").Single());
+        Assert.Contains("Settings alpha=0", o);
+    }
+
+    [Fact]
     public void BackKeySkipsHiddenPanelsAndOpensTheQuitPromptOnAnEmptyStack()
     {
         var back = new[] { "key Escape down", "frames 1", "key Escape up", "seconds 1" };

@@ -1,5 +1,6 @@
 // Stand-in for the Facebook SDK for Unity (Facebook.Unity; not the real SDK): no network, no
-// dialog. ShareLink completes, uncancelled, a couple of frames later; SharedLinks keeps the links.
+// dialog. ShareLink completes, uncancelled and with no error, a couple of frames later; SharedLinks
+// keeps the links.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -9,6 +10,7 @@ namespace Facebook.Unity
     public interface IResult
     {
         bool Cancelled { get; }
+        string Error { get; }
     }
 
     public interface IShareResult : IResult
@@ -28,6 +30,7 @@ namespace Facebook.Unity
         class ShareResult : IShareResult
         {
             public bool Cancelled { get { return false; } }
+            public string Error { get { return null; } }
             public string PostId { get; set; }
         }
 
