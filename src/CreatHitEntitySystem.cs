@@ -24,8 +24,8 @@ public class CreatHitEntitySystem : ReactiveSystem<GameEntity>
         {
             if (!e.hasCreatHit)
             {
-                // Returning here leaves the remaining entities of this batch unprocessed.
-                return;
+                // Only this entity is skipped; the rest of the batch still gets its hits.
+                continue;
             }
             
             other = e.creatHit.other;

@@ -7,9 +7,8 @@ public  class GuidanceSettingDate  {
     {
         get
         {
-            // Integer division: 1.5 width ratios become 1, so only screens at least twice as wide
-            // as tall take the first branch; a 1920x1080 screen falls to the last branch.
-            if(Screen.width /Screen.height > 1)
+            // Any screen wider than tall, such as 1920x1080, takes the first branch.
+            if(Screen.width * 1f /Screen.height > 1)
             {
                 return new Vector3(0, 14.0f, -19.0f);
             }

@@ -34,7 +34,7 @@ public class ManualLockCtrl : MonoBehaviour
     void OnMoveEnd()
     {
         // A move that ends where it started (under 0.01 units) counts as a tap on the joystick,
-        // which then blocks tap locking.
+        // whose touch-up then locks nothing.
         if (Vector3.Distance(lastJoysticPos, joyStick.transform.position) < 0.01f)
         {
             isShotOnMove = true;
@@ -55,6 +55,7 @@ public class ManualLockCtrl : MonoBehaviour
     {
         if(isShotOnMove)
         {
+            isShotOnMove = false;
             return;
         }
         // Taps over UI elements are ignored so buttons do not also lock a target.
@@ -66,6 +67,10 @@ public class ManualLockCtrl : MonoBehaviour
         {
             e.ReplacePutDownOn(true);
         }
+    }
+    void OnDestroy()
+    {
+        EasyTouch.On_TouchUp -= OnClick;
     }
 
 }

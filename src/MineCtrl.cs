@@ -21,7 +21,7 @@ public class MineCtrl : MonoBehaviour
     private void OnTriggerEnter(Collider col)
     {
         // The owner's own tank, which shares the mine's ID, never sets it off.
-        if(col.gameObject.HasEntity() && col.gameObject.GetEntity().isTank && col.gameObject.GetEntity().iD.ID != gameObject.GetEntity().iD.ID)
+        if(col.gameObject.HasEntity() && col.gameObject.GetEntity().isTank && col.gameObject.GetEntity().iD.ID != gameObject.GetEntity().iD.ID && !gameObject.GetEntity().isDestroy)
         {
             Bomb();
         }

@@ -156,6 +156,14 @@ public class MyAchievementData : MonoBehaviour {
         {
             MyShootShellCount=new ReactiveProperty<int>(0);
         }
+        if(ES2.Exists("MyShootShellAchieveLevel"))
+        {
+           MyShootShellAchieveLevel=new ReactiveProperty<int>(ES2.Load<int>("MyShootShellAchieveLevel"));
+        }
+        else
+        {
+            MyShootShellAchieveLevel=new ReactiveProperty<int>(0);
+        }
         if(ES2.Exists("MyReciveCoinCount"))
         {
             MyReciveCoinCount = new ReactiveProperty<int>(ES2.Load<int>("MyReciveCoinCount"));
@@ -708,10 +716,6 @@ public class MyAchievementData : MonoBehaviour {
     #endregion
     #region 成就获得等级相关
     public ReactiveProperty<int> MyShootShellAchieveLevel { get; private set; }
-    /// <summary>
-    /// MyShootShellAchieveLevel is never assigned in Init, so it is null until set some other way
-    /// and these calls throw before that.
-    /// </summary>
     public void AddMyShootShellAchieveLevel(int value = 1)
     {
         Instance.MyShootShellAchieveLevel.Value += value;

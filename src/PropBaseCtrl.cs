@@ -109,13 +109,13 @@ public class PropBaseCtrl : MonoBehaviour
                     targetPos.x = tank.position.position.x;
                     targetPos.z = tank.position.position.z;
                     // A step of 0.15 times FPSCtrl.lerpValue of the remaining distance each frame.
-                    transform.position = Vector3.Lerp(transform.position, tank.position.position, 0.15f * FPSCtrl.lerpValue);
+                    transform.position = Vector3.Lerp(transform.position, targetPos, 0.15f * FPSCtrl.lerpValue);
                     yield return null;
                 }
             }
-            // A restart or leaving the match ends the flight early; leaving destroys the pickup's entity too.
-            if (gameObject.GetEntity().isEnabled) gameObject.GetEntity().isDestroy = true;
         }
+        // A restart or leaving the match ends the flight early; leaving destroys the pickup's entity too.
+        if (gameObject.GetEntity().isEnabled) gameObject.GetEntity().isDestroy = true;
     }
 
     /// <summary>

@@ -76,14 +76,14 @@ public class PropModleBaseCtrl : MonoBehaviour
                 {
                     targetPos.x = tank.position.position.x;
                     targetPos.z = tank.position.position.z;
-                    transform.position = Vector3.Lerp(transform.position, tank.position.position, 0.15f * FPSCtrl.lerpValue);
+                    transform.position = Vector3.Lerp(transform.position, targetPos, 0.15f * FPSCtrl.lerpValue);
                     yield return null;
                 }
             }
-            // A restart or leaving the match ends the flight early; leaving destroys the pickup's entity too.
-            if (gameObject.GetEntity().isEnabled) gameObject.GetEntity().isDestroy = true;
 
         }
+        // A restart or leaving the match ends the flight early; leaving destroys the pickup's entity too.
+        if (gameObject.GetEntity().isEnabled) gameObject.GetEntity().isDestroy = true;
 
     }
     bool isInScreen(Vector3 position)

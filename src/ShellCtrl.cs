@@ -61,6 +61,7 @@ public class ShellCtrl : MonoBehaviour
     private void OnCollisionEnter(Collision col)
     {
         entity = gameObject.GetEntity();
+        if (entity == null) return;
         ContactPoint contact = col.contacts[0];
         Vector3 point = contact.point;
         // A shell touching its own tank, matched by ID, does nothing at all.
@@ -93,7 +94,6 @@ public class ShellCtrl : MonoBehaviour
             }
         }
 
-        if (entity == null) return;
         // Recording the last struck object overwrites any earlier hit still waiting to be handled.
         if (!entity.hasCreatHit)
         {

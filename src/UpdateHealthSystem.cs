@@ -29,6 +29,7 @@ public class UpdateHealthSystem : ReactiveSystem<GameEntity>
             // cannot be credited for hitting a dead tank.
             if (e.hitCollider.otherentity.hasCurrentHealth && e.hitCollider.otherentity.currentHealth.currentHealth <= 0f) 
 			{
+				e.isDestroy = true;
 				continue;
 			}
 

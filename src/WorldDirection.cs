@@ -6,15 +6,17 @@ public class WorldDirection{
     public WorldDirection() { }
 
     /// <summary>
-    /// Turns a screen direction into a flat world direction by nudging the camera's own screen
-    /// point one pixel and unprojecting it; any i outside 0..3 leaves the point unchanged and gives
-    /// a zero vector.
+    /// Turns a screen direction into a flat world direction by nudging the screen point of the
+    /// camera's spot on the ground one pixel and unprojecting it; any i outside 0..3 leaves the
+    /// point unchanged and gives a zero vector.
     /// </summary>
     public static Vector3 getWorldDirection(int i)
     {
 		Vector3 vResult = Vector3.zero;
 		Vector3 vPlayer, vTemp;
 		vPlayer = Camera.main.transform.position;
+		// The camera's own point has no depth and unprojects to itself, so its spot on y = 0.
+		vPlayer.y = 0f;
 		Vector3 vScreenPoint = Camera.main.WorldToScreenPoint (vPlayer);
 		switch(i){
 		    case 0:
@@ -33,8 +35,7 @@ public class WorldDirection{
 			break;
 		}
 		vTemp = Camera.main.ScreenToWorldPoint(vScreenPoint);
-		// Flattening to the camera's height drops vertical tilt so the result lies in the ground
-		// plane.
+		// Flattening to the ground drops vertical tilt so the result lies in the ground plane.
 		vTemp.y = vPlayer.y;
 		vResult = vTemp - vPlayer;
 		vResult.Normalize ();

@@ -13,14 +13,14 @@ public class BattleJobsTests
     /// <summary>A tank as the `tanks` read-out prints it.</summary>
     public class Tank { public int Id, Level, Exp, Score; public float Health, Max, X, Z; public string Name; }
 
-    static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+    static float F(string s) => float.Parse(s.Replace(',', '.'), CultureInfo.InvariantCulture);
 
     public static Dictionary<int, Tank> Tanks(IEnumerable<string> lines)
     {
         var r = new Dictionary<int, Tank>();
         foreach (var l in lines)
         {
-            var m = Regex.Match(l, @"^tank (\d+) (?<name>.*) health ([-\d.E]+)/([\d.E]+) level (\d+) exp (\d+) score (\d+) position \(([-\d.]+), [-\d.]+, ([-\d.]+)\)");
+            var m = Regex.Match(l, @"^tank (\d+) (?<name>.*) health ([-\d.,E]+)/([\d.,E]+) level (\d+) exp (\d+) score (\d+) position \(([-\d.]+), [-\d.]+, ([-\d.]+)\)");
             if (m.Success) r[int.Parse(m.Groups[1].Value)] = new Tank { Id = int.Parse(m.Groups[1].Value), Health = F(m.Groups[2].Value), Max = F(m.Groups[3].Value),
                 Level = int.Parse(m.Groups[4].Value), Exp = int.Parse(m.Groups[5].Value), Score = int.Parse(m.Groups[6].Value), X = F(m.Groups[7].Value), Z = F(m.Groups[8].Value), Name = m.Groups["name"].Value };
         }
@@ -212,6 +212,19 @@ public class BattleJobsTests
     }
 
     [Fact]
+    public void TapLocksAfterATapOnTheStick()
+    {
+        using (var live = new Live())
+        {
+            // The host's stick raises no touch-up of its own: the first tap stands for it.
+            live.Do(Match("Endless", "scene 1").Concat(new[] { "seconds 14", "joystick 0 0", "joystick end", "tap 640 700", "frames 1" }).ToArray());
+            var cam = live.Camera();
+            var ai = live.Tanks().Values.First(a => a.Id != 1 && Math.Abs(a.Z - cam[2]) < 15 && Math.Abs(a.X - cam[0]) < 30 && Live.Dist(a, cam[0], cam[2]) > 8);
+            Assert.Contains(live.Tap(ai, cam), l => l.StartsWith("dist:"));
+        }
+    }
+
+    [Fact]
     public void CameraFollowsThePlayerSoAnEnemyAtTheEdgeCanBeTapped()
     {
         using (var live = new Live())
@@ -237,6 +250,20 @@ public class BattleJobsTests
             var hit = live.Tanks()[ai];
             // A cannon shell of attack 20, weakened by the part of its range flown.
             Assert.InRange(hit.Max - hit.Health, 5, 20 * 1.5f + 1);
+        }
+    }
+
+    [Fact]
+    public void ShellsHurtOnADeviceThatWritesDecimalCommas()
+    {
+        using (var live = new Live(new Host { Locale = "de_DE.UTF-8" }))
+        {
+            live.Do(Match().Concat(new[] { "seconds 8" }).ToArray());
+            live.Invincible();
+            // The damage the player's shells dealt (spikes hurt the AI too).
+            Func<bool> dealt = () => !live.Do("get TankCtrl.gameEntity.outputCount.value").Contains("TankCtrl.gameEntity.outputCount.value = 0");
+            live.Engage(a => dealt());
+            Assert.True(dealt());
         }
     }
 
@@ -439,7 +466,7 @@ public class BattleJobsTests
     [Fact]
     public void TutorialStartsAtGuidancePointFirstMoveHidesHintAndTheKillEndsIt()
     {
-        var output = new Host().Play("guidance on", "mode Endless", "scene 1", "seconds 4", "tanks", "show GameUI/P_Novice_guide_Lead_frame_1(Clone)",
+        var output = new Host().Play("guidance on", "mode Endless", "scene 1", "seconds 4", "tanks", "get Camera.main.transform.parent.position", "show GameUI/P_Novice_guide_Lead_frame_1(Clone)",
             "key W down", "seconds 1", "key W up", "show GameUI",
             // The kill HitColliderBetterSystem reports (the tutorial's opponent comes at OnUpSkill, which nothing raises):
             // the finish banner, the countdown, then OnGuidFinish ends the tutorial and the AI waves start.
@@ -448,6 +475,8 @@ public class BattleJobsTests
         Assert.True(Host.Lines(output, "tank ").Length > 2, output);
         Assert.Contains("ES2 isGuidance = true", output);
         Assert.Equal((-9.3f, -12f), (tanks[1].X, tanks[1].Z));
+        // The wide screen's (1280x720) view of the tutorial.
+        Assert.Contains("Camera.main.transform.parent.position = (0.0, 14.0, -19.0)", output);
         Assert.Contains("P_Novice_guide_Lead_frame_1(Clone)\n  tip\n    Text text=\"Drive to the marked point\"\n  glow", output.Replace("\r", ""));
         Assert.Contains("P_Novice_guide_Lead_frame_1(Clone) (inactive)", output);
     }

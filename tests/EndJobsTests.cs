@@ -196,8 +196,10 @@ public class EndJobsTests
         Assert.Equal("You were destroyed by <color=#FF0000FF> Trap </color>", Text(new Host().Play(Cmds(Endless, DieToResults, "show Canvas/GameOverUI")), "killTip"));
         Assert.Equal("+25", Text(o, "goldCountText"));
         // Spending is no coin received.
-        o = h.Play("call GlobalPersistanceData.AddCoin -5", "get MyAchievementData.Instance.MyShootShellCount.Value", "get MyAchievementData.Instance.MyReciveCoinCount.Value");
+        o = h.Play("call GlobalPersistanceData.AddCoin -5", "get MyAchievementData.Instance.MyShootShellCount.Value", "get MyAchievementData.Instance.MyReciveCoinCount.Value",
+            "call MyAchievementData.Instance.AddMyShootShellAchieveLevel 1", "prefs");
         Assert.Contains("MyShootShellCount.Value = 2", o);
+        Assert.Contains("ES2 MyShootShellAchieveLevel = 1", o);
         Assert.Contains("MyReciveCoinCount.Value = 25", o);
     }
 

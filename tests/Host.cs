@@ -13,6 +13,8 @@ using Xunit;
 public class Host
 {
     public readonly string DataPath = Path.Combine(Path.GetTempPath(), "tank-tests", Guid.NewGuid().ToString("N"));
+    /// <summary>The device's locale (LC_ALL), when not the machine's.</summary>
+    public string Locale;
 
     /// <summary>Starts the game on this host's saves; the caller types the commands and reads what it prints.</summary>
     public Process Start()
@@ -24,6 +26,7 @@ public class Host
             UseShellExecute = false, WorkingDirectory = dir,
         };
         info.Environment["GAME_DATA_PATH"] = DataPath;
+        if (Locale != null) info.Environment["LC_ALL"] = Locale;
         return Process.Start(info);
     }
 

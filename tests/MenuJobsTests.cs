@@ -76,7 +76,8 @@ public class MenuJobsTests
     {
         var o = new Host().Play("show LoadingUICtrl", "show Canvas/SelectLanguage", "call LocalMoney.instance.SetLocalMoneyDic commodity19 US$4.99 4.99 USD",
             "guidance off", "mode Endless", "play 1", "seconds 6", "show Canvas/Settings", "hurt 1 500", "seconds 3", "click Canvas/GameOverUI/gameOverCanvasGroup/backtoMainUIBtn",
-            "seconds 5", "show LoadingUICtrl/slider", "get LoadingUICtrl.instance.slider.value", "get LocalMoney.instance.goodOfPriceDic");
+            "seconds 5", "show LoadingUICtrl/slider", "get LoadingUICtrl.instance.slider.value", "get LocalMoney.instance.goodOfPriceDic", "play 1", "seconds 1",
+            "get GameEvent.eventTimming.listenerCount");
         // At launch the loading screen is hidden and the language panel neither shows nor takes taps.
         Assert.Contains("LoadingUICtrl alpha=0\n", o.Replace("\r", ""));
         Assert.Contains("SelectLanguage alpha=0\n", o.Replace("\r", ""));
@@ -84,6 +85,8 @@ public class MenuJobsTests
         Assert.Contains("bad command: show Canvas/Settings", o);
         Assert.Equal("slider value=" + Value(o, "LoadingUICtrl.instance.slider.value"), Host.Lines(o, "slider value=").Single());
         Assert.Equal("[commodity19, US$4.99]", Value(o, "LocalMoney.instance.goodOfPriceDic"));
+        // The next match has one countdown.
+        Assert.Equal("1", Value(o, "GameEvent.eventTimming.listenerCount"));
     }
 
     [Fact]
