@@ -34,9 +34,9 @@ public class AICharacterMoveSystem : IInitializeSystem,IExecuteSystem {
                 {
                     position = c.gameObject.gameObject.transform.position;
                     position.y = 0;
-                    // Moves under 0.025 units are ignored, so standing tanks don't fire Replace
-                    // events every frame.
-                    if (Vector3.Distance(position, e.position.position) >= 0.025f)
+                    // Moves under 0.025 units that do not turn are ignored, so standing tanks don't
+                    // fire Replace events every frame.
+                    if (Vector3.Distance(position, e.position.position) >= 0.025f || e.rotation.rotation != c.gameObject.gameObject.transform.rotation)
                     {
                         e.ReplacePosition(position);
                         e.ReplaceRotation(c.gameObject.gameObject.transform.rotation);

@@ -54,8 +54,8 @@ public class MonoCtl : MonoSingleton<MonoCtl> {
     /// <param name="callBack">计时器完成后触发(不是没换一次时间就触发)</param>
     public void StartTimming(float remainTime, Text timmingTxt, WaitForSeconds waitFor, System.Action callBack)
     {
-        // Starting again overwrites the handle without stopping the earlier run, which is then out
-        // of reach of StopTimming.
+        // Only one timer runs at a time; starting one stops the last.
+        StopTimming();
         timmingCoroutine = StartCoroutine(_Timming(remainTime, timmingTxt, waitFor, callBack));
     }
     public void StopTimming()

@@ -115,8 +115,8 @@ public class NoHealthSystem : ReactiveSystem<GameEntity>
         // The level is restored to the carried value; LevelUpSystem then gives the tank that level's stats.
         tank.ReplaceLevel(_level);
         tank.ReplaceCurrentExp(_currentExp);
-        // The respawn health is level-0 Health with no skin multiplier.
-        tank.ReplaceCurrentHealth(int.Parse(MyInfoData.getLevelData(0).Health));
+        // The respawn health is the full level-0 Health set above, skin multiplier included.
+        tank.ReplaceCurrentHealth(tank.health.Health);
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ public class TankInitCtrl : MonoBehaviour
 
 	public int num;
 
-	private Vector3[] tankScenes1Pos = new Vector3[] { new Vector3(-38, 0, 36), new Vector3(38, 0, 36), new Vector3(0, 0, -34),new Vector3(0,0,34), new Vector3(35,0,0),new Vector3(-35,0,0),new Vector3(38,0,-36), new Vector3(-38, 0, 36)  };
+	private Vector3[] tankScenes1Pos = new Vector3[] { new Vector3(-38, 0, 36), new Vector3(38, 0, 36), new Vector3(0, 0, -34),new Vector3(0,0,34), new Vector3(35,0,0),new Vector3(-35,0,0),new Vector3(38,0,-36), new Vector3(-38, 0, -36)  };
 
 	private Vector3[] tankScenes2Pos = new Vector3[] { new Vector3(-41.5f, 0, 41.5f), new Vector3(-41.5f, 0, -41.5f), new Vector3(41.5f, 0, 41.5f), new Vector3(41.5f, 0, -41.5f), new Vector3(20, 0, 20),new Vector3(20,0,-20),new Vector3(-20,0,-20),
 	new Vector3(-20,0,20)};

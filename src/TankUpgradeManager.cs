@@ -105,6 +105,7 @@ public class TankUpgradeManager : Singleton<TankUpgradeManager> {
             // Index 9 is the cap; past it the level stays as it is.
             if (dicTankLevel[tankId] >= 9) {
                 Debug.LogError("已经升级到顶了");
+                SetIsShowPoint();
                 return;
             }
             dicTankLevel[tankId] += 1;

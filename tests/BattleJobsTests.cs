@@ -354,8 +354,8 @@ public class BattleJobsTests
             int ai = live.Engage(Live.Respawned(a => before = a));
             var after = live.Tanks()[ai];
             Assert.True(Math.Abs(after.X - before.X) + Math.Abs(after.Z - before.Z) > 1, "not moved");
-            // Rebuilt: level-0 health (100, no skin); then it drives off toward its new target.
-            Assert.Equal(100, after.Health);
+            // Rebuilt: full level-0 health (100 times its skin); then it drives off toward its new target.
+            Assert.Equal((after.Max, true), (after.Health, after.Max >= 100));
             live.Do("seconds 2");
             var later = live.Tanks()[ai];
             Assert.NotEqual((after.X, after.Z), (later.X, later.Z));
