@@ -189,7 +189,7 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                         entityHit.AddHitCollider(e, item, e.daoDanAttack.value);
                                         ShowCritUI(e, item.gameObject.gameObject, 1);
                                     }
-                                    // A missile bursts once, at the first tank it hits squarely; the blast above reached the rest.
+                                    // A missile bursts once, at the first tank it hits squarely.
                                     break;
                                 }
                             }
