@@ -16,6 +16,8 @@ public class Init : MonoSingleton<Init>
         if (isInit) {
             return;
         }
+        // The config data writes its numbers with a point, whatever the device's language.
+        System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
         MyInfoData.Init();
         if (GameAnalysticCtrl.Instance != null) {
         }

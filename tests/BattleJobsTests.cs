@@ -259,6 +259,8 @@ public class BattleJobsTests
         using (var live = new Live(new Host { Locale = "de_DE.UTF-8" }))
         {
             live.Do(Match().Concat(new[] { "seconds 8" }).ToArray());
+            // The skin's multipliers read as written: the player's tank has its 100 health.
+            Assert.Equal(100, live.Tanks()[1].Max);
             live.Invincible();
             // The damage the player's shells dealt (spikes hurt the AI too).
             Func<bool> dealt = () => !live.Do("get TankCtrl.gameEntity.outputCount.value").Contains("TankCtrl.gameEntity.outputCount.value = 0");
