@@ -1,7 +1,6 @@
 using Entitas;
 using Pathfinding;
 using System.Collections.Generic;
-using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -127,7 +126,7 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                 //坦克身体圆面积
                                 tankCircle1 = Mathf.PI * c.GetComponent<CharacterController>().radius * c.GetComponent<CharacterController>().radius * c.transform.localScale.x * c.transform.localScale.x;
                                 //检测是否满足导弹爆炸范围
-                                if (includeCircle1 / tankCircle1 >= float.Parse(daoDanConfig.lHurtPrecent, CultureInfo.InvariantCulture) || includeCircle1 / explosionCircle1 >= float.Parse(daoDanConfig.lHurtPrecent, CultureInfo.InvariantCulture))
+                                if (includeCircle1 / tankCircle1 >= float.Parse(daoDanConfig.lHurtPrecent) || includeCircle1 / explosionCircle1 >= float.Parse(daoDanConfig.lHurtPrecent))
                                 {
                                     hits.Add(c.gameObject.GetEntity());
                                     //二次判断，是否满足导弹爆炸范围进行范围伤害
@@ -153,7 +152,7 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                                 // At or above sHurtPercent, the hit deals the full
                                                 // hurtValue and shows crit source 0. Below it, the
                                                 // hit deals daoDanAttack and shows crit source 1.
-                                                if (includeCircle / tankCircle >= float.Parse(daoDanConfig.sHurtPercent, CultureInfo.InvariantCulture) || includeCircle / explosionCircle >= float.Parse(daoDanConfig.sHurtPercent, CultureInfo.InvariantCulture))
+                                                if (includeCircle / tankCircle >= float.Parse(daoDanConfig.sHurtPercent) || includeCircle / explosionCircle >= float.Parse(daoDanConfig.sHurtPercent))
                                                 {
                                                     //[范围暴击]
                                                     GameEntity entityHit = gamecontext.CreateEntity();
@@ -227,7 +226,7 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                 explosionCircle = Mathf.PI * e.attackRange.attackRange * e.attackRange.attackRange;
                                 //坦克身体圆面积
                                 tankCircle = Mathf.PI * c.GetComponent<CharacterController>().radius * c.GetComponent<CharacterController>().radius * c.transform.localScale.x * c.transform.localScale.x;
-                                if (includeCircle / tankCircle >= float.Parse(paoDanConfig.HurtPercent, CultureInfo.InvariantCulture) || includeCircle / explosionCircle >= float.Parse(paoDanConfig.HurtPercent, CultureInfo.InvariantCulture))
+                                if (includeCircle / tankCircle >= float.Parse(paoDanConfig.HurtPercent) || includeCircle / explosionCircle >= float.Parse(paoDanConfig.HurtPercent))
                                 {
                                     GameEntity entityHit = gamecontext.CreateEntity();
                                     //如果是新手阶段，辅助AI随机载具击杀玩家
@@ -278,7 +277,7 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                 explosionCircle = Mathf.PI * e.attackRange.attackRange * e.attackRange.attackRange;
                                 //坦克身体圆面积
                                 tankCircle = Mathf.PI * c.GetComponent<CharacterController>().radius * c.GetComponent<CharacterController>().radius * c.transform.localScale.x * c.transform.localScale.x;
-                                if (includeCircle / tankCircle >= float.Parse(sanDanConfig.HurtPercent, CultureInfo.InvariantCulture) || includeCircle / explosionCircle >= float.Parse(sanDanConfig.HurtPercent, CultureInfo.InvariantCulture))
+                                if (includeCircle / tankCircle >= float.Parse(sanDanConfig.HurtPercent) || includeCircle / explosionCircle >= float.Parse(sanDanConfig.HurtPercent))
                                 {
                                     GameEntity entityHit = gamecontext.CreateEntity();
                                     entityHit.AddHitCollider(e, c.gameObject.GetEntity(), e.hurtValue.hurtValue);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 using Entitas;
 using UnityEngine;
 
@@ -61,7 +60,7 @@ public class HitColliderSystem : ReactiveSystem<GameEntity> {
                             
                             // The threshold is parsed from a config string on every check, and a
                             // string that is not a number throws FormatException here.
-                            if(TotalProbe/MissileArea>=float.Parse(daoDanMC.lHurtPrecent, CultureInfo.InvariantCulture))
+                            if(TotalProbe/MissileArea>=float.Parse(daoDanMC.lHurtPrecent))
                             {
                                    Collider[] Area=Physics.OverlapSphere(e.position.position, e.attackRange.attackRange);
                               
@@ -84,7 +83,7 @@ public class HitColliderSystem : ReactiveSystem<GameEntity> {
                                         // A large enough overlap with the inner ring applies
                                         // hurtValue, and a smaller one applies daoDanAttack.value
                                         // instead.
-                                        if(NewTotalProbe/NewMissileArea>=float.Parse(daoDanMC.sHurtPercent, CultureInfo.InvariantCulture))
+                                        if(NewTotalProbe/NewMissileArea>=float.Parse(daoDanMC.sHurtPercent))
                                         {
                                             // HitCollider holds one target, so only the first
                                             // qualifying tank in the overlap list is damaged, and
@@ -159,7 +158,7 @@ public class HitColliderSystem : ReactiveSystem<GameEntity> {
                                 Debug.LogError("爆炸面积"+ParentArea);
                                 // A shell only deals damage when the overlap fraction reaches
                                 // HurtPercent, and below that it does nothing at all.
-                                if (s/ParentArea>=float.Parse(daoDanSC.HurtPercent, CultureInfo.InvariantCulture)) {
+                                if (s/ParentArea>=float.Parse(daoDanSC.HurtPercent)) {
                                     if (!e.hasHitCollider) {
                                     e.AddHitCollider(e, p.GetEntity(), e.hurtValue.hurtValue);
                                     }
@@ -195,7 +194,7 @@ public class HitColliderSystem : ReactiveSystem<GameEntity> {
                             Debug.LogError("爆炸面积"+ParentArea);
                             // The SanDan case follows the same rule as PaoDan but takes its
                             // threshold from the shotgun config.
-                            if (s/ParentArea >= float.Parse(paoDanSGC.HurtPercent, CultureInfo.InvariantCulture)) {
+                            if (s/ParentArea >= float.Parse(paoDanSGC.HurtPercent)) {
                              if (!e.hasHitCollider) {
                                 e.AddHitCollider(e, p.GetEntity(), e.hurtValue.hurtValue);
                              }

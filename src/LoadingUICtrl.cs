@@ -100,7 +100,7 @@ public class LoadingUICtrl : MonoBehaviour
     {
         // Throws if the tips time string is not a number; a value of 0 would make the progress bar
         // divide by zero.
-        holdTime = float.Parse(MyInfoData.getTipsTime(), System.Globalization.CultureInfo.InvariantCulture);
+        holdTime = float.Parse(MyInfoData.getTipsTime());
     }
     void Update()
     {

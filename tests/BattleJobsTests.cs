@@ -13,14 +13,14 @@ public class BattleJobsTests
     /// <summary>A tank as the `tanks` read-out prints it.</summary>
     public class Tank { public int Id, Level, Exp, Score; public float Health, Max, X, Z; public string Name; }
 
-    static float F(string s) => float.Parse(s.Replace(',', '.'), CultureInfo.InvariantCulture);
+    static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
     public static Dictionary<int, Tank> Tanks(IEnumerable<string> lines)
     {
         var r = new Dictionary<int, Tank>();
         foreach (var l in lines)
         {
-            var m = Regex.Match(l, @"^tank (\d+) (?<name>.*) health ([-\d.,E]+)/([\d.,E]+) level (\d+) exp (\d+) score (\d+) position \(([-\d.]+), [-\d.]+, ([-\d.]+)\)");
+            var m = Regex.Match(l, @"^tank (\d+) (?<name>.*) health ([-\d.E]+)/([\d.E]+) level (\d+) exp (\d+) score (\d+) position \(([-\d.]+), [-\d.]+, ([-\d.]+)\)");
             if (m.Success) r[int.Parse(m.Groups[1].Value)] = new Tank { Id = int.Parse(m.Groups[1].Value), Health = F(m.Groups[2].Value), Max = F(m.Groups[3].Value),
                 Level = int.Parse(m.Groups[4].Value), Exp = int.Parse(m.Groups[5].Value), Score = int.Parse(m.Groups[6].Value), X = F(m.Groups[7].Value), Z = F(m.Groups[8].Value), Name = m.Groups["name"].Value };
         }
