@@ -72,7 +72,7 @@ public class MineCtrl : MonoBehaviour
                         updateHealthList = new List<UpdateHealthObject>();
                     }
                     UpdateHealthObject updateHealthObject = new UpdateHealthObject();
-                    updateHealthObject.attackID = tankEntity.iD.ID;
+                    updateHealthObject.attackID = gameObject.GetEntity().iD.ID;
                     updateHealthObject.updateType = UpdateHealthType.mine;
                     if(tankEntity.hasDamDown)
                     {

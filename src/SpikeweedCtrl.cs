@@ -134,12 +134,12 @@ public class SpikeweedCtrl : MonoBehaviour
             }
 
             // A stab effect spawns even for a tank that is not enabled. It is tracked so
-            // ClearSpike can remove it early, and it is destroyed after 4 seconds anyway.
+            // ClearSpike can remove it early, and it is despawned after 4 seconds anyway.
             GameObject par = PoolManager.Pools["p"].Spawn(Resources.Load<GameObject>(PathManager.stabbed)).gameObject;
             par.transform.position = col.gameObject.transform.position;
             spikeparticalTank.Add(par);
             UpdateParticalPosition.SetParent(par, col.transform);
-            Destroy(par, 4f);
+            PoolManager.Pools["p"].Despawn(par.transform, 4f);
         }
 
     }
@@ -183,9 +183,9 @@ public class SpikeweedCtrl : MonoBehaviour
         }
         foreach (var c in spikeparticalTank)
         {
-            if (c != null)
+            if (c != null && c.activeSelf)
             {
-                DestroyObject(c);
+                PoolManager.Pools["p"].Despawn(c.transform);
             }
         }
         spikeparticalTank.Clear();

@@ -193,6 +193,7 @@ public class UserAttribute : MonoBehaviour
 
         string configStr = www.text;
         Debug.LogError("analytic content:" + configStr);
+        www.Dispose();
     }
 
     // Update is called once per frame
