@@ -64,7 +64,7 @@ public class BattlePositionItemUICtrl:MonoBehaviour
     {
         // Only updates to the component at this index reach the marker; other component
         // replacements on a tank are ignored.
-        if(index!=108)
+        if(index!=GameComponentsLookup.Position)
         return;
     if(id==entity.iD.ID)
     {
@@ -80,7 +80,7 @@ public class BattlePositionItemUICtrl:MonoBehaviour
     
     void tankNoHealthUpdate(IGroup<GameEntity> group, GameEntity entity, int index, IComponent previousComponent, IComponent newComponent)
     {
-        if(index!=104)
+        if(index!=GameComponentsLookup.NoHealth)
         return;
     // Once the matching tank loses health the marker disables itself, which also unsubscribes it.
     if(id==entity.iD.ID&&entity.noHealth.noHealth)
