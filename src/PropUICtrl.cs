@@ -89,7 +89,7 @@ public class PropUICtrl : MonoBehaviour
         }
 
         Minute = (entity.propCtrlCurrentTime.cd / (60 * FPSCtrl.FPS));
-        Second = (entity.propCtrlCurrentTime.cd % (60 * FPSCtrl.FPS)) / 30;
+        Second = (entity.propCtrlCurrentTime.cd % (60 * FPSCtrl.FPS)) / FPSCtrl.FPS;
 
         // The text is rebuilt only when the shown minute or second changes, not on every update.
         if (_minute != Minute || _second != Second)
