@@ -8,7 +8,7 @@ public class ShellExplosionCtrl : MonoBehaviour
         // Playing the effect in Awake assumes a child ParticleSystem exists.
         shellExplosion = GetComponentInChildren<ParticleSystem>();
         shellExplosion.Play();
-        StartCoroutine(wait1Second());
+        StartCoroutine(waitHalfSecond());
     }
     void Start()
     {
@@ -61,9 +61,9 @@ public class ShellExplosionCtrl : MonoBehaviour
         return S;
     }
     //销毁爆炸效果
-    IEnumerator wait1Second()
+    IEnumerator waitHalfSecond()
     {
-        // The effect is removed 0.5 seconds after it spawns, whatever its coroutine name says.
+        // The effect is removed 0.5 seconds after it spawns.
         yield return new WaitForSeconds(0.5f);
         gameObject.GetEntity().isDestroy = true;
     }
