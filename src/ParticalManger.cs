@@ -151,7 +151,7 @@ public class ParticalManger : MonoSingleton<ParticalManger>
         }
         else
         {
-            obj = Instantiate(Resources.Load<GameObject>(path), root) as GameObject;
+            obj = Instantiate(Resources.Load<GameObject>(path), root);
         }
         // Scale resets to 1 here. Callers may override it, as type 3 does.
         obj.transform.localScale = Vector3.one;
