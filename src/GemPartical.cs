@@ -34,7 +34,7 @@ public class GemPartical : MonoBehaviour {
             obj.transform.localScale = Vector3.one * scal;
 
             obj.transform.localPosition = Vector3.zero;
-            Tween tween1 = obj.transform.DOLocalMove(new Vector3(UnityEngine.Random.Range(-dis, dis), UnityEngine.Random.Range(-dis, dis), 0), sanTimmer);
+            obj.transform.DOLocalMove(new Vector3(UnityEngine.Random.Range(-dis, dis), UnityEngine.Random.Range(-dis, dis), 0), sanTimmer);
             StartCoroutine(fly(obj, i));
         }
         
