@@ -53,7 +53,7 @@ public class TankInitCtrl : MonoBehaviour
 		// Spawns the helper objects before the entity groups are fetched and listeners registered.
 		for (int i = 0; i < initGames.Length; i++)
 		{
-			GameObject go = Instantiate(initGames[i]);
+			Instantiate(initGames[i]);
 		}
 
 		//取出所有坦克
