@@ -27,7 +27,7 @@ public class TankCtrl : MonoBehaviour
     /// Tanks with position, rotation and scale. It is kept in a field so OnDestroy can unsubscribe
     /// move from this same group.
     /// </summary>
-    private IGroup<GameEntity> game1;
+    private IGroup<GameEntity> tankTransformGroup;
     private IGroup<InputEntity> xuliFireinput;
     private IGroup<InputEntity> shieldinput;
     private IGroup<InputEntity> speedUpinput;
@@ -187,8 +187,8 @@ public class TankCtrl : MonoBehaviour
             .OnEntityRemoved += stopChargeEffect;
         ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.Scale)).OnEntityUpdated += LockUIScaleUpdate;
 
-        game1 = ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.Position, GameMatcher.Rotation, GameMatcher.Scale));
-        game1.OnEntityUpdated += move;
+        tankTransformGroup = ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.Position, GameMatcher.Rotation, GameMatcher.Scale));
+        tankTransformGroup.OnEntityUpdated += move;
         xuliFireinput = inputctx.GetGroup(InputMatcher.AllOf(InputMatcher.InputSkill, InputMatcher.InputID, InputMatcher.InputxuliFire));
         shieldinput = inputctx.GetGroup(InputMatcher.AllOf(InputMatcher.InputSkill, InputMatcher.InputID, InputMatcher.InputShieldSkill));
         speedUpinput = inputctx.GetGroup(InputMatcher.AllOf(InputMatcher.InputSkill, InputMatcher.InputID, InputMatcher.InputSpeedUpSkill));
@@ -394,7 +394,7 @@ public class TankCtrl : MonoBehaviour
         ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.ChargeEffect))
             .OnEntityRemoved -= stopChargeEffect;
 
-        game1.OnEntityUpdated -= move;
+        tankTransformGroup.OnEntityUpdated -= move;
         ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.SkillPutDown))
             .OnEntityUpdated -= ResetSkillPutDown;
         ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.Render))
