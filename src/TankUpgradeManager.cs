@@ -63,7 +63,7 @@ public class TankUpgradeManager : Singleton<TankUpgradeManager> {
         GameEvent.eventTankUpgradeSuccess.AddListener(UpgradeEvent);
 
         // Works out the marker again whenever the coin count changes.
-        GlobalPersistanceData.Instance.MyCoin.Subscribe((xx) => { SetIsShowPoint(); });
+        GlobalPersistanceData.Instance.MyCoin.Subscribe((coin) => { SetIsShowPoint(); });
 
         SetIsShowPoint();
     }
@@ -166,17 +166,17 @@ public class TankUpgradeManager : Singleton<TankUpgradeManager> {
 
    public void SetIsShowPoint()
     {
-        var b = false;
+        var isShow = false;
         foreach (var item in dicTankLevel) {
             var tankUpgradeConfig = MyInfoData.getTankUpgradeConfig(item.Key)[item.Value];
             if (GlobalPersistanceData.GetCoinCount() >= int.Parse(tankUpgradeConfig.consumeCoin)) {
-                b = true;
+                isShow = true;
                 break;
             }
         }
         if (tankUpgradeAniLis.Count > 0) {
-            b = true;
+            isShow = true;
         }
-        isShowPoint.Value = b;
+        isShowPoint.Value = isShow;
     }
 }
