@@ -13,7 +13,7 @@ public class ParticalManger : MonoSingleton<ParticalManger>
     private ParticleSystem upSkillSys;
     private ParticleSystem upSkillSys1;
 
-    private GameObject obj;
+    private GameObject particalObj;
 
     void Awake()
     {
@@ -147,22 +147,22 @@ public class ParticalManger : MonoSingleton<ParticalManger>
 
         if (root == null)
         {
-            obj = Instantiate(Resources.Load<GameObject>(path));
+            particalObj = Instantiate(Resources.Load<GameObject>(path));
         }
         else
         {
-            obj = Instantiate(Resources.Load<GameObject>(path), root);
+            particalObj = Instantiate(Resources.Load<GameObject>(path), root);
         }
         // Scale resets to 1 here. Callers may override it, as type 3 does.
-        obj.transform.localScale = Vector3.one;
+        particalObj.transform.localScale = Vector3.one;
         if (pos == null)
         {
-            obj.transform.localPosition = Vector3.zero;
+            particalObj.transform.localPosition = Vector3.zero;
         }
         else
         {
-            obj.transform.localPosition = pos[0];
+            particalObj.transform.localPosition = pos[0];
         }
-        return obj.GetComponent<ParticleSystem>();
+        return particalObj.GetComponent<ParticleSystem>();
     }
 }
