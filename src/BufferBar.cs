@@ -73,7 +73,7 @@ public class BufferBar : MonoBehaviour {
         foreach (var item in dic) {
             // Only a level-2 entry above zero opens the card; otherwise it hides and the text
             // keeps its old value.
-            if (item.Key == 2 && item.Value > 0) {
+            if (item.Key == PlayerBufferCtrl.doubleTimes && item.Value > 0) {
                 isOpen = true;
                 bufferTxt.text = item.Value.ToString();
             }
