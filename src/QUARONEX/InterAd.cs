@@ -408,7 +408,7 @@ namespace QUARONEX
 				{
 					Debug.Log(DebugTag + "FB one ad failed with no fill");
 					isFbOneLoading = true;
-					AdMgr.Instance.StartCoroutine(FbOneDelay600SRequest(() => isFbOneLoading = false));
+					AdMgr.Instance.StartCoroutine(FbDelay600SRequest(() => isFbOneLoading = false));
 
 				}
 				//load admobTwo
@@ -426,7 +426,7 @@ namespace QUARONEX
 			fbInter_1.LoadAd();
 		}
 
-		IEnumerator FbOneDelay600SRequest(Action resetLoading)
+		IEnumerator FbDelay600SRequest(Action resetLoading)
 		{
 			yield return new WaitForSeconds(600f);
 			resetLoading();
@@ -461,7 +461,7 @@ namespace QUARONEX
 				{
 					Debug.Log(DebugTag + "FB two ad failed with no fill");
 					isFbTwoLoading = true;
-					AdMgr.Instance.StartCoroutine(FbOneDelay600SRequest(() => isFbTwoLoading = false));
+					AdMgr.Instance.StartCoroutine(FbDelay600SRequest(() => isFbTwoLoading = false));
 
 				}
 				loadapplovinads(); // load applovinads
@@ -510,7 +510,7 @@ namespace QUARONEX
 				{
 					Debug.Log(DebugTag + "FB three ad failed with no fill");
 					isFbThreeLoading = true;
-					AdMgr.Instance.StartCoroutine(FbOneDelay600SRequest(() => isFbThreeLoading = false));
+					AdMgr.Instance.StartCoroutine(FbDelay600SRequest(() => isFbThreeLoading = false));
 
 				}
 				LoadAdmobThreeAd();
