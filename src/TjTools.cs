@@ -20,9 +20,7 @@ public class TjTools : Singleton<TjTools>
     {
         // Whole seconds only; a span of 1 day 2 h 3 min 4.9 s gives 93784. A negative span gives a
         // negative result.
-        long a = (endTime.Ticks - startTime.Ticks);
-
-        TimeSpan timeSpan = new TimeSpan((long)a);
+        TimeSpan timeSpan = new TimeSpan(endTime.Ticks - startTime.Ticks);
         return timeSpan.Seconds + (timeSpan.Minutes * 60) + (timeSpan.Hours * 60 * 60) + (timeSpan.Days * 24 * 60 * 60);
 
     }
