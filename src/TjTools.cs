@@ -180,10 +180,10 @@ public class TjTools : Singleton<TjTools>
         Debug.Log(text_preferred_width);
         // Number of underscores needed to cover the text; for a 120-pixel text and a 10-pixel
         // underscore this is 12.
-        int num = (int)Mathf.Round((text_preferred_width / preferred_width));
-        Debug.Log(num);
+        int underscoreCount = (int)Mathf.Round((text_preferred_width / preferred_width));
+        Debug.Log(underscoreCount);
         // Starts at 1 because the text already holds one underscore.
-        for (int i = 1; i < num; i++)
+        for (int i = 1; i < underscoreCount; i++)
         {
             underline.text += "_";
         }
