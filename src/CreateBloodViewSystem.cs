@@ -19,9 +19,9 @@ public class CreateBloodViewSystem : ReactiveSystem<GameEntity>
     {
         foreach (var e in entities)
         {
-            var tank = PoolManager.Pools["p"].Spawn(blood, e.position.position, Quaternion.identity);
-            tank.gameObject.LinkEntity(e);
-            e.ReplaceGameObject(tank.gameObject);
+            var bloodTF = PoolManager.Pools["p"].Spawn(blood, e.position.position, Quaternion.identity);
+            bloodTF.gameObject.LinkEntity(e);
+            e.ReplaceGameObject(bloodTF.gameObject);
         }
     }
 

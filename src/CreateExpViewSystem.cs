@@ -8,7 +8,7 @@ using PathologicalGames;
 /// links them.
 /// </summary>
 public class CreateExpViewSystem : ReactiveSystem<GameEntity> {
-     private GameObject blood = Resources.Load<GameObject>("Exp");
+     private GameObject exp = Resources.Load<GameObject>("Exp");
 
      public  CreateExpViewSystem(Contexts ctx) : base(ctx.game)
 	{
@@ -18,9 +18,9 @@ public class CreateExpViewSystem : ReactiveSystem<GameEntity> {
 	{
 		foreach(var e in entities)
         {
-		    var tank = PoolManager.Pools["p"].Spawn(blood, e.position.position, Quaternion.identity);
-			tank.gameObject.LinkEntity(e);
-            e.ReplaceGameObject(tank.gameObject);
+		    var expTF = PoolManager.Pools["p"].Spawn(exp, e.position.position, Quaternion.identity);
+			expTF.gameObject.LinkEntity(e);
+            e.ReplaceGameObject(expTF.gameObject);
         }   
 	}
 

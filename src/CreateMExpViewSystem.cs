@@ -9,7 +9,7 @@ using PathologicalGames;
 /// </summary>
 public class CreateMExpViewSystem : ReactiveSystem<GameEntity>
 {
-    private GameObject blood = Resources.Load<GameObject>("MExp");
+    private GameObject mExp = Resources.Load<GameObject>("MExp");
 
     public CreateMExpViewSystem(Contexts ctx) : base(ctx.game)
     {
@@ -19,9 +19,9 @@ public class CreateMExpViewSystem : ReactiveSystem<GameEntity>
     {
         foreach (var e in entities)
         {
-            var tank = PoolManager.Pools["p"].Spawn(blood, e.position.position, Quaternion.identity);
-            tank.gameObject.LinkEntity(e);
-            e.ReplaceGameObject(tank.gameObject);
+            var mExpTF = PoolManager.Pools["p"].Spawn(mExp, e.position.position, Quaternion.identity);
+            mExpTF.gameObject.LinkEntity(e);
+            e.ReplaceGameObject(mExpTF.gameObject);
         }
     }
 

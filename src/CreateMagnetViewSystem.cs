@@ -18,9 +18,9 @@ public class CreateMagnetViewSystem : ReactiveSystem<GameEntity> {
 	{
 		foreach(var e in entities)
         {
-		    var tank = PoolManager.Pools["p"].Spawn(magnet, e.position.position, Quaternion.identity);
-			tank.gameObject.LinkEntity(e);
-            e.ReplaceGameObject(tank.gameObject);
+		    var magnetTF = PoolManager.Pools["p"].Spawn(magnet, e.position.position, Quaternion.identity);
+			magnetTF.gameObject.LinkEntity(e);
+            e.ReplaceGameObject(magnetTF.gameObject);
         }   
 	}
 
