@@ -16,9 +16,9 @@ public class HitColliderSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         // All three configs are read with key 1 once per batch, so every shell in the batch uses
         // the same hurt-percent thresholds.
-        ShellConfigure daoDanSC = MyInfoData.getShellConfigure(1);
+        ShellConfigure paoDanSC = MyInfoData.getShellConfigure(1);
         MissileConfigure daoDanMC = MyInfoData.getMissileConfigure(1);
-        ShootGunConfigure paoDanSGC = MyInfoData.getShootGunConfigure(1);
+        ShootGunConfigure sanDanSGC = MyInfoData.getShootGunConfigure(1);
 
         // Damage is decided by the fraction of the blast circle that a tank's footprint covers,
         // measured on the ground plane (x and z).
@@ -158,7 +158,7 @@ public class HitColliderSystem : ReactiveSystem<GameEntity> {
                                 Debug.LogError("爆炸面积"+ParentArea);
                                 // A shell only deals damage when the overlap fraction reaches
                                 // HurtPercent, and below that it does nothing at all.
-                                if (s/ParentArea>=float.Parse(daoDanSC.HurtPercent)) {
+                                if (s/ParentArea>=float.Parse(paoDanSC.HurtPercent)) {
                                     if (!e.hasHitCollider) {
                                     e.AddHitCollider(e, p.GetEntity(), e.hurtValue.hurtValue);
                                     }
@@ -194,7 +194,7 @@ public class HitColliderSystem : ReactiveSystem<GameEntity> {
                             Debug.LogError("爆炸面积"+ParentArea);
                             // The SanDan case follows the same rule as PaoDan but takes its
                             // threshold from the shotgun config.
-                            if (s/ParentArea >= float.Parse(paoDanSGC.HurtPercent)) {
+                            if (s/ParentArea >= float.Parse(sanDanSGC.HurtPercent)) {
                              if (!e.hasHitCollider) {
                                 e.AddHitCollider(e, p.GetEntity(), e.hurtValue.hurtValue);
                              }
