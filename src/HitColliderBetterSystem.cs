@@ -16,10 +16,10 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
     ShellConfigure paoDanConfig;
     MissileConfigure daoDanConfig;
     ShootGunConfigure sanDanConfig;
-    Collider[] collider1;
-    Collider[] collider;
-    Collider[] collider2;
-    Collider[] collider3;
+    Collider[] missileColliders;
+    Collider[] blastColliders;
+    Collider[] paoDanColliders;
+    Collider[] sanDanColliders;
     /// <summary>
     /// 受击者
     /// </summary>
@@ -92,8 +92,8 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                 //导弹类型
                 case ShellTypeEnum.DaoDan:
                     //判断导弹射线与坦克是否遇到障碍物
-                    collider1 = Physics.OverlapSphere(e.position.position, e.daoDan_AttackRangeComponet.value, LayerCtrl.instance.TankMask);
-                    foreach (var c in collider1)
+                    missileColliders = Physics.OverlapSphere(e.position.position, e.daoDan_AttackRangeComponet.value, LayerCtrl.instance.TankMask);
+                    foreach (var c in missileColliders)
                     {
                         if (c.gameObject.layer == LayerCtrl.instance.TankLayer || c.gameObject.layer == LayerCtrl.instance.WoodLayer)
                         {
@@ -130,8 +130,8 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                 {
                                     hits.Add(c.gameObject.GetEntity());
                                     //二次判断，是否满足导弹爆炸范围进行范围伤害
-                                    collider = Physics.OverlapSphere(e.position.position, e.attackRange.attackRange);
-                                    foreach (var tank in collider)
+                                    blastColliders = Physics.OverlapSphere(e.position.position, e.attackRange.attackRange);
+                                    foreach (var tank in blastColliders)
                                     {
                                         //检测敌人是否有实体，过滤没有实体的障碍物
                                         if (!tank.gameObject.HasEntity())
@@ -199,8 +199,8 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                     break;
                 //炮弹类型
                 case ShellTypeEnum.PaoDan:
-                    collider2 = Physics.OverlapSphere(e.position.position, e.attackRange.attackRange, LayerCtrl.instance.TankMask);
-                    foreach (var c in collider2)
+                    paoDanColliders = Physics.OverlapSphere(e.position.position, e.attackRange.attackRange, LayerCtrl.instance.TankMask);
+                    foreach (var c in paoDanColliders)
                     {
                         if (c.gameObject.layer == LayerCtrl.instance.TankLayer || c.gameObject.layer == LayerCtrl.instance.WoodLayer)
                         {
@@ -250,8 +250,8 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                     break;
                 //手雷类型
                 case ShellTypeEnum.SanDan:
-                    collider3 = Physics.OverlapSphere(e.position.position, e.attackRange.attackRange, LayerCtrl.instance.TankMask);
-                    foreach (var c in collider3)
+                    sanDanColliders = Physics.OverlapSphere(e.position.position, e.attackRange.attackRange, LayerCtrl.instance.TankMask);
+                    foreach (var c in sanDanColliders)
                     {
                         if (c.gameObject.layer == LayerCtrl.instance.TankLayer || c.gameObject.layer == LayerCtrl.instance.WoodLayer)
                         {
