@@ -17,7 +17,7 @@ public class InputSystem : IInitializeSystem,IExecuteSystem
 
     //键盘相关变量
     float time;
-    int t; 
+    int tick; 
 
 
     public InputSystem(Contexts ctx)
@@ -86,15 +86,15 @@ public class InputSystem : IInitializeSystem,IExecuteSystem
 
     void updateFireKeyAfterFireTime()
     {
-        foreach (var a in fireEntity.GetEntities())
+        foreach (var fire in fireEntity.GetEntities())
         {
-            foreach (var b in gameEntities.GetEntities())
+            foreach (var tank in gameEntities.GetEntities())
             {
-                if(a.inputID.id==b.iD.ID)
+                if(fire.inputID.id==tank.iD.ID)
                 {
                     // Cooldown in frames. Example: FPS 30 with attackSpeed 0.5 gives 15 frames.
                     // The cast truncates, so a product below 1 gives 0, meaning no cooldown.
-                    updateFireKey(a, b, KeyCode.Space, (int)(FPSCtrl.FPS*b.attackSpeed.attackSpeed));
+                    updateFireKey(fire, tank, KeyCode.Space, (int)(FPSCtrl.FPS*tank.attackSpeed.attackSpeed));
                 }
             }
         }
@@ -141,9 +141,9 @@ public class InputSystem : IInitializeSystem,IExecuteSystem
             if(e.coolDown.tick>0)
             {
                 e.coolDown.tick--;
-                t = e.coolDown.tick;
-                e.ReplaceCoolDown(t);             
-                if(t<=0)
+                tick = e.coolDown.tick;
+                e.ReplaceCoolDown(tick);             
+                if(tick<=0)
                 {
                     e.coolDown.tick = 0;
                     e.ReplaceCoolDown(0);
