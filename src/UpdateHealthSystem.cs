@@ -12,12 +12,12 @@ public class UpdateHealthSystem : ReactiveSystem<GameEntity>
 	/// <summary>
 	/// 添加坦克所有实现
 	/// </summary>
-	private IGroup<GameEntity> tank;
+	private IGroup<GameEntity> tanks;
 
 	public UpdateHealthSystem( Contexts ctx ) : base( ctx.game ) 
 	{
 		gamectx = ctx.game;
-        tank = gamectx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank)); 
+        tanks = gamectx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank)); 
 	}
 
 	protected override void Execute( List<GameEntity> entities ) 
@@ -71,7 +71,7 @@ public class UpdateHealthSystem : ReactiveSystem<GameEntity>
 
 						// The attacker is found by ID in the tank group. If no tank matches, no
 						// output is credited.
-						foreach (GameEntity g in tank.GetEntities())
+						foreach (GameEntity g in tanks.GetEntities())
 						{
 							if (g.iD.ID == e.hitCollider.myentity.iD.ID)
 							{
@@ -107,7 +107,7 @@ public class UpdateHealthSystem : ReactiveSystem<GameEntity>
 						result.Add(updateHealth);
 						e.hitCollider.otherentity.ReplaceUpdateHealth(result);
 
-						foreach (GameEntity g in tank.GetEntities())
+						foreach (GameEntity g in tanks.GetEntities())
 						{
 							if (g.iD.ID == e.hitCollider.myentity.iD.ID)
 							{
