@@ -284,7 +284,7 @@ public class CreatShellExplosionEntitySystem : ReactiveSystem<GameEntity>
     /// <summary>
     /// 屏幕宽高
     /// </summary>
-    Vector3 v;
+    Vector3 screenPos;
     float width;
     float height;
 
@@ -340,12 +340,12 @@ public class CreatShellExplosionEntitySystem : ReactiveSystem<GameEntity>
             // Replaces Position with its own value so Position-based collectors and listeners see
             // a change on this entity.
             e.ReplacePosition(e.position.position);
-            v = Camera.main.WorldToScreenPoint(e.position.position);
+            screenPos = Camera.main.WorldToScreenPoint(e.position.position);
             width = Screen.width;
             height = Screen.height;
             // Effects are only created when the shell's screen point lies within the screen
             // bounds. Off-screen explosions create no entity at all.
-            if (v.x >= 0 && v.x <= width && v.y >= 0 && v.y <= height)
+            if (screenPos.x >= 0 && screenPos.x <= width && screenPos.y >= 0 && screenPos.y <= height)
             {
                 shellExplosionEntity = gamectx.CreateEntity();
                 shellExplosionEntity.isShellExplosion = true;
