@@ -73,7 +73,7 @@ public class JoystickMoveSystem : ReactiveSystem<InputEntity> {
                                 // The step per call is speed divided by FPSCtrl.FPS, a fixed frame
                                 // rate rather than the measured delta. Example: speed 6 at 30 FPS
                                 // moves 0.2 units.
-                                characterCtrl.Move(game.gameObject.gameObject.transform.forward * speed / (float)FPSCtrl.FPS);
+                                characterCtrl.Move(game.gameObject.gameObject.transform.forward * speed / FPSCtrl.FPS);
                             }
 
                         

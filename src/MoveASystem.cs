@@ -29,13 +29,13 @@ public class MoveASystem : ReactiveSystem<InputEntity> {
 
 						// Predicted step for this frame: speed divided by FPSCtrl.FPS along
 						// direction 1.
-						Vector3 nextPosition=game.gameObject.gameObject.transform.position+WorldDirection.getWorldDirection(1)*game.currentSpeed.currentSpeed/(float)FPSCtrl.FPS;
+						Vector3 nextPosition=game.gameObject.gameObject.transform.position+WorldDirection.getWorldDirection(1)*game.currentSpeed.currentSpeed/FPSCtrl.FPS;
 
 						// Two rays are cast from 0.3 up and half a unit to each side of the tank.
 						// They reach one unit past the step, and a scene or tank hit on either one
 						// blocks the move.
-						if(!Physics.Raycast(game.gameObject.gameObject.transform.position+Vector3.up*0.3f+game.gameObject.gameObject.transform.right*0.5f,WorldDirection.getWorldDirection(1),1+Vector3.Distance(nextPosition,game.gameObject.gameObject.transform.position),(int)LayerCtrl.instance.SceneMask|(int)LayerCtrl.instance.TankMask) 
-							&& !Physics.Raycast(game.gameObject.gameObject.transform.position+Vector3.up*0.3f-game.gameObject.gameObject.transform.right*0.5f,WorldDirection.getWorldDirection(1),1+Vector3.Distance(nextPosition,game.gameObject.gameObject.transform.position),(int)LayerCtrl.instance.SceneMask|(int)LayerCtrl.instance.TankMask)
+						if(!Physics.Raycast(game.gameObject.gameObject.transform.position+Vector3.up*0.3f+game.gameObject.gameObject.transform.right*0.5f,WorldDirection.getWorldDirection(1),1+Vector3.Distance(nextPosition,game.gameObject.gameObject.transform.position),LayerCtrl.instance.SceneMask|LayerCtrl.instance.TankMask) 
+							&& !Physics.Raycast(game.gameObject.gameObject.transform.position+Vector3.up*0.3f-game.gameObject.gameObject.transform.right*0.5f,WorldDirection.getWorldDirection(1),1+Vector3.Distance(nextPosition,game.gameObject.gameObject.transform.position),LayerCtrl.instance.SceneMask|LayerCtrl.instance.TankMask)
 							)
 						{
 
