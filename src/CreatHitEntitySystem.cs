@@ -98,8 +98,7 @@ public class CreatHitEntitySystem : ReactiveSystem<GameEntity>
         GameEntity e = gamectx.CreateEntity();
         e.AddID(entity.iD.ID);
         e.AddName(entity.name.name);
-        var pos = entity.position.position;
-        e.AddPosition(pos);
+        e.AddPosition(entity.position.position);
         e.AddAttackRange(entity.attackRange.attackRange);
         GetHurtValue(entity,e);
         e.AddShellType(entity.shellType.shelltype);

@@ -48,9 +48,7 @@ public class HealthSystem : ReactiveSystem<GameEntity> {
                         // count.
                         if (!GlobalPersistanceData.isGuidance)
                         {
-                            int _score = i.score.score;
-                            _score++;
-                            i.ReplaceScore(_score);
+                            i.ReplaceScore(i.score.score + 1);
                             if (i.iD.ID == MyInfoData.ID)
                             {
                                 MyAchievementData.AddMyKillCount(1);
