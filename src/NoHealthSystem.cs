@@ -105,7 +105,7 @@ public class NoHealthSystem : ReactiveSystem<GameEntity>
         int _randomValue = Random.Range(0, _arrayString.Length);
         _aiType = _arrayString[_randomValue];
         // Each delayed timer gets its configured duration in frames twice, followed by -1.
-        tank.ReplaceAIConfigure(tank.aIConfigure.tick, 1, _aiType.ToString(), float.Parse(MyInfoData.getAIAreaConfigure(_aiType).Radius), 0,
+        tank.ReplaceAIConfigure(tank.aIConfigure.tick, 1, _aiType, float.Parse(MyInfoData.getAIAreaConfigure(_aiType).Radius), 0,
                                                     float.Parse(MyInfoData.getAIFollowAttackConfigure(_aiType).time)* FPSCtrl.FPS, float.Parse(MyInfoData.getAIFindBlood(_aiType).health),
                                                     float.Parse(MyInfoData.getAIEscapeConfigure(_aiType).distance), bool.Parse(MyInfoData.getAIInfoConfigure(_aiType).findExp),bool.Parse(MyInfoData.getAIInfoConfigure(_aiType).useSkill),
                                                     float.Parse(MyInfoData.getAIDelayedLockTimeConfigure(_aiType).dLockTime)* FPSCtrl.FPS,float.Parse(MyInfoData.getAIDelayedLockTimeConfigure(_aiType).dLockTime)* FPSCtrl.FPS,-1,
