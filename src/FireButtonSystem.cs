@@ -14,14 +14,14 @@ public class FireButtonSystem : IInitializeSystem, IExecuteSystem {
     IGroup<GameEntity> gameEntities;
 
     //collection of input entities containing te FireComponent    
-    IGroup<InputEntity> inputEntity;
+    IGroup<InputEntity> fireEntities;
 
     public FireButtonSystem(Contexts ctx) {        
         this.ctx = ctx.input;
         this.gamectx = ctx.game;
 
         gameEntities = gamectx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.AttackSpeed));  
-        inputEntity = this.ctx.GetGroup(InputMatcher.AllOf(InputMatcher.InputFire));
+        fireEntities = this.ctx.GetGroup(InputMatcher.AllOf(InputMatcher.InputFire));
 
     }
 
@@ -44,7 +44,7 @@ public class FireButtonSystem : IInitializeSystem, IExecuteSystem {
     public void Execute()
     {
         //加载发射按钮到设置攻击间隔
-        foreach(var e in inputEntity.GetEntities())
+        foreach(var e in fireEntities.GetEntities())
         {
             if(e.inputID.id == MyInfoData.ID)
             {

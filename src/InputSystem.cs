@@ -6,7 +6,7 @@ public class InputSystem : IInitializeSystem,IExecuteSystem
     readonly InputContext ctx;
     readonly GameContext gamectx;
     IGroup<GameEntity> gameEntities;
-    IGroup<InputEntity> fireEntity;
+    IGroup<InputEntity> fireEntities;
 
     //push到input实体的输入
     InputEntity _inputWEntity;
@@ -25,7 +25,7 @@ public class InputSystem : IInitializeSystem,IExecuteSystem
         this.ctx = ctx.input;
         this.gamectx = ctx.game;
         gameEntities = gamectx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.AttackSpeed)); 
-        fireEntity = this.ctx.GetGroup(InputMatcher.AllOf(InputMatcher.InputFire, InputMatcher.InputID)); 
+        fireEntities = this.ctx.GetGroup(InputMatcher.AllOf(InputMatcher.InputFire, InputMatcher.InputID)); 
     }
 
     public void Initialize()
@@ -86,7 +86,7 @@ public class InputSystem : IInitializeSystem,IExecuteSystem
 
     void updateFireKeyAfterFireTime()
     {
-        foreach (var fire in fireEntity.GetEntities())
+        foreach (var fire in fireEntities.GetEntities())
         {
             foreach (var tank in gameEntities.GetEntities())
             {
