@@ -99,11 +99,11 @@ public class NoHealthSystem : ReactiveSystem<GameEntity>
         tank.aITarget.targetT.position = _randomPos;
         tank.ReplacePosition(_randomPos);
         string _aiType = string.Empty;
-        string[] _arrayString = TankInitCtrl.aIInitConfigure.aiUpdateConfig.Split('|');
+        string[] _aiTypes = TankInitCtrl.aIInitConfigure.aiUpdateConfig.Split('|');
         // The AI type is picked uniformly from the '|'-separated list. An empty entry would be
         // passed on as an empty type name.
-        int _randomValue = Random.Range(0, _arrayString.Length);
-        _aiType = _arrayString[_randomValue];
+        int _randomValue = Random.Range(0, _aiTypes.Length);
+        _aiType = _aiTypes[_randomValue];
         // Each delayed timer gets its configured duration in frames twice, followed by -1.
         tank.ReplaceAIConfigure(tank.aIConfigure.tick, 1, _aiType, float.Parse(MyInfoData.getAIAreaConfigure(_aiType).Radius), 0,
                                                     float.Parse(MyInfoData.getAIFollowAttackConfigure(_aiType).time)* FPSCtrl.FPS, float.Parse(MyInfoData.getAIFindBlood(_aiType).health),
