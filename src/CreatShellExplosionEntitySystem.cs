@@ -308,12 +308,12 @@ public class CreatShellExplosionEntitySystem : ReactiveSystem<GameEntity>
         gamectx = ctx.game;
 
         //初始化爆炸预制体游戏对象
-        GameObject gs1 = paodanNormalGo;
-        GameObject gs2 = paodanBeterGo;
-        GameObject gs3 = daodanNormalGo;
-        GameObject gs4 = daodanBeterGo;
-        GameObject gs5 = sandanNormalGo;
-        GameObject gs6 = sandanBeterGo;
+        _ = paodanNormalGo;
+        _ = paodanBeterGo;
+        _ = daodanNormalGo;
+        _ = daodanBeterGo;
+        _ = sandanNormalGo;
+        _ = sandanBeterGo;
     }
 
     /// <summary>
