@@ -227,31 +227,31 @@
      AndroidBackEvent temp;
     public bool isOnlyMainShow()
      {
-         AndroidBackEvent[] array = uiStack.ToArray();
-        bool back = true;
+         AndroidBackEvent[] entries = uiStack.ToArray();
+        bool onlyMain = true;
          // Any usable entry other than the upgrade panel makes this false; the loop order does not
          // affect the result.
-         for (int i = array.Length; i > 0; i--)
+         for (int i = entries.Length; i > 0; i--)
          {
-             temp = array[i - 1];
+             temp = entries[i - 1];
              if ( temp.group == null || !temp.group.interactable
                                        || !temp.group.gameObject.activeInHierarchy || temp.group.name.Contains("坦克升级系统"))
              {
                  continue;
              }
-            back = false;
+            onlyMain = false;
          }
-         return back;
+         return onlyMain;
      }
 
 
       public CanvasGroup  GetUpestPanel()
      {
-         AndroidBackEvent[] array = uiStack.ToArray();
+         AndroidBackEvent[] entries = uiStack.ToArray();
          // ToArray lists the stack top first, so the first usable group is the topmost panel.
-         for (int i = 0; i < array.Length; i++)
+         for (int i = 0; i < entries.Length; i++)
          {
-             temp = array[i];
+             temp = entries[i];
              if ( temp.group == null || !temp.group.interactable )
              {
                  continue;
