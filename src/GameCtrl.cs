@@ -157,9 +157,9 @@ public class GameCtrl : MonoBehaviour
     {
         if (state == TimingState.Start)
         {
-            GameObject obj = Instantiate<GameObject>(Resources.Load<GameObject>("Timming"));
-            obj.transform.localPosition = Vector3.zero;
-            obj.transform.localScale = Vector3.one;
+            GameObject countdown = Instantiate<GameObject>(Resources.Load<GameObject>("Timming"));
+            countdown.transform.localPosition = Vector3.zero;
+            countdown.transform.localScale = Vector3.one;
         }
     }
 
