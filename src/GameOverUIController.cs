@@ -144,7 +144,7 @@ public class GameOverUIController : MonoBehaviour
         canvasGroup.interactable = false;
         canvasGroup.blocksRaycasts = false;
     }
-    // Step 1: 显示升级UI
+    // 显示升级UI
     void ShowUpgrade()
     {
         lastLevelTxt.text = string.Format(MainMenuUICtrl.getContentTxt("175"), PlayerInfoSystem.lastLevel.ToString());
