@@ -163,7 +163,7 @@ public class GameOverUIController : MonoBehaviour
         // A screen made here sets instance in its Awake.
         if (instance == null)
         {
-            var go = GameObject.Instantiate(Resources.Load<GameObject>("GameOverUI"));
+            GameObject.Instantiate(Resources.Load<GameObject>("GameOverUI"));
         }
         instance.inGameOver = true;
         instance.goldCount = goldCount;
