@@ -58,7 +58,7 @@ public class GameOverUIController : MonoBehaviour
     private int task;
     private string killByWho;
     public CanvasGroup canvasGroup;
-    private bool istrue;
+    private bool isShowing;
     public CanvasGroup reviveCanvasGroup;
     void Awake()
     {
@@ -171,13 +171,13 @@ public class GameOverUIController : MonoBehaviour
         instance.level = level;
         instance.task = task;
         instance.killByWho = killByWho;
-        // istrue stops a second call from re-running the whole end-of-round flow until
+        // isShowing stops a second call from re-running the whole end-of-round flow until
         // HideGameOverUI clears it. The fields above are still overwritten on every call.
-        if (instance.istrue)
+        if (instance.isShowing)
         {
             return;
         }
-        instance.istrue = true;
+        instance.isShowing = true;
 
         instance.show();
         // The trial-tank purchase offer replaces the normal results only when a free play was
@@ -200,12 +200,12 @@ public class GameOverUIController : MonoBehaviour
     /// </summary>
     public static void HideGameOverUI()
     {
-        if (!instance.istrue)
+        if (!instance.isShowing)
         {
             return;
         }
         instance.inGameOver = false;
-        instance.istrue = false;
+        instance.isShowing = false;
         instance.hide();
         instance.gameOverHide();
         FindObjectOfType<ChartCtrl>().SetIsShowCrown(true);
@@ -402,7 +402,7 @@ public class GameOverUIController : MonoBehaviour
     public Text rewardBtTxt;
     public void gameOverShow()
     {
-        istrue = true;
+        isShowing = true;
         gameOverShow(killCount, level, task);
     }
     private void gameOverShow(int killCount, int level, int task)
