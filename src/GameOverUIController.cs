@@ -946,8 +946,8 @@ public class GameOverUIController : MonoBehaviour
         {
             // Random.Range with int arguments excludes the upper bound, so every index in the list
             // can be drawn and none falls outside it.
-            int tempIndex = tempList[UnityEngine.Random.Range(0, tempList.Count)];
-            tempPath = tempIndex.ToString();
+            int tankId = tempList[UnityEngine.Random.Range(0, tempList.Count)];
+            tempPath = tankId.ToString();
         }
         _demoPlayPath = tempPath;
         {
