@@ -1144,7 +1144,7 @@ public class GameOverUIController : MonoBehaviour
             }
             else if (Singleton<PlayerBufferCtrl>.Instance.gemBuffer.Value.ContainsKey(PlayerBufferCtrl.doubleTimes) && Singleton<PlayerBufferCtrl>.Instance.gemBuffer.Value[PlayerBufferCtrl.doubleTimes] > 0)
             {
-                bufferCount = 2;
+                bufferCount = PlayerBufferCtrl.doubleTimes;
                 Singleton<PlayerBufferCtrl>.Instance.AddGemBufffer(PlayerBufferCtrl.doubleTimes, -1);
             }
             coinImg.sprite = gemsp;
@@ -1179,7 +1179,7 @@ public class GameOverUIController : MonoBehaviour
             }
             else if (Singleton<PlayerBufferCtrl>.Instance.coinBuffer.Value.ContainsKey(PlayerBufferCtrl.doubleTimes) && Singleton<PlayerBufferCtrl>.Instance.coinBuffer.Value[PlayerBufferCtrl.doubleTimes] > 0)
             {
-                bufferCount = 2;
+                bufferCount = PlayerBufferCtrl.doubleTimes;
                 Singleton<PlayerBufferCtrl>.Instance.AddCoinBufffer(PlayerBufferCtrl.doubleTimes, -1);
             }
             // Coins are the gold amount scaled by the buffer. For example, 40 gold with a double
@@ -1258,7 +1258,7 @@ public class GameOverUIController : MonoBehaviour
         }
         else if (Singleton<PlayerBufferCtrl>.Instance.expBuffer.Value.ContainsKey(PlayerBufferCtrl.doubleTimes) && Singleton<PlayerBufferCtrl>.Instance.expBuffer.Value[PlayerBufferCtrl.doubleTimes] > 0)
         {
-            bufferCount = 2;
+            bufferCount = PlayerBufferCtrl.doubleTimes;
             Singleton<PlayerBufferCtrl>.Instance.AddExpBuffer(PlayerBufferCtrl.doubleTimes, -1);
         }
         // Experience is the kill tier, plus the rank tier, plus the base experience, all
