@@ -772,7 +772,7 @@ public class GameOverUIController : MonoBehaviour
         MyLog.DebugLog(rankText.text + "   " + killCountText.text, MyLog.LogColor.blue);
         // The tip is built from the rank and kill texts just set. Both must hold plain integers,
         // or int.Parse throws.
-        tiptxt.text = GetTip.GetOGameOverTip(int.Parse((rankText.text).ToString()), int.Parse((killCountText.text).ToString()));
+        tiptxt.text = GetTip.GetOGameOverTip(int.Parse(rankText.text), int.Parse(killCountText.text));
         foreach (Text item in transform.Find("Mid/gameover").GetComponentsInChildren<Text>())
         {
             item.text = MainMenuUICtrl.getContentTxt("123");
