@@ -1112,19 +1112,19 @@ public class GameOverUIController : MonoBehaviour
     /// Each component is toggled only if present, so any mix of Canvas, scaler and raycaster is
     /// accepted.
     /// </summary>
-    void SetGemShow(GameObject obj, bool bl)
+    void SetGemShow(GameObject obj, bool show)
     {
         if (obj.GetComponent<GraphicRaycaster>() != null)
         {
-            obj.GetComponent<GraphicRaycaster>().enabled = bl;
+            obj.GetComponent<GraphicRaycaster>().enabled = show;
         }
         if (obj.GetComponent<CanvasScaler>() != null)
         {
-            obj.GetComponent<CanvasScaler>().enabled = bl;
+            obj.GetComponent<CanvasScaler>().enabled = show;
         }
         if (obj.GetComponent<Canvas>() != null)
         {
-            obj.GetComponent<Canvas>().enabled = bl;
+            obj.GetComponent<Canvas>().enabled = show;
         }
     }
     int goldCount;
