@@ -10,91 +10,91 @@ public class GetTip  {
     public static string GetOGameOverTip(int rank, int skillCount)
     {
         //如果吃过的技能点的数量大于20 ，视为数据黑客，得分超过90%
-        string path = string.Empty;
-        string str = string.Empty;
+        string percent = string.Empty;
+        string format = string.Empty;
         if (skillCount > 20)
         {
-            str = MainMenuUICtrl.getContentTxt("128");
+            format = MainMenuUICtrl.getContentTxt("128");
             // Integer form, 90 to 99%, unlike the one-decimal values of the other branches.
-            path = (90 + Random.Range(0, 10)).ToString() + "%";//congratulation
+            percent = (90 + Random.Range(0, 10)).ToString() + "%";//congratulation
         }
         else if(rank == 1)  //No.1
         {
-            str = MainMenuUICtrl.getContentTxt("129");
+            format = MainMenuUICtrl.getContentTxt("129");
             double number = System.Math.Round((90 + Random.Range(0, 100) * 0.1f),1);
-            path = number.ToString() + "%";
+            percent = number.ToString() + "%";
         }
         else if(skillCount >= 15  && skillCount <= 20) // >= 15 skill
         {
-            str = MainMenuUICtrl.getContentTxt("130");//impressive
+            format = MainMenuUICtrl.getContentTxt("130");//impressive
             double number = System.Math.Round((70 + Random.Range(0, 100) * 0.1f),1);
-            path = number.ToString() + "%";
+            percent = number.ToString() + "%";
         }
         else if (rank >= 2 &&  rank <= 3)
         {
-            str = MainMenuUICtrl.getContentTxt("129");
+            format = MainMenuUICtrl.getContentTxt("129");
             double number = System.Math.Round((80 + Random.Range(0, 100) * 0.1f), 1);
-            path = number.ToString() + "%";
+            percent = number.ToString() + "%";
 
         }else if(skillCount >= 10 && skillCount <= 15)
         {
-            str = MainMenuUICtrl.getContentTxt("132");
+            format = MainMenuUICtrl.getContentTxt("132");
             double number = System.Math.Round((50 + Random.Range(0, 100) * 0.1f),1);
-            path = number.ToString() + "%";
+            percent = number.ToString() + "%";
         }
         else if(skillCount >= 5 && skillCount <= 10)
         {
-            str = MainMenuUICtrl.getContentTxt("133");
+            format = MainMenuUICtrl.getContentTxt("133");
             double number = System.Math.Round((30 + Random.Range(0, 100) * 0.1f),1);
-            path = number.ToString() + "%";
+            percent = number.ToString() + "%";
         }
         else if (rank >= 4 && rank <= 5)
         {
-            str = MainMenuUICtrl.getContentTxt("129");
+            format = MainMenuUICtrl.getContentTxt("129");
             double number = System.Math.Round((70 + Random.Range(0, 100) * 0.1f),1);
-            path = number.ToString() + "%";
+            percent = number.ToString() + "%";
         }
         else if (rank >=6 && rank <= 10)
         {
-            str = MainMenuUICtrl.getContentTxt("129");
+            format = MainMenuUICtrl.getContentTxt("129");
             double number = System.Math.Round((40 + Random.Range(0, 100) * 0.1f),1);
-            path = number.ToString() + "%";
+            percent = number.ToString() + "%";
         }
         else if (rank >= 11 && rank <= 15) // top 11-15
         {
-            str = MainMenuUICtrl.getContentTxt("129");
+            format = MainMenuUICtrl.getContentTxt("129");
             double number = System.Math.Round((40 + Random.Range(0, 100) * 0.1f),1);
-            path = number.ToString() + "%";
+            percent = number.ToString() + "%";
         }
         else if (skillCount >= 1 && skillCount <= 5) // range 1-5
         { 
-            str = MainMenuUICtrl.getContentTxt("134");
+            format = MainMenuUICtrl.getContentTxt("134");
             double number = System.Math.Round((10 + Random.Range(0, 100) * 0.1f),1);
-            path = number.ToString() + "%";
+            percent = number.ToString() + "%";
         }
         else
         {
             int index = Random.Range(0, 100);
             if(index <30)
             {
-                str = MainMenuUICtrl.getContentTxt("135");
+                format = MainMenuUICtrl.getContentTxt("135");
                 double number = System.Math.Round((10 + Random.Range(0, 100) * 0.1f),1);
-                path = number.ToString() + "%";
+                percent = number.ToString() + "%";
             }else  if(index < 60)
             {
-                str = MainMenuUICtrl.getContentTxt("136");
+                format = MainMenuUICtrl.getContentTxt("136");
                 double number = System.Math.Round((10 + Random.Range(0, 100) * 0.1f),1);
-                path = number.ToString() + "%";
+                percent = number.ToString() + "%";
             }else
             {
-                str = MainMenuUICtrl.getContentTxt("137");
+                format = MainMenuUICtrl.getContentTxt("137");
                 double number = System.Math.Round((10 + Random.Range(0, 100) * 0.1f),1);
-                path = number.ToString() + "%";
+                percent = number.ToString() + "%";
             }
         }
         // The localized text must have a {0} placeholder; the percentage is wrapped in a rich-text
         // color tag.
-        string tip= string.Format(str, "<color=#F4831CFF>" + path + "</color>");
+        string tip= string.Format(format, "<color=#F4831CFF>" + percent + "</color>");
         return tip;
     }
 }
