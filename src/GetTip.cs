@@ -94,7 +94,6 @@ public class GetTip  {
         }
         // The localized text must have a {0} placeholder; the percentage is wrapped in a rich-text
         // color tag.
-        string tip= string.Format(format, "<color=#F4831CFF>" + percent + "</color>");
-        return tip;
+        return string.Format(format, "<color=#F4831CFF>" + percent + "</color>");
     }
 }
