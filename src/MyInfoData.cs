@@ -81,8 +81,8 @@ public static class MyInfoData
     public static AIType getAIHurtConfigure(string aiType) { return getAIType(aiType); }
     public static AIType getAIBattleConfigure(string aiType) { return getAIType(aiType); }
     static AIType getAIType(string aiType) { return Array.Find(gameData._AIType, r => r.ID == aiType); }
-    public static LockCDConfigure getLockCDConfigure(int num) { return Array.Find(gameData._LockCDConfigure, r => r.ID == num.ToString()); }
-    public static ReLoadConfigure getReLoadConfigure(int num) { return Array.Find(gameData._ReLoadConfigure, r => r.ID == num.ToString()); }
+    public static LockCDConfigure getLockCDConfigure(int id) { return Array.Find(gameData._LockCDConfigure, r => r.ID == id.ToString()); }
+    public static ReLoadConfigure getReLoadConfigure(int id) { return Array.Find(gameData._ReLoadConfigure, r => r.ID == id.ToString()); }
     public static InvincibleConfigure getInvincibleConfigure() { return gameData._InvincibleConfigure[0]; }
     public static ReviveBuffConfigure getReviveBuffConfigure(string id) { return Array.Find(gameData._ReviveBuffConfigure, r => r.ID == id); }
     public static DeathExpConfigure getDeathExpConfigure(int victimLevel) { return Array.Find(gameData._DeathExpConfigure, r => r.Level == victimLevel.ToString()); }
@@ -112,7 +112,7 @@ public static class MyInfoData
     public static SignAwardConfigure getSignAwardConfigure(int day) { return Array.Find(gameData._SignAwardConfigure, r => r.Day == day.ToString()); }
     /// <summary>Null when the id has no row.</summary>
     public static TextConfigure getTextConfigure(string id) { return Array.Find(gameData._TextConfigure, r => r.ID == id); }
-    public static TipsByOrder getTipsByOrder(string n) { return Array.Find(gameData._TipsByOrder, r => r.ID == n); }
+    public static TipsByOrder getTipsByOrder(string id) { return Array.Find(gameData._TipsByOrder, r => r.ID == id); }
     public static int getTipsByOrderCount() { return gameData._TipsByOrder.Length; }
     public static TipsByRandom getTipsByRandom() { return gameData._TipsByRandom[UnityEngine.Random.Range(0, gameData._TipsByRandom.Length)]; }
     public static string getTipsTime() { return gameData._TipsTime[0].time; }
