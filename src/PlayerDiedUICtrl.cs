@@ -276,12 +276,12 @@ public class PlayerDiedUICtrl : MonoBehaviour
 
         GlobalPersistanceData.AddCoin(RewardCount);
         Instance.KillCointCount = RewardCount;
-        Instance.KillCountText.text = ((killCount)).ToString();
+        Instance.KillCountText.text = killCount.ToString();
         Instance.KillCoinCountText.text = RewardCount.ToString();
         Instance.KillCoinCountText2.text = RewardCount.ToString();
         Instance.CoinCountX2.text = "+" + (RewardCount * 2).ToString();
         Instance.KillCoinCountText2.text = RewardCount.ToString();
-        Instance.KillCountText2.text = ((killCount)).ToString();
+        Instance.KillCountText2.text = killCount.ToString();
         Instance.PlayerWhoKillMe.text = PlayerKillMe;
     }
     // Update is called once per frame
