@@ -456,20 +456,20 @@ public class PlayerDiedUICtrl : MonoBehaviour
     /// </summary>
     public void RecieveAwardAnim(AwardTypeEnum type, RectTransform startPos, RectTransform targetPos, RectTransform parentRect, float scale)
     {
-        var go = GameObject.Instantiate(Prefab);
-        go.SetParent(parentRect);
+        var icon = GameObject.Instantiate(Prefab);
+        icon.SetParent(parentRect);
 
         switch (type)
         {
             case AwardTypeEnum.none:
                 break;
             case AwardTypeEnum.Coin:
-                go.GetComponent<Image>().sprite = CoinSprit;
-                go.GetComponent<Image>().SetNativeSize();
+                icon.GetComponent<Image>().sprite = CoinSprit;
+                icon.GetComponent<Image>().SetNativeSize();
                 break;
             case AwardTypeEnum.Diamond:
-                go.GetComponent<Image>().sprite = DiamondSprit;
-                go.GetComponent<Image>().SetNativeSize();
+                icon.GetComponent<Image>().sprite = DiamondSprit;
+                icon.GetComponent<Image>().SetNativeSize();
                 break;
             case AwardTypeEnum.TankSkin:
                 break;
@@ -477,25 +477,25 @@ public class PlayerDiedUICtrl : MonoBehaviour
                 break;
         }
 
-        go.position = startPos.position;
-        go.localScale = Vector3.one * scale;
-        go.DOMove(targetPos.position, 1.5f);
+        icon.position = startPos.position;
+        icon.localScale = Vector3.one * scale;
+        icon.DOMove(targetPos.position, 1.5f);
 
         // Prefab must carry Image and CanvasGroup components, which AwardDestroy and the sprite
         // cases read.
-        StartCoroutine(AwardDestroy(go));
+        StartCoroutine(AwardDestroy(icon));
     }
 
-    IEnumerator AwardDestroy(RectTransform go)
+    IEnumerator AwardDestroy(RectTransform icon)
     {
         // Starts fading at 1.2 s, so the fade overlaps the last 0.3 s of the 1.5 s move.
         yield return new WaitForSeconds(1.2f);
-        while (go.GetComponent<CanvasGroup>().alpha > 0.1f)
+        while (icon.GetComponent<CanvasGroup>().alpha > 0.1f)
         {
-            go.GetComponent<CanvasGroup>().DOFade(0, 0.5f);
+            icon.GetComponent<CanvasGroup>().DOFade(0, 0.5f);
             yield return null;
         }
-        Destroy(go.gameObject);
+        Destroy(icon.gameObject);
     }
 
     private void setAdImgEnable(bool istrue)
