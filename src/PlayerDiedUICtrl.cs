@@ -498,11 +498,11 @@ public class PlayerDiedUICtrl : MonoBehaviour
         Destroy(icon.gameObject);
     }
 
-    private void setAdImgEnable(bool istrue)
+    private void setAdImgEnable(bool show)
     {
         if (adImg != null)
         {
-            adImg.gameObject.SetActive(istrue);
+            adImg.gameObject.SetActive(show);
         }
     }
 }
