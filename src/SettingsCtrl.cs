@@ -44,15 +44,15 @@ public class SettingsCtrl : MonoBehaviour
     void Start()
     {
         // Records which slider was touched on pointer down, not on each value change.
-        Singleton<TjTools>.Instance.AddEventTrigger(SFXSlider.transform, EventTriggerType.PointerDown, delegate(BaseEventData date)
+        Singleton<TjTools>.Instance.AddEventTrigger(SFXSlider.transform, EventTriggerType.PointerDown, delegate(BaseEventData data)
         {
             Singleton<GameAnalysticCtrl>.Instance.GA_SetBt("Sound");
         });
-        Singleton<TjTools>.Instance.AddEventTrigger(VFXSlider.transform, EventTriggerType.PointerDown, delegate(BaseEventData date)
+        Singleton<TjTools>.Instance.AddEventTrigger(VFXSlider.transform, EventTriggerType.PointerDown, delegate(BaseEventData data)
         {
             Singleton<GameAnalysticCtrl>.Instance.GA_SetBt("Effects");
         });
-        Singleton<TjTools>.Instance.AddEventTrigger(shadowSlider.transform, EventTriggerType.PointerDown, delegate(BaseEventData date)
+        Singleton<TjTools>.Instance.AddEventTrigger(shadowSlider.transform, EventTriggerType.PointerDown, delegate(BaseEventData data)
         {
             Singleton<GameAnalysticCtrl>.Instance.GA_SetBt("Shadow");
         });
