@@ -15,7 +15,7 @@ public class SignAward
 	/// </summary>
 	public SignAward()
 	{
-		datetime = System.DateTime.Today; ;
+		datetime = System.DateTime.Today;
 		awardType = AwardTypeEnum.none;
 		awardNum = 0;
 		recieveType = ReciveStatuType.DontFinish;
