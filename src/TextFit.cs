@@ -39,9 +39,9 @@ public class TextFit : MonoBehaviour
         }
 	}
 
-    private void EventUpSkillShow(bool bl)
+    private void EventUpSkillShow(bool show)
     {
-        if (bl)
+        if (show)
         {
             Show();
         }
