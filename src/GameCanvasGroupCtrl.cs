@@ -45,7 +45,7 @@ public class GameCanvasGroupCtrl : MonoBehaviour {
         GameEvent.evtGameGuidance.AddListener(GuidanceUIShow);
 
         leadBorderTxt.text = MainMenuUICtrl.getContentTxt("151");
-        GameObject tip = Instantiate<GameObject>(SimpleLoader.LoadPrefab("skillTip"), this.transform);
+        Instantiate<GameObject>(SimpleLoader.LoadPrefab("skillTip"), this.transform);
 
         // Renames whatever camera is tagged MainCamera when this panel wakes.
         Camera.main.name = "Camera.main";
