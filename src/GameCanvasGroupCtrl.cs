@@ -226,14 +226,14 @@ public class GameCanvasGroupCtrl : MonoBehaviour {
 
     private void SetLanguage(GameObject finishObj)
     {
-        Text[] ipadtxt = finishObj.transform.Find("guidpassed").GetComponentsInChildren<Text>();
-        foreach (var item in ipadtxt)
+        Text[] passedTexts = finishObj.transform.Find("guidpassed").GetComponentsInChildren<Text>();
+        foreach (var item in passedTexts)
         {
             item.text = MainMenuUICtrl.getContentTxt("144");
         }
 
-        Text[] notipadtxt = finishObj.transform.Find("startGame").GetComponentsInChildren<Text>();
-        foreach (var item in notipadtxt)
+        Text[] startTexts = finishObj.transform.Find("startGame").GetComponentsInChildren<Text>();
+        foreach (var item in startTexts)
         {
             item.text = MainMenuUICtrl.getContentTxt("122");
         }
