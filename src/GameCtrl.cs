@@ -353,7 +353,7 @@ public class GameCtrl : MonoBehaviour
 
         if (GlobalPersistanceData.CurrentGameMode == GlobalPersistanceData.GameMode.Stardard)
         {
-            _exp = (int)(_exp * 1);
+            _exp = _exp * 1;
         }
         else if(GlobalPersistanceData.CurrentGameMode == GlobalPersistanceData.GameMode.HighLevel)
         {
