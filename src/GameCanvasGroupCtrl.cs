@@ -45,7 +45,7 @@ public class GameCanvasGroupCtrl : MonoBehaviour {
         GameEvent.evtGameGuidance.AddListener(GuidanceUIShow);
 
         leadBorderTxt.text = MainMenuUICtrl.getContentTxt("151");
-        GameObject tip = Instantiate<GameObject>(SimpleLoader.LoadPrefab("skillTip"), this.transform);
+        Instantiate<GameObject>(SimpleLoader.LoadPrefab("skillTip"), this.transform);
 
         // Renames whatever camera is tagged MainCamera when this panel wakes.
         Camera.main.name = "Camera.main";
@@ -226,14 +226,14 @@ public class GameCanvasGroupCtrl : MonoBehaviour {
 
     private void SetLanguage(GameObject finishObj)
     {
-        Text[] ipadtxt = finishObj.transform.Find("guidpassed").GetComponentsInChildren<Text>();
-        foreach (var item in ipadtxt)
+        Text[] passedTexts = finishObj.transform.Find("guidpassed").GetComponentsInChildren<Text>();
+        foreach (var item in passedTexts)
         {
             item.text = MainMenuUICtrl.getContentTxt("144");
         }
 
-        Text[] notipadtxt = finishObj.transform.Find("startGame").GetComponentsInChildren<Text>();
-        foreach (var item in notipadtxt)
+        Text[] startTexts = finishObj.transform.Find("startGame").GetComponentsInChildren<Text>();
+        foreach (var item in startTexts)
         {
             item.text = MainMenuUICtrl.getContentTxt("122");
         }

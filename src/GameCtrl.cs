@@ -157,9 +157,9 @@ public class GameCtrl : MonoBehaviour
     {
         if (state == TimingState.Start)
         {
-            GameObject obj = Instantiate<GameObject>(Resources.Load<GameObject>("Timming"));
-            obj.transform.localPosition = Vector3.zero;
-            obj.transform.localScale = Vector3.one;
+            GameObject countdown = Instantiate<GameObject>(Resources.Load<GameObject>("Timming"));
+            countdown.transform.localPosition = Vector3.zero;
+            countdown.transform.localScale = Vector3.one;
         }
     }
 
@@ -353,7 +353,7 @@ public class GameCtrl : MonoBehaviour
 
         if (GlobalPersistanceData.CurrentGameMode == GlobalPersistanceData.GameMode.Stardard)
         {
-            _exp = (int)(_exp * 1);
+            _exp = _exp * 1;
         }
         else if(GlobalPersistanceData.CurrentGameMode == GlobalPersistanceData.GameMode.HighLevel)
         {

@@ -58,7 +58,7 @@ public class GameOverUIController : MonoBehaviour
     private int task;
     private string killByWho;
     public CanvasGroup canvasGroup;
-    private bool istrue;
+    private bool isShowing;
     public CanvasGroup reviveCanvasGroup;
     void Awake()
     {
@@ -144,7 +144,7 @@ public class GameOverUIController : MonoBehaviour
         canvasGroup.interactable = false;
         canvasGroup.blocksRaycasts = false;
     }
-    // Step 1: 显示升级UI
+    // 显示升级UI
     void ShowUpgrade()
     {
         lastLevelTxt.text = string.Format(MainMenuUICtrl.getContentTxt("175"), PlayerInfoSystem.lastLevel.ToString());
@@ -163,7 +163,7 @@ public class GameOverUIController : MonoBehaviour
         // A screen made here sets instance in its Awake.
         if (instance == null)
         {
-            var go = GameObject.Instantiate(Resources.Load<GameObject>("GameOverUI"));
+            GameObject.Instantiate(Resources.Load<GameObject>("GameOverUI"));
         }
         instance.inGameOver = true;
         instance.goldCount = goldCount;
@@ -171,13 +171,13 @@ public class GameOverUIController : MonoBehaviour
         instance.level = level;
         instance.task = task;
         instance.killByWho = killByWho;
-        // istrue stops a second call from re-running the whole end-of-round flow until
+        // isShowing stops a second call from re-running the whole end-of-round flow until
         // HideGameOverUI clears it. The fields above are still overwritten on every call.
-        if (instance.istrue)
+        if (instance.isShowing)
         {
             return;
         }
-        instance.istrue = true;
+        instance.isShowing = true;
 
         instance.show();
         // The trial-tank purchase offer replaces the normal results only when a free play was
@@ -200,12 +200,12 @@ public class GameOverUIController : MonoBehaviour
     /// </summary>
     public static void HideGameOverUI()
     {
-        if (!instance.istrue)
+        if (!instance.isShowing)
         {
             return;
         }
         instance.inGameOver = false;
-        instance.istrue = false;
+        instance.isShowing = false;
         instance.hide();
         instance.gameOverHide();
         FindObjectOfType<ChartCtrl>().SetIsShowCrown(true);
@@ -402,7 +402,7 @@ public class GameOverUIController : MonoBehaviour
     public Text rewardBtTxt;
     public void gameOverShow()
     {
-        istrue = true;
+        isShowing = true;
         gameOverShow(killCount, level, task);
     }
     private void gameOverShow(int killCount, int level, int task)
@@ -772,7 +772,7 @@ public class GameOverUIController : MonoBehaviour
         MyLog.DebugLog(rankText.text + "   " + killCountText.text, MyLog.LogColor.blue);
         // The tip is built from the rank and kill texts just set. Both must hold plain integers,
         // or int.Parse throws.
-        tiptxt.text = GetTip.GetOGameOverTip(int.Parse((rankText.text).ToString()), int.Parse((killCountText.text).ToString()));
+        tiptxt.text = GetTip.GetOGameOverTip(int.Parse(rankText.text), int.Parse(killCountText.text));
         foreach (Text item in transform.Find("Mid/gameover").GetComponentsInChildren<Text>())
         {
             item.text = MainMenuUICtrl.getContentTxt("123");
@@ -946,8 +946,8 @@ public class GameOverUIController : MonoBehaviour
         {
             // Random.Range with int arguments excludes the upper bound, so every index in the list
             // can be drawn and none falls outside it.
-            int tempIndex = tempList[UnityEngine.Random.Range(0, tempList.Count)];
-            tempPath = tempIndex.ToString();
+            int tankId = tempList[UnityEngine.Random.Range(0, tempList.Count)];
+            tempPath = tankId.ToString();
         }
         _demoPlayPath = tempPath;
         {
@@ -1112,19 +1112,19 @@ public class GameOverUIController : MonoBehaviour
     /// Each component is toggled only if present, so any mix of Canvas, scaler and raycaster is
     /// accepted.
     /// </summary>
-    void SetGemShow(GameObject obj, bool bl)
+    void SetGemShow(GameObject obj, bool show)
     {
         if (obj.GetComponent<GraphicRaycaster>() != null)
         {
-            obj.GetComponent<GraphicRaycaster>().enabled = bl;
+            obj.GetComponent<GraphicRaycaster>().enabled = show;
         }
         if (obj.GetComponent<CanvasScaler>() != null)
         {
-            obj.GetComponent<CanvasScaler>().enabled = bl;
+            obj.GetComponent<CanvasScaler>().enabled = show;
         }
         if (obj.GetComponent<Canvas>() != null)
         {
-            obj.GetComponent<Canvas>().enabled = bl;
+            obj.GetComponent<Canvas>().enabled = show;
         }
     }
     int goldCount;
@@ -1144,7 +1144,7 @@ public class GameOverUIController : MonoBehaviour
             }
             else if (Singleton<PlayerBufferCtrl>.Instance.gemBuffer.Value.ContainsKey(PlayerBufferCtrl.doubleTimes) && Singleton<PlayerBufferCtrl>.Instance.gemBuffer.Value[PlayerBufferCtrl.doubleTimes] > 0)
             {
-                bufferCount = 2;
+                bufferCount = PlayerBufferCtrl.doubleTimes;
                 Singleton<PlayerBufferCtrl>.Instance.AddGemBufffer(PlayerBufferCtrl.doubleTimes, -1);
             }
             coinImg.sprite = gemsp;
@@ -1179,7 +1179,7 @@ public class GameOverUIController : MonoBehaviour
             }
             else if (Singleton<PlayerBufferCtrl>.Instance.coinBuffer.Value.ContainsKey(PlayerBufferCtrl.doubleTimes) && Singleton<PlayerBufferCtrl>.Instance.coinBuffer.Value[PlayerBufferCtrl.doubleTimes] > 0)
             {
-                bufferCount = 2;
+                bufferCount = PlayerBufferCtrl.doubleTimes;
                 Singleton<PlayerBufferCtrl>.Instance.AddCoinBufffer(PlayerBufferCtrl.doubleTimes, -1);
             }
             // Coins are the gold amount scaled by the buffer. For example, 40 gold with a double
@@ -1258,7 +1258,7 @@ public class GameOverUIController : MonoBehaviour
         }
         else if (Singleton<PlayerBufferCtrl>.Instance.expBuffer.Value.ContainsKey(PlayerBufferCtrl.doubleTimes) && Singleton<PlayerBufferCtrl>.Instance.expBuffer.Value[PlayerBufferCtrl.doubleTimes] > 0)
         {
-            bufferCount = 2;
+            bufferCount = PlayerBufferCtrl.doubleTimes;
             Singleton<PlayerBufferCtrl>.Instance.AddExpBuffer(PlayerBufferCtrl.doubleTimes, -1);
         }
         // Experience is the kill tier, plus the rank tier, plus the base experience, all
